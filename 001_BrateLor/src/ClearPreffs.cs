@@ -1,0 +1,16 @@
+using UnityEngine;
+
+
+public class ClearPreffs : MonoBehaviour{
+
+	void Start () {
+	}
+
+
+	void Awake()
+	{
+		PlayerPrefs.DeleteAll ();
+
+	}
+
+}

@@ -1,0 +1,238 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class EndObjectTimer : MonoBehaviour
+{
+    public PickupUIContoller pc;
+    public vp_SimpleCrosshair crosshair;
+    public vp_FPInput input;
+    public vp_FPController controller;
+    public GameObject pleaseWait;
+    public GameObject cam;
+    public int value;
+    public bool startingWait;
+    public bool preStart;
+    public bool gunMiddleStart;
+    public bool finalStart;
+    public bool frontdoorEnd;
+    public EndGun gunScript;
+    public PickupItem keyScript;
+    public BoxCollider gunCollider;
+    public BoxCollider keyCollider;
+    public GlobalVariables gv;
+    public bool shouldWalk;
+    public float timer = 10f;
+    public float preTimer = 1f;
+    public float gunMiddleTimer = 5f;
+    public float finalTimer = 5f;
+    public float frontdoorEndTimer = 15f;
+    public GameObject smoke1;
+    public GameObject smoke2;
+    public GameObject smoke3;
+    public bool smokeStarted = false;
+    public float smokeTimer = 10f;
+    public AudioSource gas;
+
+    public AudioSource[] sourcesGameObjects;
+    public AudioSource[] sources;
+    public bool soundOut = false;
+    public bool doOnce = false;
+    public string GUIName = string.Empty;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        smoke1.SetActive(false);
+        smoke2.SetActive(false);
+        smoke3.SetActive(false);
+        gunScript.enabled = false;
+        keyScript.enabled = false;
+        gunCollider.enabled = false;
+        keyCollider.enabled = false;
+        pleaseWait.SetActive(false);
+        cam.SetActive(false);
+        if (pc == null)
+        {
+            try
+            {
+                pc = GameObject.Find("Pickup Canvas").GetComponent<PickupUIContoller>();
+
+            }
+            catch
+            {
+                print("cant find Pickup Canvas");
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (shouldWalk)
+        {
+            try
+            {
+                GameObject.Find("Player").GetComponent<vp_FPController>().StateManager.SetState("Walk", true);
+            }
+            catch
+            {
+                print("stop running");
+            }
+        }
+    }
+
+    private void FixedUpdate()
+    {
+        if (startingWait)
+        {
+            gv.endTimerDone = true;
+            if (timer <= 0)
+            {
+                gunScript.enabled = true;
+                keyScript.enabled = true;
+                gunCollider.enabled = true;
+                keyCollider.enabled = true;
+                startingWait = false;
+            }
+            else
+            {
+                timer -= Time.fixedDeltaTime;
+            }
+        }
+
+        if (preStart)
+        {
+
+            if (preTimer <= 0)
+            {
+                
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
+                crosshair.enabled = false;
+                input.enabled = false;
+                controller.enabled = false;
+                GameObject.Find("Gun Sound").GetComponent<AudioSource>().Play();
+                GameObject.Find("Player Dead Sound").GetComponent<AudioSource>().Play();
+                GameObject.Find("Voice Manager").GetComponent<VoiceManager>().PlayStoryClip(value);
+
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
+                crosshair.enabled = false;
+                input.enabled = false;
+                controller.enabled = false;
+             
+                gunMiddleStart = true;
+                preStart = false;
+            }
+            else
+            {
+                preTimer -= Time.fixedDeltaTime;
+            }
+        }
+        if (gunMiddleStart)
+        {
+            if (gunMiddleTimer <= 0)
+            {
+                finalTimer = 2;
+                gunMiddleStart = false;
+                finalStart = true;
+                doOnce = true;
+
+            }
+            else
+            {
+                gunMiddleTimer -= Time.fixedDeltaTime;
+            }
+        }
+        if (finalStart)
+        {
+            if (doOnce)
+            {
+                try
+                {
+                    int p = 0;
+                    sourcesGameObjects = FindObjectsOfType<AudioSource>();
+                    foreach (AudioSource ad in sourcesGameObjects)
+                    {
+                        p++;
+                    }
+                    System.Array.Resize(ref sources, p);
+                }
+                catch
+                {
+                    print("F1");
+                }
+                doOnce = false;
+            }
+
+            foreach (AudioSource go in sourcesGameObjects)
+            {
+                go.volume -= 0.01f;
+            }
+            if (finalTimer <= 0)
+            {
+
+                try
+                {
+                    if(GameObject.Find("Game Timer").GetComponent<GameTimer>().TestGameFinishTime())
+                    {
+                        try
+                        {
+                            GameObject.Find("Unlocker").GetComponent<AchievementUnlocker>().UnlockAchivementValue(4);
+                        }
+                        catch
+                        {
+                            print("Cant find unlocked");
+                        }
+                    }
+                }
+                catch
+                {
+
+                }
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
+                try
+                {
+                    crosshair.enabled = false;
+                    input.enabled = false;
+                    controller.enabled = false;
+                }
+                catch
+                {
+
+                }
+                try
+                {
+                    GameObject.Find("Unlocker").GetComponent<AchievementUnlocker>().UnlockAchivementValue(1);
+                }
+                catch
+                {
+                    print("Cant find unlocked");
+                }
+                SceneManager.LoadScene("End Credits");
+            }
+            else
+            {
+                finalTimer -= Time.fixedDeltaTime;
+            }
+        }
+        if (frontdoorEnd)
+        {
+            if (frontdoorEndTimer <= 0)
+            {
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
+                crosshair.enabled = false;
+                frontdoorEnd = false;
+                finalStart = true;
+                GameObject.Find("Fade Panel").GetComponent<FadeInOut>().fadeAmount = 0.05f;
+                GameObject.Find("Fade Panel").GetComponent<FadeInOut>().fadeOut = true;
+            }
+            else
+            {
+                frontdoorEndTimer -= Time.fixedDeltaTime;
+            }
+        }
+    }
+}

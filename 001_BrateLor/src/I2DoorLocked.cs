@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class I2DoorLocked : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

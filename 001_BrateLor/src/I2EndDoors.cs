@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class I2EndDoors : MonoBehaviour {
+
+	
+
+	public FrontDoorLeft fdl;
+	public FrontDoorRight fdr;
+	void Start ()
+	{
+	
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.tag == "Player")
+		{
+			GameObject.Find("AreaManager").GetComponent<AreaManager>().ChangeArea("End");
+			GameObject.Find("FPSCamera").GetComponent<Camera>().farClipPlane= 300f;
+			fdl.isLocked = true;
+			fdr.isLocked = true;
+			fdl.anim.SetBool("DoorOpen", false);
+			fdr.anim.SetBool("DoorOpen", false);
+			
+			fdl.source.clip = fdl.lockedSound;
+			fdl.source.Play();
+			
+			this.gameObject.SetActive(false);
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class I2EndWalk : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	void OnTriggerEnter(Collider col){
+		if (col.tag == "Player") {
+			GameObject.Find ("Voice Manager").GetComponent<VoiceManager> ().PlayStoryClip(54);
+			try{
+				GameObject.Find ("Fade Panel").GetComponent<FadeInOut> ().endFade = true;
+			}catch{
+				print ("S");
+			}
+			GameObject.Find ("EndObjectTimer").GetComponent<EndObjectTimer> ().frontdoorEnd = true;
+			GameObject.Find ("EndObjectTimer").GetComponent<EndObjectTimer> ().shouldWalk = true;
+			gameObject.SetActive (false);
+		}
+	}
+}

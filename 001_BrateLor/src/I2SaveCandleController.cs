@@ -1,0 +1,1326 @@
+using UnityEngine;
+
+public class I2SaveCandleController : MonoBehaviour {
+
+   public CandlePuzzleController cpc;
+	
+	// Use this for initialization
+	void Start () {
+		cpc = GameObject.Find("Candle Puzzle Controller").GetComponent<CandlePuzzleController>();
+	
+		// This is off by default
+		cpc.redOn.SetActive(false);
+		
+		cpc.redOnRed.SetActive(false);
+		cpc.greenOnRed.SetActive(false);
+		cpc.orangeOnRed.SetActive(false);
+		cpc.purpleOnRed.SetActive(false);
+		cpc.blueOnRed.SetActive(false);
+		cpc.torquoiseOnRed.SetActive(false);
+		
+		// This is on by default
+		cpc.redMissing.SetActive(true);
+		
+		// This is off by default
+		cpc.greenOn.SetActive(false);
+		
+		cpc.redOnGreen.SetActive(false);
+		cpc.greenOnGreen.SetActive(false);
+		cpc.orangeOnGreen.SetActive(false);
+		cpc.purpleOnGreen.SetActive(false);
+		cpc.blueOnGreen.SetActive(false);
+		cpc.torquoiseOnGreen.SetActive(false);
+		
+		// This is on by default
+		cpc.greenMissing.SetActive(true);
+
+		// This is off by default
+		cpc.orangeOn.SetActive(false);
+		
+		cpc.redOnOrange.SetActive(false);
+		cpc.greenOnOrange.SetActive(false);
+		cpc.orangeOnOrange.SetActive(false);
+		cpc.purpleOnOrange.SetActive(false);
+		cpc.blueOnOrange.SetActive(false);
+		cpc.torquoiseOnOrange.SetActive(false);
+		
+		// This is on by default
+		cpc.orangeMissing.SetActive(true);  
+
+		// This is off by default
+		cpc.purpleOn.SetActive(false);
+		
+		cpc.redOnPurple.SetActive(false);
+		cpc.greenOnPurple.SetActive(false);
+		cpc.orangeOnPurple.SetActive(false);
+		cpc.purpleOnPurple.SetActive(false);
+		cpc.blueOnPurple.SetActive(false);
+		cpc.torquoiseOnPurple.SetActive(false);
+		
+		// This is on by default
+		cpc.purpleMissing.SetActive(true);
+		
+		// This is off by default
+		cpc.blueOn.SetActive(false);
+		
+		cpc.redOnBlue.SetActive(false);
+		cpc.greenOnBlue.SetActive(false);
+		cpc.orangeOnBlue.SetActive(false);
+		cpc.purpleOnBlue.SetActive(false);
+		cpc.blueOnBlue.SetActive(false);
+		cpc.torquoiseOnBlue.SetActive(false);
+		
+		// This is on by default
+		cpc.blueMissing.SetActive(true);  
+		
+		// This is off by default
+		cpc.torquoiseOn.SetActive(false);
+		
+		cpc.redOnTorquoise.SetActive(false);
+		cpc.greenOnTorquoise.SetActive(false);
+		cpc.orangeOnTorquoise.SetActive(false);
+		cpc.purpleOnTorquoise.SetActive(false);
+		cpc.blueOnTorquoise.SetActive(false);
+		cpc.torquoiseOnTorquoise.SetActive(false);
+		
+		// This is on by default
+		cpc.torquoiseMissing.SetActive(true);  
+	}
+	
+	public void Save() {
+		
+		// clear saved player preferences
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ON_RED");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ON_GREEN");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ON_ORANGE");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ON_PURPLE");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ON_BLUE");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE");	      
+
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_RED_CANDLE_CORRECT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_GREEN_CANDLE_CORRECT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ORANGE_CANDLE_CORRECT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_PURPLE_CANDLE_CORRECT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_BLUE_CANDLE_CORRECT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_TURQUOISE_CANDLE_CORRECT");	  
+
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_RED_LIT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_GREEN_LIT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_ORANGE_LIT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_PURPLE_LIT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_BLUE_LIT");
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_TURQUOISE_LIT");  
+		
+		PlayerPrefs.DeleteKey("INITIATE_CANDLE_CONTROLLER_COMPLETE");
+		
+		
+		
+		
+		
+		
+		
+		
+		
+		
+		
+		// store candle item state in player preferences for red
+		
+		// get item on candle stand
+		try{
+			if(cpc.redMissing.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",0);
+				} 
+		}catch{
+			print("save candle 1a");
+		}
+		try{
+			if(cpc.redOnRed.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",1);
+				} 
+		}catch{
+			print("save candle 1b");
+		}		
+		try{
+			if(cpc.greenOnRed.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",2);
+				} 
+		}catch{
+			print("save candle 1c");
+		}
+
+
+		try{
+			if(cpc.orangeOnRed.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",3);
+				} 
+		}catch{
+			print("save candle 1d");
+		}
+
+
+		try{
+			if(cpc.purpleOnRed.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",4);
+				} 
+		}catch{
+			print("save candle 1e");
+		}
+
+
+		try{
+			if(cpc.blueOnRed.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",5);
+				} 
+		}catch{
+			print("save candle 1f");
+		}
+
+
+		try{
+			if(cpc.torquoiseOnRed.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_RED",6);
+				} 
+		}catch{
+			print("save candle 1g");
+		}
+		
+		
+		
+		
+		
+		// store candle item state in player preferences for green
+
+		
+		// get item on candle stand
+		try{
+			if(cpc.greenMissing.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",0);
+				} 
+		}catch{
+			print("save candle 2a");
+		}
+
+		try{
+			if(cpc.redOnGreen.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",1);
+				} 
+		}catch{
+			print("save candle 2b");
+		}
+		try{
+			if(cpc.greenOnGreen.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",2);
+				} 
+		}catch{
+			print("save candle 2c");
+		}
+		try{
+			if(cpc.orangeOnGreen.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",3);
+				} 
+		}catch{
+			print("save candle 2d");
+		}
+		try{
+			if(cpc.purpleOnGreen.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",4);
+				} 
+		}catch{
+			print("save candle 2e");
+		}
+		try{
+			if(cpc.blueOnGreen.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",5);
+				} 
+		}catch{
+			print("save candle 2f");
+		}
+		try{
+			if(cpc.torquoiseOnGreen.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN",6);
+				} 
+		}catch{
+			print("save candle 2g");
+		}		
+		
+		
+		// store candle item state in player preferences for orange
+		
+		// get item on candle stand
+		try{
+			if(cpc.orangeMissing.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",0);
+				} 
+		}catch{
+			print("save candle 3a");
+		}
+		try{
+			if(cpc.redOnOrange.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",1);
+				} 
+		}catch{
+			print("save candle 3b");
+		}
+		try{
+			if(cpc.greenOnOrange.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",2);
+				} 
+		}catch{
+			print("save candle 3c");
+		}
+		try{
+			if(cpc.orangeOnOrange.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",3);
+				} 
+		}catch{
+			print("save candle 3d");
+		}
+		
+		try{
+			if(cpc.purpleOnOrange.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",4);
+				} 
+		}catch{
+			print("save candle 3e");
+		}
+		
+		try{
+			if(cpc.blueOnOrange.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",5);
+				} 
+		}catch{
+			print("save candle 3f");
+		}
+		
+		try{
+			if(cpc.torquoiseOnOrange.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE",6);
+				} 
+		}catch{
+			print("save candle 3g");
+		}			
+		
+		
+		
+		
+		
+		
+		// store candle item state in player preferences for purple
+		
+		// get item on candle stand
+		try{
+			if(cpc.purpleMissing.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",0);
+				} 
+		}catch{
+			print("save candle 4a");
+		}
+		
+		try{
+			if(cpc.redOnPurple.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",1);
+				} 
+		}catch{
+			print("save candle 4b");
+		}
+		
+		try{
+			if(cpc.greenOnPurple.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",2);
+				} 
+		}catch{
+			print("save candle 4c");
+		}
+		
+		try{
+			if(cpc.orangeOnPurple.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",3);
+				} 
+		}catch{
+			print("save candle 4d");
+		}
+		
+		try{
+			if(cpc.purpleOnPurple.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",4);
+				} 
+		}catch{
+			print("save candle 4e");
+		}
+		
+		try{
+			if(cpc.blueOnPurple.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",5);
+				} 
+		}catch{
+			print("save candle 4f");
+		}
+		
+		try{
+			if(cpc.torquoiseOnPurple.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE",6);
+				} 
+		}catch{
+			print("save candle 4g");
+		}		
+		
+		
+		
+		
+
+		// store candle item state in player preferences for blue
+		
+		// get item on candle stand
+		try{
+			if(cpc.blueMissing.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",0);
+				} 
+		}catch{
+			print("save candle 5a");
+		}
+		try{
+			if(cpc.redOnBlue.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",1);
+				} 
+		}catch{
+			print("save candle 5b");
+		}
+
+		try{
+			if(cpc.greenOnBlue.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",2);
+				} 
+		}catch{
+			print("save candle 5c");
+		}
+
+		try{
+			if(cpc.orangeOnBlue.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",3);
+				} 
+		}catch{
+			print("save candle 5d");
+		}
+
+		try{
+			if(cpc.purpleOnBlue.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",4);
+				} 
+		}catch{
+			print("save candle 5e");
+		}
+
+		try{
+			if(cpc.blueOnBlue.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",5);
+				} 
+		}catch{
+			print("save candle 5f");
+		}
+		
+		try{
+			if(cpc.torquoiseOnBlue.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE",6);
+				} 
+		}catch{
+			print("save candle 5g");
+		}		
+		
+		
+		
+		
+		// store candle item state in player preferences for torquoise
+		
+		// get item on candle stand
+		try{
+			if(cpc.torquoiseMissing.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",0);
+				} 
+		}catch{
+			print("save candle 6a");
+		}
+		try{
+			if(cpc.redOnTorquoise.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",1);
+				} 
+		}catch{
+			print("save candle 6b");
+		}
+
+		try{
+			if(cpc.greenOnTorquoise.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",2);
+				} 
+		}catch{
+			print("save candle 6c");
+		}
+		try{
+			if(cpc.orangeOnTorquoise.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",3);
+				} 
+		}catch{
+			print("save candle 6d");
+		}
+		try{
+			if(cpc.purpleOnTorquoise.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",4);
+				} 
+		}catch{
+			print("save candle 6e");
+		}
+		try{
+			if(cpc.blueOnTorquoise.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",5);
+				} 
+		}catch{
+			print("save candle 6f");
+		}
+		try{
+			if(cpc.torquoiseOnTorquoise.activeInHierarchy) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE",6);
+				} 
+		}catch{
+			print("save candle 6f");
+		}
+		
+		
+		
+		
+		// correct candles
+		try{
+			if(cpc.redCandleCorrectPlaced) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_RED_CANDLE_CORRECT",1);
+				}
+		}catch{
+			print("save candle A");
+		}
+		try{
+			if(cpc.greenCandleCorrectPlaced) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_GREEN_CANDLE_CORRECT",1);
+				}
+		}catch{
+			print("save candle B");
+		}
+		try{
+			if(cpc.orangeCandleCorrectPlaced) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ORANGE_CANDLE_CORRECT",1);
+				}
+		}catch{
+			print("save candle C");
+		}
+		try{
+			if(cpc.purpleCandleCorrectPlaced) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_PURPLE_CANDLE_CORRECT",1);
+				}
+		}catch{
+			print("save candle D");
+		}
+		try{
+			if(cpc.blueCandleCorrectPlaced) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_BLUE_CANDLE_CORRECT",1);
+				}
+		}catch{
+			print("save candle E");
+		}
+		try{
+			if(cpc.torquoiseCandleCorrectPlaced) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_TURQUOISE_CANDLE_CORRECT",1);
+				}
+		}catch{
+			print("save candle F");
+		}
+
+	
+		// candles lit
+		try{
+			if(cpc.redLitAndComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_RED_LIT",1);
+				}
+		}catch{
+			print("save candle G");
+		}
+		try{
+			if(cpc.greenLitAndComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_GREEN_LIT",1);
+				}
+		}catch{
+			print("save candle H");
+		}
+		try{
+			if(cpc.orangeLitAndComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_ORANGE_LIT",1);
+				}
+		}catch{
+			print("save candle I");
+		}
+		try{
+			if(cpc.purpleLitAndComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_PURPLE_LIT",1);
+				}
+		}catch{
+			print("save candle J");
+		}
+		try{
+			if(cpc.blueLitAndComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_BLUE_LIT",1);
+				}
+		}catch{
+			print("save candle K");
+		}
+		try{
+			if(cpc.torquoiseLitAndComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_TURQUOISE_LIT",1);
+				}
+		}catch{
+			print("save candle L");
+		}
+		
+		// complete?
+		try{
+			if(cpc.isComplete) {
+				 PlayerPrefs.SetInt("INITIATE_CANDLE_CONTROLLER_COMPLETE",1);
+				 
+				 //destroy pickup candles
+					try {
+						Destroy(GameObject.Find("Candle 1 Red Pickup"));
+						} catch {}
+
+					try {
+						Destroy(GameObject.Find("Candle 2 Green Pickup"));
+						} catch {}
+						
+					try {
+						Destroy(GameObject.Find("Candle 3 Orange Pickup"));
+						} catch {}
+						
+					try {
+						Destroy(GameObject.Find("Candle 4 Purple Pickup"));
+						} catch {}
+						
+					try {
+						Destroy(GameObject.Find("Candle 5 Blue Pickup"));
+						} catch {}
+						
+					try {
+						Destroy(GameObject.Find("Candle 6 Torquoise Pickup"));
+						
+						} catch {}	
+				}
+		}catch{
+			print("save candle M");
+		}	
+		
+	}
+	
+	
+	public void Load() {
+		
+		// check if saved game has been made
+		float loadSavedGame = 0f;
+		loadSavedGame = PlayerPrefs.GetInt("INITIATE_HAS_SAVED_GAME");		
+		if (loadSavedGame == 1f) {
+			
+			// load candle item states from player preferences
+			
+			// red
+			int x = 0;
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ON_RED");
+			switch (x)
+			{
+			case 0:
+				// no item on red
+				cpc.redMissing.SetActive(true);
+				cpc.redOnRed.SetActive(false);
+				cpc.greenOnRed.SetActive(false);
+				cpc.orangeOnRed.SetActive(false);
+				cpc.purpleOnRed.SetActive(false);
+				cpc.blueOnRed.SetActive(false);
+				cpc.torquoiseOnRed.SetActive(false);
+				break;
+			case 1:
+				//item on red
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.redMissing.SetActive(false);
+				cpc.redOnRed.SetActive(true);
+				cpc.greenOnRed.SetActive(false);
+				cpc.orangeOnRed.SetActive(false);
+				cpc.purpleOnRed.SetActive(false);
+				cpc.blueOnRed.SetActive(false);
+				cpc.torquoiseOnRed.SetActive(false);
+				break;
+			case 2:
+				//item on red
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.redMissing.SetActive(false);
+				cpc.redOnRed.SetActive(false);
+				cpc.greenOnRed.SetActive(true);
+				cpc.orangeOnRed.SetActive(false);
+				cpc.purpleOnRed.SetActive(false);
+				cpc.blueOnRed.SetActive(false);
+				cpc.torquoiseOnRed.SetActive(false);
+				break;
+			case 3:
+				//item on red
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.redMissing.SetActive(false);
+				cpc.redOnRed.SetActive(false);
+				cpc.greenOnRed.SetActive(false);
+				cpc.orangeOnRed.SetActive(true);
+				cpc.purpleOnRed.SetActive(false);
+				cpc.blueOnRed.SetActive(false);
+				cpc.torquoiseOnRed.SetActive(false);
+				break;
+			case 4:
+				//item on red
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.redMissing.SetActive(false);
+				cpc.redOnRed.SetActive(false);
+				cpc.greenOnRed.SetActive(false);
+				cpc.orangeOnRed.SetActive(false);
+				cpc.purpleOnRed.SetActive(true);
+				cpc.blueOnRed.SetActive(false);
+				cpc.torquoiseOnRed.SetActive(false);
+				break;
+			case 5:
+				//item on red
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.redMissing.SetActive(false);
+				cpc.redOnRed.SetActive(false);
+				cpc.greenOnRed.SetActive(false);
+				cpc.orangeOnRed.SetActive(false);
+				cpc.purpleOnRed.SetActive(false);
+				cpc.blueOnRed.SetActive(true);
+				cpc.torquoiseOnRed.SetActive(false);
+				break;
+			case 6:
+				//item on red
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.redMissing.SetActive(false);
+				cpc.redOnRed.SetActive(false);
+				cpc.greenOnRed.SetActive(false);
+				cpc.orangeOnRed.SetActive(false);
+				cpc.purpleOnRed.SetActive(false);
+				cpc.blueOnRed.SetActive(false);
+				cpc.torquoiseOnRed.SetActive(true);
+				break;		
+			} // end switch
+			
+			
+			// green
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ON_GREEN");
+			switch (x)
+			{
+			case 0:
+				// no item on green
+				cpc.greenMissing.SetActive(true);
+				cpc.redOnGreen.SetActive(false);
+				cpc.greenOnGreen.SetActive(false);
+				cpc.orangeOnGreen.SetActive(false);
+				cpc.purpleOnGreen.SetActive(false);
+				cpc.blueOnGreen.SetActive(false);
+				cpc.torquoiseOnGreen.SetActive(false);
+				break;
+			case 1:
+				//item on green
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.greenMissing.SetActive(false);
+				cpc.redOnGreen.SetActive(true);
+				cpc.greenOnGreen.SetActive(false);
+				cpc.orangeOnGreen.SetActive(false);
+				cpc.purpleOnGreen.SetActive(false);
+				cpc.blueOnGreen.SetActive(false);
+				cpc.torquoiseOnGreen.SetActive(false);
+				break;
+			case 2:
+				//item on green
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.greenMissing.SetActive(false);
+				cpc.redOnGreen.SetActive(false);
+				cpc.greenOnGreen.SetActive(true);
+				cpc.orangeOnGreen.SetActive(false);
+				cpc.purpleOnGreen.SetActive(false);
+				cpc.blueOnGreen.SetActive(false);
+				cpc.torquoiseOnGreen.SetActive(false);
+				break;
+			case 3:
+				//item on green
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.greenMissing.SetActive(false);
+				cpc.redOnGreen.SetActive(false);
+				cpc.greenOnGreen.SetActive(false);
+				cpc.orangeOnGreen.SetActive(true);
+				cpc.purpleOnGreen.SetActive(false);
+				cpc.blueOnGreen.SetActive(false);
+				cpc.torquoiseOnGreen.SetActive(false);
+				break;
+			case 4:
+				//item on green
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.greenMissing.SetActive(false);
+				cpc.redOnGreen.SetActive(false);
+				cpc.greenOnGreen.SetActive(false);
+				cpc.orangeOnGreen.SetActive(false);
+				cpc.purpleOnGreen.SetActive(true);
+				cpc.blueOnGreen.SetActive(false);
+				cpc.torquoiseOnGreen.SetActive(false);
+				break;
+			case 5:
+				//item on green
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.greenMissing.SetActive(false);
+				cpc.redOnGreen.SetActive(false);
+				cpc.greenOnGreen.SetActive(false);
+				cpc.orangeOnGreen.SetActive(false);
+				cpc.purpleOnGreen.SetActive(false);
+				cpc.blueOnGreen.SetActive(true);
+				cpc.torquoiseOnGreen.SetActive(false);
+				break;
+			case 6:
+				//item on green
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.greenMissing.SetActive(false);
+				cpc.redOnGreen.SetActive(false);
+				cpc.greenOnGreen.SetActive(false);
+				cpc.orangeOnGreen.SetActive(false);
+				cpc.purpleOnGreen.SetActive(false);
+				cpc.blueOnGreen.SetActive(false);
+				cpc.torquoiseOnGreen.SetActive(true);
+				break;		
+			} // end switch			
+
+			
+			
+			
+			
+			// orange
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ON_ORANGE");
+			switch (x)
+			{
+			case 0:
+				// no item on orange
+				cpc.orangeMissing.SetActive(true);
+				cpc.redOnOrange.SetActive(false);
+				cpc.greenOnOrange.SetActive(false);
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.purpleOnOrange.SetActive(false);
+				cpc.blueOnOrange.SetActive(false);
+				cpc.torquoiseOnOrange.SetActive(false);
+				break;
+			case 1:
+				//item on orange
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.orangeMissing.SetActive(false);
+				cpc.redOnOrange.SetActive(true);
+				cpc.greenOnOrange.SetActive(false);
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.purpleOnOrange.SetActive(false);
+				cpc.blueOnOrange.SetActive(false);
+				cpc.torquoiseOnOrange.SetActive(false);
+				break;
+			case 2:
+				//item on orange
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.orangeMissing.SetActive(false);
+				cpc.redOnOrange.SetActive(false);
+				cpc.greenOnOrange.SetActive(true);
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.purpleOnOrange.SetActive(false);
+				cpc.blueOnOrange.SetActive(false);
+				cpc.torquoiseOnOrange.SetActive(false);
+				break;
+			case 3:
+				//item on orange
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.orangeMissing.SetActive(false);
+				cpc.redOnOrange.SetActive(false);
+				cpc.greenOnOrange.SetActive(false);
+				cpc.orangeOnOrange.SetActive(true);
+				cpc.purpleOnOrange.SetActive(false);
+				cpc.blueOnOrange.SetActive(false);
+				cpc.torquoiseOnOrange.SetActive(false);
+				break;
+			case 4:
+				//item on orange
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.orangeMissing.SetActive(false);
+				cpc.redOnOrange.SetActive(false);
+				cpc.greenOnOrange.SetActive(false);
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.purpleOnOrange.SetActive(true);
+				cpc.blueOnOrange.SetActive(false);
+				cpc.torquoiseOnOrange.SetActive(false);
+				break;
+			case 5:
+				//item on orange
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.orangeMissing.SetActive(false);
+				cpc.redOnOrange.SetActive(false);
+				cpc.greenOnOrange.SetActive(false);
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.purpleOnOrange.SetActive(false);
+				cpc.blueOnOrange.SetActive(true);
+				cpc.torquoiseOnOrange.SetActive(false);
+				break;
+			case 6:
+				//item on orange
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.orangeMissing.SetActive(false);
+				cpc.redOnOrange.SetActive(false);
+				cpc.greenOnOrange.SetActive(false);
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.purpleOnOrange.SetActive(false);
+				cpc.blueOnOrange.SetActive(false);
+				cpc.torquoiseOnOrange.SetActive(true);
+				break;		
+			} // end switch		
+			
+			
+			
+			// purple
+			
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ON_PURPLE");
+			switch (x)
+			{
+			case 0:
+				// no item on purple
+				cpc.purpleMissing.SetActive(true);
+				cpc.redOnPurple.SetActive(false);
+				cpc.greenOnPurple.SetActive(false);
+				cpc.orangeOnPurple.SetActive(false);
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.blueOnPurple.SetActive(false);
+				cpc.torquoiseOnPurple.SetActive(false);
+				break;
+			case 1:
+				//item on purple
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.purpleMissing.SetActive(false);
+				cpc.redOnPurple.SetActive(true);
+				cpc.greenOnPurple.SetActive(false);
+				cpc.orangeOnPurple.SetActive(false);
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.blueOnPurple.SetActive(false);
+				cpc.torquoiseOnPurple.SetActive(false);
+				break;
+			case 2:
+				//item on purple
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.purpleMissing.SetActive(false);
+				cpc.redOnPurple.SetActive(false);
+				cpc.greenOnPurple.SetActive(true);
+				cpc.orangeOnPurple.SetActive(false);
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.blueOnPurple.SetActive(false);
+				cpc.torquoiseOnPurple.SetActive(false);
+				break;
+			case 3:
+				//item on purple
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.purpleMissing.SetActive(false);
+				cpc.redOnPurple.SetActive(false);
+				cpc.greenOnPurple.SetActive(false);
+				cpc.orangeOnPurple.SetActive(true);
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.blueOnPurple.SetActive(false);
+				cpc.torquoiseOnPurple.SetActive(false);
+				break;
+			case 4:
+				//item on purple
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.purpleMissing.SetActive(false);
+				cpc.redOnPurple.SetActive(false);
+				cpc.greenOnPurple.SetActive(false);
+				cpc.orangeOnPurple.SetActive(false);
+				cpc.purpleOnPurple.SetActive(true);
+				cpc.blueOnPurple.SetActive(false);
+				cpc.torquoiseOnPurple.SetActive(false);
+				break;
+			case 5:
+				//item on purple
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.purpleMissing.SetActive(false);
+				cpc.redOnPurple.SetActive(false);
+				cpc.greenOnPurple.SetActive(false);
+				cpc.orangeOnPurple.SetActive(false);
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.blueOnPurple.SetActive(true);
+				cpc.torquoiseOnPurple.SetActive(false);
+				break;
+			case 6:
+				//item on purple
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.purpleMissing.SetActive(false);
+				cpc.redOnPurple.SetActive(false);
+				cpc.greenOnPurple.SetActive(false);
+				cpc.orangeOnPurple.SetActive(false);
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.blueOnPurple.SetActive(false);
+				cpc.torquoiseOnPurple.SetActive(true);
+				break;		
+			} // end switch		
+
+				
+				
+				
+				
+				
+			// blue
+			
+			
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ON_BLUE");
+			switch (x)
+			{
+			case 0:
+				// no item on blue
+				cpc.blueMissing.SetActive(true);
+				cpc.redOnBlue.SetActive(false);
+				cpc.greenOnBlue.SetActive(false);
+				cpc.orangeOnBlue.SetActive(false);
+				cpc.purpleOnBlue.SetActive(false);
+				cpc.blueOnBlue.SetActive(false);
+				cpc.torquoiseOnBlue.SetActive(false);
+				break;
+			case 1:
+				//item on blue
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.blueMissing.SetActive(false);
+				cpc.redOnBlue.SetActive(true);
+				cpc.greenOnBlue.SetActive(false);
+				cpc.orangeOnBlue.SetActive(false);
+				cpc.purpleOnBlue.SetActive(false);
+				cpc.blueOnBlue.SetActive(false);
+				cpc.torquoiseOnBlue.SetActive(false);
+				break;
+			case 2:
+				//item on blue
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.blueMissing.SetActive(false);
+				cpc.redOnBlue.SetActive(false);
+				cpc.greenOnBlue.SetActive(true);
+				cpc.orangeOnBlue.SetActive(false);
+				cpc.purpleOnBlue.SetActive(false);
+				cpc.blueOnBlue.SetActive(false);
+				cpc.torquoiseOnBlue.SetActive(false);
+				break;
+			case 3:
+				//item on blue
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.blueMissing.SetActive(false);
+				cpc.redOnBlue.SetActive(false);
+				cpc.greenOnBlue.SetActive(false);
+				cpc.orangeOnBlue.SetActive(true);
+				cpc.purpleOnBlue.SetActive(false);
+				cpc.blueOnBlue.SetActive(false);
+				cpc.torquoiseOnBlue.SetActive(false);
+				break;
+			case 4:
+				//item on blue
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.blueMissing.SetActive(false);
+				cpc.redOnBlue.SetActive(false);
+				cpc.greenOnBlue.SetActive(false);
+				cpc.orangeOnBlue.SetActive(false);
+				cpc.purpleOnBlue.SetActive(true);
+				cpc.blueOnBlue.SetActive(false);
+				cpc.torquoiseOnBlue.SetActive(false);
+				break;
+			case 5:
+				//item on blue
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.blueMissing.SetActive(false);
+				cpc.redOnBlue.SetActive(false);
+				cpc.greenOnBlue.SetActive(false);
+				cpc.orangeOnBlue.SetActive(false);
+				cpc.purpleOnBlue.SetActive(false);
+				cpc.blueOnBlue.SetActive(true);
+				cpc.torquoiseOnBlue.SetActive(false);
+				break;
+			case 6:
+				//item on blue
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.blueMissing.SetActive(false);
+				cpc.redOnBlue.SetActive(false);
+				cpc.greenOnBlue.SetActive(false);
+				cpc.orangeOnBlue.SetActive(false);
+				cpc.purpleOnBlue.SetActive(false);
+				cpc.blueOnBlue.SetActive(false);
+				cpc.torquoiseOnBlue.SetActive(true);
+				break;		
+			} // end switch		
+				
+				
+				
+				
+				
+				
+			// torquoise
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ON_TURQUOISE");
+			switch (x)
+			{
+			case 0:
+				// no item on torquoise
+				cpc.torquoiseMissing.SetActive(true);
+				cpc.redOnTorquoise.SetActive(false);
+				cpc.greenOnTorquoise.SetActive(false);
+				cpc.orangeOnTorquoise.SetActive(false);
+				cpc.purpleOnTorquoise.SetActive(false);
+				cpc.blueOnTorquoise.SetActive(false);
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				break;
+			case 1:
+				//item on torquoise
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.torquoiseMissing.SetActive(false);
+				cpc.redOnTorquoise.SetActive(true);
+				cpc.greenOnTorquoise.SetActive(false);
+				cpc.orangeOnTorquoise.SetActive(false);
+				cpc.purpleOnTorquoise.SetActive(false);
+				cpc.blueOnTorquoise.SetActive(false);
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				break;
+			case 2:
+				//item on torquoise
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.torquoiseMissing.SetActive(false);
+				cpc.redOnTorquoise.SetActive(false);
+				cpc.greenOnTorquoise.SetActive(true);
+				cpc.orangeOnTorquoise.SetActive(false);
+				cpc.purpleOnTorquoise.SetActive(false);
+				cpc.blueOnTorquoise.SetActive(false);
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				break;
+			case 3:
+				//item on torquoise
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.torquoiseMissing.SetActive(false);
+				cpc.redOnTorquoise.SetActive(false);
+				cpc.greenOnTorquoise.SetActive(false);
+				cpc.orangeOnTorquoise.SetActive(true);
+				cpc.purpleOnTorquoise.SetActive(false);
+				cpc.blueOnTorquoise.SetActive(false);
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				break;
+			case 4:
+				//item on torquoise
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.torquoiseMissing.SetActive(false);
+				cpc.redOnTorquoise.SetActive(false);
+				cpc.greenOnTorquoise.SetActive(false);
+				cpc.orangeOnTorquoise.SetActive(false);
+				cpc.purpleOnTorquoise.SetActive(true);
+				cpc.blueOnTorquoise.SetActive(false);
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				break;
+			case 5:
+				//item on torquoise
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.torquoiseMissing.SetActive(false);
+				cpc.redOnTorquoise.SetActive(false);
+				cpc.greenOnTorquoise.SetActive(false);
+				cpc.orangeOnTorquoise.SetActive(false);
+				cpc.purpleOnTorquoise.SetActive(false);
+				cpc.blueOnTorquoise.SetActive(true);
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				break;
+			case 6:
+				//item on torquoise
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.torquoiseMissing.SetActive(false);
+				cpc.redOnTorquoise.SetActive(false);
+				cpc.greenOnTorquoise.SetActive(false);
+				cpc.orangeOnTorquoise.SetActive(false);
+				cpc.purpleOnTorquoise.SetActive(false);
+				cpc.blueOnTorquoise.SetActive(false);
+				cpc.torquoiseOnTorquoise.SetActive(true);
+				break;		
+			} // end switch
+
+
+
+			// CORRECT CANDLES
+
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_RED_CANDLE_CORRECT");
+			if (x == 1)
+				{
+				cpc.redCandleCorrectPlaced = true;
+				}
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_GREEN_CANDLE_CORRECT");
+			if (x == 1)
+				{
+				cpc.greenCandleCorrectPlaced = true;
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ORANGE_CANDLE_CORRECT");
+			if (x == 1)
+				{
+				cpc.orangeCandleCorrectPlaced = true;
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_PURPLE_CANDLE_CORRECT");
+			if (x == 1)
+				{
+				cpc.purpleCandleCorrectPlaced = true;
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_BLUE_CANDLE_CORRECT");
+			if (x == 1)
+				{
+				cpc.blueCandleCorrectPlaced = true;
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_TURQUOISE_CANDLE_CORRECT");
+			if (x == 1)
+				{
+				cpc.torquoiseCandleCorrectPlaced = true;
+				}
+				
+				
+			// ALL 6 CANDLES CORRECT, shut off pickups/open cabinet doors
+			
+
+			
+			
+			if ( 
+				cpc.redCandleCorrectPlaced 
+				&& cpc.blueCandleCorrectPlaced 
+				&& cpc.greenCandleCorrectPlaced 
+				&& cpc.orangeCandleCorrectPlaced 
+				&& cpc.purpleCandleCorrectPlaced 
+				&& cpc.blueCandleCorrectPlaced 
+				&& cpc.torquoiseCandleCorrectPlaced
+				) 
+				{
+					cpc.redOpenClose.enabled = true;
+					Destroy(cpc.redPickupItem);
+					cpc.greenOpenClose.enabled = true;
+					Destroy(cpc.greenPickupItem);
+					cpc.orangeOpenClose.enabled = true;
+					Destroy(cpc.orangePickupItem);
+					cpc.purpleOpenClose.enabled = true;
+					Destroy(cpc.purplePickupItem);		
+					cpc.blueOpenClose.enabled = true;
+					Destroy(cpc.bluePickupItem);
+					cpc.torquoiseOpenClose.enabled = true;
+					Destroy(cpc.torquoisePickupItem);
+				}	
+				
+				
+				
+				
+				
+				
+				
+				
+				
+				
+				
+				
+				
+			// CANDLES LIT
+			
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_RED_LIT");
+			if (x == 1)
+				{
+				cpc.redLitAndComplete = true;
+				cpc.redOnRed.SetActive(false);
+				cpc.redOn.SetActive(true);
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_GREEN_LIT");
+			if (x == 1)
+				{
+				cpc.greenLitAndComplete = true;
+				cpc.greenOnGreen.SetActive(false);
+				cpc.greenOn.SetActive(true);
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_ORANGE_LIT");
+			if (x == 1)
+				{
+				cpc.orangeLitAndComplete = true;
+				cpc.orangeOnOrange.SetActive(false);
+				cpc.orangeOn.SetActive(true);
+				}
+				
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_PURPLE_LIT");
+			if (x == 1)
+				{
+				cpc.purpleLitAndComplete = true;
+				cpc.purpleOnPurple.SetActive(false);
+				cpc.purpleOn.SetActive(true);
+				}
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_BLUE_LIT");
+			if (x == 1)
+				{
+				cpc.blueLitAndComplete = true;
+				cpc.blueOnBlue.SetActive(false);
+				cpc.blueOn.SetActive(true);
+				}
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_TURQUOISE_LIT");
+			if (x == 1)
+				{
+				cpc.torquoiseLitAndComplete = true;
+				cpc.torquoiseOnTorquoise.SetActive(false);
+				cpc.torquoiseOn.SetActive(true);
+				}				
+				
+				
+			// COMPLETE? OPEN CABINET
+			x = PlayerPrefs.GetInt("INITIATE_CANDLE_CONTROLLER_COMPLETE");
+			if (x == 1)
+				{
+				cpc.isComplete = true;
+				
+				
+				//pickup candles disappear
+				
+				try {
+				  Destroy(GameObject.Find("Candle 1 Red Pickup"));
+				  }
+				catch {}
+			
+
+				try {
+				  Destroy(GameObject.Find("Candle 2 Green Pickup"));
+				  }
+				catch {}
+				
+
+				try {
+				  Destroy(GameObject.Find("Candle 3 Orange Pickup"));
+				  }
+				catch {}
+				
+
+				try {
+				  Destroy(GameObject.Find("Candle 4 Purple Pickup"));
+				  }
+				catch {}
+				
+
+				try {
+				  Destroy(GameObject.Find("Candle 5 Blue Pickup"));
+				  }
+				catch {}
+				
+
+				try {
+				  Destroy(GameObject.Find("Candle 6 Torquoise Pickup"));
+				  }
+				catch {}
+								
+					
+						cpc.DoCabinetDoors();
+				}
+				
+
+		}// found save game load
+	} // END LOAD
+}

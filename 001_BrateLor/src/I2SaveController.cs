@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
+
+public class I2SaveController : MonoBehaviour {
+	public void Start () {
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ImpactSound : MonoBehaviour {
+
+	public AudioClip impactSound;
+	public AudioSource source;
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	void OnCollisionEnter(Collision info){
+		if (info.relativeVelocity.magnitude > 3) {
+			source.pitch = Random.Range(0.96f, 1.04f);
+			source.PlayOneShot (impactSound, 0.8f);
+		}
+	}
+}

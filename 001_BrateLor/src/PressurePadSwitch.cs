@@ -1,0 +1,116 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+
+public class PressurePadSwitch : MonoBehaviour
+{
+    public PressurePadController ppc;
+    public PickupUIContoller pc;
+    public AudioSource source;
+
+    public Animator anim;
+    private GameObject player;
+    private float _delayTimer;
+    public float defaultTimer;
+    public bool pulled;
+    private BoxCollider bc;
+
+    public bool isOn;
+    public bool canPressE;
+    // Use this for initialization
+    void Start()
+    {
+        //check global variables references- if null then attempts to get the component again
+        if (ppc == null)
+        {
+            try
+            {
+                ppc = GameObject.Find("PressurePadController").GetComponent<PressurePadController>();
+            }
+            catch
+            {
+                print("no pressure pad controller found on " + gameObject.name);
+            }
+        }
+        if (pc == null)
+        {
+            try
+            {
+                pc = GameObject.Find("Pickup Canvas").GetComponent<PickupUIContoller>();
+            }
+            catch
+            {
+                print("cant find global variables");
+            }
+        }
+        source = gameObject.GetComponent<AudioSource>();
+        anim = gameObject.GetComponent<Animator>();
+        player = GameObject.FindGameObjectWithTag("Player");
+        bc = gameObject.GetComponent<BoxCollider>();
+        _delayTimer = defaultTimer;
+        isOn = false;
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+        //if the player pulls the lever, the puzzle is reset
+        if (canPressE && Input.GetButtonDown("Fire1") && !EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2f && !pulled)
+        {
+            isOn = true;
+            pulled = true;
+            if (!source.isPlaying)
+            {
+                source.Play();
+            }
+            //disables box collider allow for proper stuff
+            bc.enabled = false;
+            anim.SetBool("Pulled", true);
+            ppc.ResetPuzzle();
+        }
+        
+    }
+
+    private void FixedUpdate()
+    {
+        if (pulled)
+        {
+            if (_delayTimer <= 0f)
+            {
+                bc.enabled = true;
+                pulled = false;
+                _delayTimer = defaultTimer;
+            }
+            else
+            {
+                _delayTimer -= Time.fixedDeltaTime;
+            }
+        }
+    }
+
+    private void OnMouseOver()
+    {
+        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 3f)
+        {
+            pc.itemText.text = "Use";
+            pc.showItem = true;
+            canPressE = true;
+        }
+    }
+
+    private void OnMouseExit()
+    {
+        //checks if pointer not ovwer gameobject
+        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 4f)
+        {
+            pc.itemText.text = string.Empty;
+            pc.showItem = false;
+            canPressE = false;
+        }
+    }
+
+    public void SetIdle()
+    {
+        anim.SetBool("Pulled", false);
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class ReflectionProbeActivator : MonoBehaviour
+{
+    public bool showDistance;
+
+    public GameObject player;
+    public float distance = 8f;
+    // Use this for initialization
+    void Start()
+    {
+        player = GameObject.Find("Player");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (showDistance)
+        {
+            print(Vector3.Distance(gameObject.transform.position, player.transform.position));
+        }
+        
+        
+        try
+        {
+            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < distance)
+            {
+                gameObject.GetComponent<ReflectionProbe>().enabled = true;
+            }
+            else
+            {
+                gameObject.GetComponent<ReflectionProbe>().enabled = false;
+            }
+        }
+        catch
+        {
+           
+        }
+    }
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SaveController : MonoBehaviour
+{
+    public void Start () 
+    {    
+
+    }
+}

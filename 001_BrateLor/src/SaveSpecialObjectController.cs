@@ -1,0 +1,489 @@
+using UnityEngine;
+
+public class SaveSpecialObjectController : MonoBehaviour
+{
+    public SpecialObjectController soc;
+    public GameObject doneTriangle;
+    public GameObject doneSquare;
+    public GameObject doneOctagon;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        soc = GameObject.Find("Special Object Controller").GetComponent<SpecialObjectController>();
+
+        soc.pillar_1_triangle_light.intensity = 0;
+        soc.pillar_2_square_light.intensity = 0;
+        soc.pillar_3_octagon_light.intensity = 0;
+
+        soc.doneTriangle.SetActive(false);
+        soc.doneSquare.SetActive(false);
+        soc.doneOctagon.SetActive(false);
+
+        if (soc.oldWall == null)
+        {
+            print("no old wall found on " + this.name);
+        }
+
+        if (soc.newWall == null)
+        {
+            print("no old wall found on " + this.name);
+        }
+        else
+        {
+            soc.newWall.SetActive(false);
+        }
+    }
+
+    public void Save()
+    {
+        PlayerPrefs.DeleteKey("INITIATE_SOC_LIGHTS_UP");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_DONE_TRIANGLE");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_DONE_SQUARE");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_DONE_OCTAGON");
+        PlayerPrefs.DeleteKey("INITIATE_DONE_TRIANGLE_COLOR_VALUE");
+        PlayerPrefs.DeleteKey("INITIATE_DONE_SQUARE_COLOR_VALUE");
+        PlayerPrefs.DeleteKey("INITIATE_DONE_OCTAGON_COLOR_VALUE");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_1_CORRECT");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_2_CORRECT");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_3_CORRECT");
+        PlayerPrefs.DeleteKey("INITIATE_SOC_COMPLETE");
+
+        try
+        {
+            if (soc.lightsUp)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_LIGHTS_UP", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_LIGHTS_UP", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 1");
+        }
+
+        try
+        {
+            if (soc.doneTriangle.activeInHierarchy)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_DONE_TRIANGLE", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_DONE_TRIANGLE", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 2");
+        }
+
+        try
+        {
+            if (soc.doneSquare.activeInHierarchy)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_DONE_SQUARE", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_DONE_SQUARE", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 3");
+        }
+
+        try
+        {
+            if (soc.doneOctagon.activeInHierarchy)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_DONE_OCTAGON", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_DONE_OCTAGON", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 4");
+        }
+
+        int _getValue = 0;
+        if (!soc.isComplete)
+        {
+            try
+            {
+                _getValue = soc.doneTriangle.GetComponent<SpecialObject>().colorValue;
+                switch (_getValue)
+                {
+                    case 0:
+                        PlayerPrefs.SetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE", _getValue);
+                        break;
+                    case 1:
+                        PlayerPrefs.SetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE", _getValue);
+                        break;
+                    case 2:
+                        PlayerPrefs.SetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE", _getValue);
+                        break;
+                    case 3:
+                        PlayerPrefs.SetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE", _getValue);
+                        break;
+                    case 4:
+                        PlayerPrefs.SetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE", _getValue);
+                        break;
+                    case 5:
+                        PlayerPrefs.SetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE", _getValue);
+                        break;
+                }
+            }
+            catch
+            {
+                print("save special object controller 5");
+            }
+
+            try
+            {
+                _getValue = soc.doneSquare.GetComponent<SpecialObject>().colorValue;
+                switch (_getValue)
+                {
+                    case 0:
+                        PlayerPrefs.SetInt("INITIATE_DONE_SQUARE_COLOR_VALUE", _getValue);
+                        break;
+                    case 1:
+                        PlayerPrefs.SetInt("INITIATE_DONE_SQUARE_COLOR_VALUE", _getValue);
+                        break;
+                    case 2:
+                        PlayerPrefs.SetInt("INITIATE_DONE_SQUARE_COLOR_VALUE", _getValue);
+                        break;
+                    case 3:
+                        PlayerPrefs.SetInt("INITIATE_DONE_SQUARE_COLOR_VALUE", _getValue);
+                        break;
+                    case 4:
+                        PlayerPrefs.SetInt("INITIATE_DONE_SQUARE_COLOR_VALUE", _getValue);
+                        break;
+                    case 5:
+                        PlayerPrefs.SetInt("INITIATE_DONE_SQUARE_COLOR_VALUE", _getValue);
+                        break;
+                }
+            }
+            catch
+            {
+                print("save special object controller 6");
+            }
+
+            try
+            {
+                _getValue = soc.doneOctagon.GetComponent<SpecialObject>().colorValue;
+                switch (_getValue)
+                {
+                    case 0:
+                        PlayerPrefs.SetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE", _getValue);
+                        break;
+                    case 1:
+                        PlayerPrefs.SetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE", _getValue);
+                        break;
+                    case 2:
+                        PlayerPrefs.SetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE", _getValue);
+                        break;
+                    case 3:
+                        PlayerPrefs.SetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE", _getValue);
+                        break;
+                    case 4:
+                        PlayerPrefs.SetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE", _getValue);
+                        break;
+                    case 5:
+                        PlayerPrefs.SetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE", _getValue);
+                        break;
+                }
+            }
+            catch
+            {
+                print("save special object controller 7");
+            }
+        }
+
+        bool _getBool = false;
+        try
+        {
+            _getBool = soc.specialObject1Correct;
+            if (_getBool)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_1_CORRECT", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_1_CORRECT", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 8");
+        }
+
+        try
+        {
+            _getBool = soc.specialObject2Correct;
+            if (_getBool)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_2_CORRECT", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_2_CORRECT", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 9");
+        }
+
+        try
+        {
+            _getBool = soc.specialObject3Correct;
+            if (_getBool)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_3_CORRECT", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_3_CORRECT", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 10");
+        }
+
+        try
+        {
+            _getBool = soc.isComplete;
+            if (_getBool)
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_COMPLETE", 1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("INITIATE_SOC_COMPLETE", 0);
+            }
+        }
+        catch
+        {
+            print("save special object controller 11");
+        }
+    }
+
+    public void Load()
+    {
+        if (PlayerPrefs.GetInt("INITIATE_HAS_SAVED_GAME") == 1)
+        {
+            int _getValue = 0;
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_LIGHTS_UP");
+            if (_getValue == 1)
+            {
+                soc.lightsUp = true;
+            }
+            else
+            {
+                soc.lightsUp = false;
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_DONE_TRIANGLE");
+            if (_getValue == 1)
+            {
+                soc.doneTriangle.SetActive(true);
+            }
+            else
+            {
+                doneTriangle.SetActive(false);
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_DONE_SQUARE");
+            if (_getValue == 1)
+            {
+                soc.doneSquare.SetActive(true);
+            }
+            else
+            {
+                doneSquare.SetActive(false);
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_DONE_OCTAGON");
+            if (_getValue == 1)
+            {
+                soc.doneOctagon.SetActive(true);
+            }
+            else
+            {
+                doneOctagon.SetActive(false);
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE");
+            switch (_getValue)
+            {
+                case 0:
+                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color0;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 1:
+                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color1;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 2:
+                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color2;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 3:
+                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color3;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 4:
+                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color4;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 5:
+                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color5;
+                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_DONE_SQUARE_COLOR_VALUE");
+            switch (_getValue)
+            {
+                case 0:
+                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color0;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 1:
+                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color1;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 2:
+                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color2;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 3:
+                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color3;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 4:
+                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color4;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 5:
+                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color5;
+                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_DONE_OCTAGON_COLOR_VALUE");
+            switch (_getValue)
+            {
+                case 0:
+                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color0;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 1:
+                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color1;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 2:
+                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color2;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 3:
+                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color3;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 4:
+                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color4;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+                case 5:
+                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = _getValue;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color5;
+                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    break;
+            }
+
+            
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_1_CORRECT");
+            if (_getValue == 1)
+            {
+                soc.specialObject1Correct = true;
+            }
+            else
+            {
+                soc.specialObject1Correct = false;
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_2_CORRECT");
+            if (_getValue == 1)
+            {
+                soc.specialObject2Correct = true;
+            }
+            else
+            {
+                soc.specialObject2Correct = false;
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_3_CORRECT");
+            if (_getValue == 1)
+            {
+                soc.specialObject3Correct = true;
+            }
+            else
+            {
+                soc.specialObject3Correct = false;
+            }
+
+            _getValue = PlayerPrefs.GetInt("INITIATE_SOC_COMPLETE");
+            if (_getValue == 1)
+            {
+                soc.isComplete = true;
+                soc.oldWall.SetActive(false);
+                soc.newWall.SetActive(true);
+                Destroy(soc.leftDoor.GetComponent<LeftCabinetDoor>());
+                Destroy(soc.leftDoor.GetComponent<Animator>());
+                Destroy(soc.rightDoor.GetComponent<RightCabinetDoor>());
+                Destroy(soc.rightDoor.GetComponent<Animator>());
+                Destroy(soc.doneTriangle.GetComponent<SpecialObject>());
+                Destroy(soc.doneSquare.GetComponent<SpecialObject>());
+                Destroy(soc.doneOctagon.GetComponent<SpecialObject>());
+                soc.doneTriangle.GetComponent<SpecialObject>().colorValue = 3;
+                soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color3;
+                soc.doneSquare.GetComponent<SpecialObject>().colorValue = 1;
+                soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color1;
+                soc.doneOctagon.GetComponent<SpecialObject>().colorValue = 5;
+                soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color5;
+            }
+            else
+            {
+                soc.isComplete = false;
+            }
+        }
+    }
+}

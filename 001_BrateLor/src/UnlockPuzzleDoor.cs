@@ -1,0 +1,23 @@
+/*
+ * Opens the linked door when the Player enters this trigger.
+ */
+using UnityEngine;
+
+public class UnlockPuzzleDoor : MonoBehaviour 
+{
+	public DoorOpenClose doc;
+	void Start () 
+	{
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.name == "Player")
+		{
+			doc.isOpen = true;
+			doc.anim.SetBool("DoorOpen",true);
+		}
+		// Deactivates on any entry, even non-player.
+		gameObject.SetActive(false);
+	}
+}
