@@ -31,7 +31,7 @@ public class DoorSlam : MonoBehaviour {
 			else if(timer < 12) {
 				if(!shake) {
 					try {
-						GameObject.Find("FPSCamera").GetComponent<CameraShakeController>().hasStarted = true;
+						GameObject.Find("FPSCamera").GetComponent<I2CameraShakeController>().hasStarted = true;
 					}
 					catch {
 						

@@ -38,7 +38,7 @@ public class EndTeleportArea : MonoBehaviour
    public AudioSource chargeDownSound;
    public AudioSource teleportSound;
 
-   public CameraShakeController csc;
+   public I2CameraShakeController csc;
 
    public GlitchTimer gt;
 

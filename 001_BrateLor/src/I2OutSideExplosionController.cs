@@ -7,7 +7,7 @@ public class I2OutSideExplosionController : MonoBehaviour {
 	public GameObject oldHouse;
 	public GameObject newHouse;
 	public GameObject[] fires;
-	public CameraShakeController csc;
+	public I2CameraShakeController csc;
 	public AudioSource mainExplosion;
 	float timer = 0;
 	public float defaultTimer;
@@ -22,7 +22,7 @@ public class I2OutSideExplosionController : MonoBehaviour {
 
 	void Start ()
 	{
-		csc = GameObject.Find ("Player").GetComponent<CameraShakeController>();
+		csc = GameObject.Find ("Player").GetComponent<I2CameraShakeController>();
 		player = GameObject.Find ("Player");
 		timer = defaultTimer;
 		oldHouse.SetActive (true);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2PlaySound : MonoBehaviour
 {
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public AudioSource source;
     public float volume = 1;
     public float speedOfShake = 2;

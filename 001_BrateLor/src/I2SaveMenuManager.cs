@@ -18,8 +18,8 @@ public class I2SaveMenuManager : MonoBehaviour
     public vp_FPController playerController;
     public vp_FPInput playerInput;
     public vp_SimpleCrosshair playerCrossHair;
-    public I2WeaponSwayScript flashlightSway;
-    public I2WeaponSwayScript uvLightSway;
+    public WeaponSwayScript flashlightSway;
+    public WeaponSwayScript uvLightSway;
     public I2InventoryController ic;
     public I2GlobalVariables gv;
     

@@ -3,7 +3,7 @@ using UnityEngine;
 public class I2SmashVaseController : MonoBehaviour
 {
     public AudioSource explosion;
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public GameObject[] oldObjects;
     public GameObject[] newObjects;
     public AudioSource source;
@@ -19,7 +19,7 @@ public class I2SmashVaseController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        csc = GameObject.Find("Player").GetComponent<CameraShakeController>();
+        csc = GameObject.Find("Player").GetComponent<I2CameraShakeController>();
         foreach (GameObject GO in oldObjects)
         {
             GO.SetActive(true);

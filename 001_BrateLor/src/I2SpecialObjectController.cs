@@ -4,7 +4,7 @@ public class I2SpecialObjectController : MonoBehaviour
 {
     public bool startEnd;
     public float endTimer = 1.5f;
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public bool isComplete;
     MusicManager mm;
     public GameObject smoke;
@@ -25,7 +25,7 @@ public class I2SpecialObjectController : MonoBehaviour
 
     void Start()
     {
-        csc = GameObject.Find("Player").GetComponent<CameraShakeController>();
+        csc = GameObject.Find("Player").GetComponent<I2CameraShakeController>();
         gv = GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>();
         source = gameObject.GetComponent<AudioSource>();
         try

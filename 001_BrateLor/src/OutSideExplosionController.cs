@@ -9,7 +9,7 @@ public class OutSideExplosionController : MonoBehaviour
     public GameObject oldHouse;
     public GameObject newHouse;
     public GameObject[] fires;
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public float shakeAmount = 5f;
     public AudioSource mainExplosion;
     private float timer;
@@ -25,7 +25,7 @@ public class OutSideExplosionController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        csc = GameObject.Find("Player").GetComponent<CameraShakeController>();
+        csc = GameObject.Find("Player").GetComponent<I2CameraShakeController>();
         player = GameObject.Find("Player");
         timer = defaultTimer;
         oldHouse.SetActive(true);

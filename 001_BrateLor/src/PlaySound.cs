@@ -3,14 +3,14 @@ using UnityEngine.UI;
 using UnityEngine;
 
 public class PlaySound : MonoBehaviour {
-	public CameraShakeController csc;
+	public I2CameraShakeController csc;
 
 	public AudioSource source;
 	public bool shouldShakeCam;
 	public float volume = 1;
 
 	void Start(){
-		csc = GameObject.Find ("Player").GetComponent<CameraShakeController> ();
+		csc = GameObject.Find ("Player").GetComponent<I2CameraShakeController> ();
 
 	}
 

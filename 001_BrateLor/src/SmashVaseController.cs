@@ -4,7 +4,7 @@ public class SmashVaseController : MonoBehaviour
 {
     public AudioSource explosion;
 
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public float shakeTimer = 2;
     public float shakeAmount = 4;
     public float volume = 0.3f;
@@ -20,7 +20,7 @@ public class SmashVaseController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        csc = GameObject.Find("Player").GetComponent<CameraShakeController>();
+        csc = GameObject.Find("Player").GetComponent<I2CameraShakeController>();
         foreach(GameObject obj in oldObjects)
         {
             obj.SetActive(true);

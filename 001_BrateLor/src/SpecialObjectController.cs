@@ -4,7 +4,7 @@ public class SpecialObjectController : MonoBehaviour {
 
 	public bool startEnd;
 	public float endTimer = 1.5f;
-	public CameraShakeController csc;
+	public I2CameraShakeController csc;
 	public bool isComplete = false;
 	MusicManager mm;
 	public GameObject smoke;
@@ -33,7 +33,7 @@ public class SpecialObjectController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		csc = GameObject.Find ("Player").GetComponent<CameraShakeController> ();
+		csc = GameObject.Find ("Player").GetComponent<I2CameraShakeController> ();
 		gv = GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>();
 		source = this.gameObject.GetComponent<AudioSource>();
 		try

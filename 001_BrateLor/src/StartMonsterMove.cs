@@ -7,7 +7,7 @@ using UnityEngine;
 public class StartMonsterMove : MonoBehaviour {
 
     public AudioSource shake;
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public MonsterMoveTimer mmt;
     public GameObject monster;
 	// Use this for initialization

@@ -7,7 +7,7 @@ using UnityEngine;
 public class StartMonsterMove2 : MonoBehaviour {
 
     public AudioSource shake;
-    public CameraShakeController csc;
+    public I2CameraShakeController csc;
     public GameObject monster;
 	// Use this for initialization
 	void Start ()

@@ -1,0 +1,115 @@
+// Stand-in for the Unity engine: Input. The host says which buttons and keys are pressed for one
+// frame (Engine.Press) or held (Engine.Hold, Engine.Release), and sets the axes (Engine.SetAxis);
+// Input answers from that. Names compare without case; "Fire1", "Fire2", "Fire3", "Cancel",
+// "Submit" and "Jump" go with the mouse buttons and keys that Unity binds to them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None, Backspace, Tab, Return, Escape, Space, Delete, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7,
+        Alpha8, Alpha9, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow, DownArrow,
+        RightArrow, LeftArrow, LeftShift, RightShift, LeftControl, RightControl, LeftAlt, RightAlt, F1, F2, F3, F4, F5,
+        Mouse0, Mouse1, Mouse2, JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton7
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<string> queued = new HashSet<string>(), holding = new HashSet<string>();
+        static HashSet<string> current = new HashSet<string>(), previous = new HashSet<string>();
+        static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>();
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        static readonly string[][] aliases =
+        {
+            new[] { "fire1", "mouse 0", "left ctrl" }, new[] { "fire2", "mouse 1", "left alt" }, new[] { "fire3", "mouse 2" },
+            new[] { "cancel", "escape" }, new[] { "submit", "return", "enter" }, new[] { "jump", "space" },
+        };
+
+        public static Vector3 mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        public static bool anyKey { get { return current.Count > 0; } }
+        public static bool anyKeyDown { get { return down.Count > 0; } }
+        public static string inputString { get { return ""; } }
+
+        internal static string KeyName(KeyCode key)
+        {
+            string n = key.ToString();
+            if (n.StartsWith("Alpha")) return n.Substring(5);
+            if (n.EndsWith("Arrow")) return n.Substring(0, n.Length - 5).ToLowerInvariant();
+            if (n.StartsWith("Mouse")) return "mouse " + n.Substring(5);
+            if (n.StartsWith("Left") || n.StartsWith("Right"))
+            {
+                int split = n.StartsWith("Left") ? 4 : 5;
+                string rest = n.Substring(split).ToLowerInvariant();
+                return n.Substring(0, split).ToLowerInvariant() + " " + (rest == "control" ? "ctrl" : rest);
+            }
+            if (n.StartsWith("JoystickButton")) return "joystick button " + n.Substring(14);
+            return n.ToLowerInvariant();
+        }
+
+        static IEnumerable<string> Names(string name)
+        {
+            string n = name.ToLowerInvariant();
+            string[] group = aliases.FirstOrDefault(g => g.Contains(n));
+            return group ?? new[] { n };
+        }
+
+        internal static void Press(string name) { foreach (string n in Names(name)) queued.Add(n); }
+        internal static void Hold(string name) { foreach (string n in Names(name)) holding.Add(n); }
+        internal static void Release(string name) { foreach (string n in Names(name)) holding.Remove(n); }
+        internal static void SetAxis(string name, float value) { axes[name.ToLowerInvariant()] = value; }
+
+        internal static void Clear()
+        {
+            queued.Clear(); holding.Clear(); current.Clear(); previous.Clear(); down.Clear(); up.Clear(); axes.Clear();
+            mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        }
+
+        internal static void BeginFrame()
+        {
+            current = new HashSet<string>(queued.Concat(holding));
+            down.Clear(); up.Clear();
+            foreach (string n in current) if (!previous.Contains(n) || queued.Contains(n)) down.Add(n);
+            foreach (string n in previous) if (!current.Contains(n)) up.Add(n);
+        }
+
+        internal static void EndFrame()
+        {
+            previous = current;
+            queued.Clear();
+        }
+
+        static bool Is(HashSet<string> set, string name) { return name != null && set.Contains(name.ToLowerInvariant()); }
+
+        public static bool GetButton(string buttonName) { return Is(current, buttonName); }
+        public static bool GetButtonDown(string buttonName) { return Is(down, buttonName); }
+        public static bool GetButtonUp(string buttonName) { return Is(up, buttonName); }
+        public static bool GetKey(string name) { return Is(current, name); }
+        public static bool GetKeyDown(string name) { return Is(down, name); }
+        public static bool GetKeyUp(string name) { return Is(up, name); }
+        public static bool GetKey(KeyCode key) { return Is(current, KeyName(key)); }
+        public static bool GetKeyDown(KeyCode key) { return Is(down, KeyName(key)); }
+        public static bool GetKeyUp(KeyCode key) { return Is(up, KeyName(key)); }
+        public static bool GetMouseButton(int button) { return Is(current, "mouse " + button); }
+        public static bool GetMouseButtonDown(int button) { return Is(down, "mouse " + button); }
+        public static bool GetMouseButtonUp(int button) { return Is(up, "mouse " + button); }
+        public static float GetAxis(string axisName) { return axes.TryGetValue(axisName.ToLowerInvariant(), out float v) ? v : 0f; }
+        public static float GetAxisRaw(string axisName) { float v = GetAxis(axisName); return v > 0 ? 1 : v < 0 ? -1 : 0; }
+    }
+
+    public static partial class Engine
+    {
+        /// <summary>The button or key is pressed in the next frame and let go after it.</summary>
+        public static void Press(string name) { Input.Press(name); }
+        public static void Press(KeyCode key) { Input.Press(Input.KeyName(key)); }
+        /// <summary>The button or key is held from the next frame until Release.</summary>
+        public static void Hold(string name) { Input.Hold(name); }
+        public static void Hold(KeyCode key) { Input.Hold(Input.KeyName(key)); }
+        public static void Release(string name) { Input.Release(name); }
+        public static void Release(KeyCode key) { Input.Release(Input.KeyName(key)); }
+        /// <summary>The axis keeps this value until it is set again.</summary>
+        public static void SetAxis(string name, float value) { Input.SetAxis(name, value); }
+    }
+}

@@ -1,0 +1,201 @@
+// Stand-in for the Unity engine: the UI controls (UnityEngine.UI) and the event system
+// (UnityEngine.EventSystems). They keep their values; Button, Toggle and Slider raise their events
+// as in Unity. EventSystem.current answers whether the host has put a UI object under the
+// pointer (Engine.PointAtUI), and that object gets OnPointerEnter and OnPointerExit.
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+        public bool raycastTarget = true;
+        public Material material;
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
+        public void CrossFadeColor(Color target, float duration, bool ignoreTimeScale, bool useAlpha) { color = target; }
+    }
+
+    public class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+        public Font font;
+        public TextAnchor alignment;
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite;
+        public Sprite overrideSprite;
+        public float fillAmount = 1f;
+        public Type type;
+        public bool preserveAspect;
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture;
+    }
+
+    public class Selectable : Behaviour
+    {
+        public bool interactable = true;
+        public Graphic targetGraphic;
+        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+        public void Select() { EventSystem.current?.SetSelectedGameObject(gameObject); }
+    }
+
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+        /// <summary>What a click does: the onClick listeners, when the button is interactable and active.</summary>
+        public void Click() { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
+    }
+
+    public class ToggleGroup : Behaviour
+    {
+        public bool allowSwitchOff;
+    }
+
+    public class Toggle : Selectable
+    {
+        public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        public ToggleGroup group;
+        bool on = true;
+        public bool isOn
+        {
+            get { return on; }
+            set
+            {
+                if (on == value) return;
+                on = value;
+                if (on && group != null)
+                    foreach (Toggle t in Object.FindObjectsOfType<Toggle>().Where(t => t != this && t.group == group)) t.isOn = false;
+                onValueChanged.Invoke(on);
+            }
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float> { }
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue = 0f, maxValue = 1f;
+        public bool wholeNumbers;
+        float current;
+        public float value
+        {
+            get { return current; }
+            set
+            {
+                float v = Mathf.Clamp(value, minValue, maxValue);
+                if (wholeNumbers) v = Mathf.Round(v);
+                if (v == current) return;
+                current = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+        public float normalizedValue { get { return maxValue == minValue ? 0f : (value - minValue) / (maxValue - minValue); } }
+    }
+
+    public class Scrollbar : Selectable { public float value, size = 1f; }
+    public class Dropdown : Selectable { public int value; }
+    public class InputField : Selectable { public string text = ""; }
+    public class CanvasScaler : Behaviour { }
+    public class GraphicRaycaster : Behaviour { }
+}
+
+namespace UnityEngine
+{
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public class Font : Object { }
+    public class Canvas : Behaviour { public int sortingOrder; }
+    public class CanvasGroup : Component { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true; }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class UIBehaviour : MonoBehaviour { }
+
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem) { currentInputModule = eventSystem; }
+        internal EventSystem currentInputModule;
+        public GameObject selectedObject { get { return currentInputModule?.currentSelectedGameObject; } }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public GameObject pointerEnter;
+        public Vector2 position;
+        public int clickCount;
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
+    public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
+
+    public class EventSystem : UIBehaviour
+    {
+        public static EventSystem current { get; set; }
+        public GameObject firstSelectedGameObject;
+        public GameObject currentSelectedGameObject { get; private set; }
+        public bool sendNavigationEvents = true;
+        internal GameObject pointerOver;
+
+        public bool IsPointerOverGameObject() { return pointerOver != null; }
+        public bool IsPointerOverGameObject(int pointerId) { return IsPointerOverGameObject(); }
+
+        public void SetSelectedGameObject(GameObject selected) { SetSelectedGameObject(selected, new BaseEventData(this)); }
+        public void SetSelectedGameObject(GameObject selected, BaseEventData data)
+        {
+            if (currentSelectedGameObject == selected) return;
+            GameObject old = currentSelectedGameObject;
+            currentSelectedGameObject = selected;
+            if (old != null) foreach (var h in old.GetComponents<IDeselectHandler>()) h.OnDeselect(data);
+            if (selected != null) foreach (var h in selected.GetComponents<ISelectHandler>()) h.OnSelect(data);
+        }
+
+        internal override void EngineEnable()
+        {
+            if (current == null) current = this;
+            if (currentSelectedGameObject == null && firstSelectedGameObject != null) SetSelectedGameObject(firstSelectedGameObject);
+        }
+        internal override void EngineDisable() { if (current == this) current = null; }
+    }
+
+    public class StandaloneInputModule : UIBehaviour { }
+}
+
+namespace UnityEngine
+{
+    public static partial class Engine
+    {
+        /// <summary>
+        /// Puts the UI object under the pointer (null: none). EventSystem.current then answers true to
+        /// IsPointerOverGameObject; the object left gets OnPointerExit, the new one OnPointerEnter.
+        /// </summary>
+        public static void PointAtUI(GameObject ui)
+        {
+            EventSystem es = EventSystem.current;
+            if (es == null) return;
+            GameObject old = es.pointerOver;
+            if (old == ui) return;
+            es.pointerOver = ui;
+            var data = new PointerEventData(es) { pointerEnter = ui };
+            if (old != null) foreach (var h in old.GetComponents<IPointerExitHandler>()) Guard(() => h.OnPointerExit(data));
+            if (ui != null) foreach (var h in ui.GetComponents<IPointerEnterHandler>()) Guard(() => h.OnPointerEnter(data));
+        }
+    }
+}
