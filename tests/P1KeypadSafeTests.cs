@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class KeypadSafeTests : World
+public class P1KeypadSafeTests : World
 {
     readonly Safe safe;
     readonly SafeButton[] buttons = new SafeButton[10];
@@ -41,7 +41,7 @@ public class KeypadSafeTests : World
     static int Shown(GameObject[] display) { return display.Single(d => d.activeSelf).name[0] - '0'; }
 
     [Fact]
-    public void TheRightCodeLightsTheDisplaysAndUnlocks()
+    public void P1_TheRightCodeLightsTheDisplaysAndUnlocks()
     {
         Type("314159");
 
@@ -53,7 +53,7 @@ public class KeypadSafeTests : World
     }
 
     [Fact]
-    public void AWrongCodeResetsTheDisplaysAfterHalfASecond()
+    public void P1_AWrongCodeResetsTheDisplaysAfterHalfASecond()
     {
         Type("314158");
         Assert.True(safe.endStarted);
