@@ -10,7 +10,7 @@ public class P1KeypadSafeTests : World
     readonly GameObject[][] displays = new GameObject[6][];
     readonly AudioSource triumph;
 
-    public KeypadSafeTests()
+    public P1KeypadSafeTests()
     {
         Player(new Vector3(0, 0, 0));
         Add<VoiceManager>("Voice Manager");
