@@ -31,6 +31,7 @@ public class SurfaceScript : MonoBehaviour
 
 		Color matColor = rMaterial.color;
 		matColor.a = transform.parent.GetComponent <MarkerScript>().objectScript.surfaceOpacity;
+		rMaterial.color = matColor;
 
 		// The mesh gets an instantiated copy, so editing this material does not change the loaded
 		// asset or the other surfaces.
