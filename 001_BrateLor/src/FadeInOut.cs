@@ -61,7 +61,7 @@ public class FadeInOut : MonoBehaviour
 
             if (col.a >= 1)
             {
-                fadeOut = false;
+                fadeToWhite = false;
             }
         }
 

@@ -539,7 +539,7 @@ public class GameSettingsManager : MonoBehaviour {
                 subtitleToggle.isOn = false;
                 if (SceneManager.GetActiveScene().name == "Main") {
                     subtitleCanvas.SetActive(false);
-                    subtitleCanvas.GetComponentInChildren<Subtitles>().text.text = string.Empty;
+                    subtitleCanvas.GetComponentInChildren<Subtitles>(true).text.text = string.Empty;
                 }
             }
 
@@ -749,7 +749,7 @@ public class GameSettingsManager : MonoBehaviour {
                 subtitleToggle.isOn = false;
                 if (SceneManager.GetActiveScene().name == "Main") {
                     subtitleCanvas.SetActive(false);
-                    subtitleCanvas.GetComponentInChildren<Subtitles>().text.text = string.Empty;
+                    subtitleCanvas.GetComponentInChildren<Subtitles>(true).text.text = string.Empty;
                 }
             }
 

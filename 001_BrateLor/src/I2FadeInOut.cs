@@ -69,7 +69,7 @@ public class I2FadeInOut : MonoBehaviour {
 
             if(c.a >= 1.0f)
             {
-                fadeOut = false;
+                fadeToWhite = false;
                 blackImage.enabled = false;
             }
         }
