@@ -653,6 +653,10 @@ public class I2NoteController : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("INITIATE_HAS_NOTE_28", 1);
 		}	
+		if(hasNote29)
+		{
+			PlayerPrefs.SetInt("INITIATE_HAS_NOTE_29", 1);
+		}	
 		
 
 		
@@ -1143,6 +1147,23 @@ public class I2NoteController : MonoBehaviour {
 			else
 			{
 				hasNote28 = false;
+			}
+			
+			if(PlayerPrefs.GetInt("INITIATE_HAS_NOTE_29") ==1)
+			{
+				hasNote29 = true;
+				try
+				{
+					Destroy (GameObject.Find("Note End"));
+				}
+				catch
+				{
+					print ("cant destroy note");
+				}
+			}
+			else
+			{
+				hasNote29 = false;
 			}
 		
 		#endregion

@@ -513,6 +513,9 @@ public class NoteController : MonoBehaviour {
 		if (this.hasNote28 == true) {
 			PlayerPrefs.SetInt ("INITIATE_HAS_NOTE_28", 1);
 		}
+		if (this.hasNote29 == true) {
+			PlayerPrefs.SetInt ("INITIATE_HAS_NOTE_29", 1);
+		}
 
 	}
 
@@ -851,6 +854,18 @@ public class NoteController : MonoBehaviour {
 		}
 		else {
 			this.hasNote28 = false;
+
+		}
+		if (PlayerPrefs.GetInt ("INITIATE_HAS_NOTE_29") == 1) {
+			this.hasNote29 = true;
+			try {
+				Destroy(GameObject.Find ("Note End"));
+			} catch {
+				print ("cant destroy note");
+			}
+		}
+		else {
+			this.hasNote29 = false;
 
 		}
 	}
