@@ -47,7 +47,7 @@ public class I2InventoryOpenClose : MonoBehaviour
                 {
                     if (Input.GetButtonDown("Fire1"))
                     {
-                        if (!gameObject.GetComponent<InventoryOpenClose>().enabled) return;
+                        if (!gameObject.GetComponent<I2InventoryOpenClose>().enabled) return;
                         ic.InventoryPopup(gameObject.name);
                     }
                 }
@@ -57,7 +57,7 @@ public class I2InventoryOpenClose : MonoBehaviour
 
     void OnMouseOver()
     {
-        if (!gameObject.GetComponent<InventoryOpenClose>().enabled) return;
+        if (!gameObject.GetComponent<I2InventoryOpenClose>().enabled) return;
         if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
             if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.98)
