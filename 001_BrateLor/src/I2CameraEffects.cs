@@ -78,6 +78,7 @@ public class I2CameraEffects : MonoBehaviour
 		glitch1.enabled = true;
 		staticSound.pitch = 0.7f;
 		staticSound.Play ();
+		timer = time;
 		effectStarted = true;
 	}
 }

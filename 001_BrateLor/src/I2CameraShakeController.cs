@@ -33,6 +33,7 @@ public class I2CameraShakeController : MonoBehaviour
 	public void StartShake (float time, float shakeSpeed)
 	{
 		shakeTimer = time;
+		this.shakeSpeed = shakeSpeed;
 		hasStarted = true;
 	}
 }

@@ -56,7 +56,7 @@ public class MonsterPathA : MonoBehaviour
 					startedMonsterMoveToEnd = true;
 				}
 				
-				walkToPositionTimeD -= Time.fixedDeltaTime;
+				walkToPositionTimeC -= Time.fixedDeltaTime;
 			}
 
 		}

@@ -24,7 +24,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f, spatialBlend, panStereo, minDistance = 1f, maxDistance = 500f, dopplerLevel = 1f;
+        /// <summary>Kept within 0..1, as Unity clamps it.</summary>
+        public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
+        float vol = 1f;
+        public float pitch = 1f, spatialBlend, panStereo, minDistance = 1f, maxDistance = 500f, dopplerLevel = 1f;
         public bool loop, mute, playOnAwake = true, bypassEffects, ignoreListenerPause;
         public int priority = 128;
         public AudioRolloffMode rolloffMode;
