@@ -1,5 +1,7 @@
 // Stand-in for the Cinema Director cutscene asset: a cutscene that plays for its duration in game
-// time, and the trigger that starts it.
+// time, the events on its timeline (a method called by name on an object at its fire time, as the
+// send-message and call-method events do), and the trigger that starts it.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace CinemaDirector
@@ -9,15 +11,33 @@ namespace CinemaDirector
         public float Duration = 30f;
         public float RunningTime { get; private set; }
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; RunningTime = 0f; }
+        /// <summary>The timeline's events, set up by the host as the cutscene asset holds them.</summary>
+        public readonly List<CutsceneEvent> Events = new List<CutsceneEvent>();
+        public void Play() { isPlaying = true; RunningTime = 0f; foreach (CutsceneEvent e in Events) e.fired = false; }
         public void Pause() { isPlaying = false; }
         public void Stop() { isPlaying = false; RunningTime = 0f; }
         void Update()
         {
             if (!isPlaying) return;
             RunningTime += Time.deltaTime;
-            if (RunningTime >= Duration) Stop();
+            foreach (CutsceneEvent e in Events.ToArray())
+            {
+                if (!isPlaying) return;
+                if (e.fired || e.Firetime > RunningTime) continue;
+                e.fired = true;
+                e.Target.SendMessage(e.Method);
+            }
+            if (isPlaying && RunningTime >= Duration) Stop();
         }
+    }
+
+    /// <summary>At Firetime seconds into the cutscene, Method is called on Target's behaviours.</summary>
+    public class CutsceneEvent
+    {
+        public float Firetime;
+        public GameObject Target;
+        public string Method;
+        internal bool fired;
     }
 
     public enum StartMethod { OnStart, OnTrigger, None }
