@@ -108,6 +108,7 @@ public class MonsterChase : MonoBehaviour
                     {
                         leftArm.enabled = true;
                         rightArm.enabled = false;
+                        hasHit = false;
                     }
                 }
                 else if (animationState.IsName("attack1"))
@@ -132,6 +133,7 @@ public class MonsterChase : MonoBehaviour
                     {
                         leftArm.enabled = true;
                         rightArm.enabled = false;
+                        hasHit = false;
                     }
                 }
                 else
@@ -139,7 +141,6 @@ public class MonsterChase : MonoBehaviour
                     leftArm.enabled = false;
                     rightArm.enabled = false;
                 }
-                hasHit = false;
             }
         }
     }
