@@ -22,8 +22,7 @@ public class S3CutsceneTests : CutsceneWorld
     {
         PickupCanvas();
         Add<VoiceManager>("Voice Manager");
-        Idle<SaveMenuManager>("SaveMenuManager"); Idle<ExamineController>("ExamineController"); Idle<GlobalVariables>("GlobalVariables");
-        Idle<InventoryController>("InventoryController");
+        Idle<ExamineController>("ExamineController");
         Add<MapPaintingController>("Map Painting Controller");
         Source(Obj("Ignite"), Clip("ignite"));
         var cpc = Add<CandlePuzzleController>("Candle Puzzle Controller");
@@ -41,9 +40,10 @@ public class S3CutsceneTests : CutsceneWorld
             f.SetValue(ccc, Add<Camera>(f.Name));
         foreach (string room in new[] { "hallB", "livingRoom", "entrance", "spyRoom" })
             typeof(T).GetField(room).SetValue(ccc, Obj(room));
-        typeof(T).GetField("ic").SetValue(ccc, GameObject.Find("InventoryController").GetComponent<InventoryController>());
-        typeof(T).GetField("gv").SetValue(ccc, GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>());
-        typeof(T).GetField("smm").SetValue(ccc, GameObject.Find("SaveMenuManager").GetComponent<SaveMenuManager>());
+        dynamic d = ccc;
+        d.ic = Idle<InventoryController>("InventoryController");
+        d.gv = Idle<GlobalVariables>("GlobalVariables");
+        d.smm = Idle<SaveMenuManager>("SaveMenuManager");
         return ccc;
     }
 
