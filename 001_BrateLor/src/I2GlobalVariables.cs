@@ -24,7 +24,7 @@ public class I2GlobalVariables : MonoBehaviour
         {
             if (timer <= 0)
             {
-                if (PlayerPrefs.GetInt("DEAD_NIGHT_HAS_SAVED_GAME") == 1)
+                if (PlayerPrefs.GetInt("INITIATE_HAS_SAVED_GAME") == 1)
                 {
                     Load();
                 }

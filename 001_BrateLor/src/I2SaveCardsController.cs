@@ -1351,17 +1351,17 @@ public class I2SaveCardsController : MonoBehaviour {
 				
 				try
 				{
-					Destroy(cpc.card3OnA6.GetComponent<BoxCollider>());
-					Destroy(cpc.card3OnA6.GetComponent<PickupItem>());
+					Destroy(cpc.card1OnA6.GetComponent<BoxCollider>());
+					Destroy(cpc.card1OnA6.GetComponent<PickupItem>());
 				}
 				
 				catch{}
 				
 				try
 				{
-					// The same removal for card4OnA4.
-					Destroy(cpc.card4OnA4.GetComponent<BoxCollider>());
-					Destroy(cpc.card4OnA4.GetComponent<PickupItem>());
+					// The same removal for card3OnA4.
+					Destroy(cpc.card3OnA4.GetComponent<BoxCollider>());
+					Destroy(cpc.card3OnA4.GetComponent<PickupItem>());
 				}
 				
 				catch{}
@@ -1376,8 +1376,8 @@ public class I2SaveCardsController : MonoBehaviour {
 				
 				try
 				{
-					Destroy(cpc.card6OnA1.GetComponent<BoxCollider>());
-					Destroy(cpc.card6OnA1.GetComponent<PickupItem>());
+					Destroy(cpc.card6OnA3.GetComponent<BoxCollider>());
+					Destroy(cpc.card6OnA3.GetComponent<PickupItem>());
 				}
 				
 				catch{}

@@ -200,7 +200,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
 
         try
         {
-            if (mpc.other1_1Off == false)
+            if (mpc.other1_1Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_1", 1);
             }
@@ -209,7 +209,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_1", 0);
             }
 
-            if (mpc.other1_2Off == false)
+            if (mpc.other1_2Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_2", 1);
             }
@@ -218,7 +218,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_2", 0);
             }
 
-            if (mpc.other1_3Off == false)
+            if (mpc.other1_3Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_3", 1);
             }
@@ -227,7 +227,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_3", 0);
             }
 
-            if (mpc.other1_4Off == false)
+            if (mpc.other1_4Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_4", 1);
             }
@@ -236,7 +236,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_4", 0);
             }
 
-            if (mpc.other1_5Off == false)
+            if (mpc.other1_5Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_5", 1);
             }
@@ -245,7 +245,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_5", 0);
             }
 
-            if (mpc.other1_6Off == false)
+            if (mpc.other1_6Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_6", 1);
             }
@@ -304,7 +304,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
 
         try
         {
-            if (mpc.other2_1Off == false)
+            if (mpc.other2_1Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_1", 1);
             }
@@ -313,7 +313,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_1", 0);
             }
 
-            if (mpc.other2_2Off == false)
+            if (mpc.other2_2Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_2", 1);
             }
@@ -322,7 +322,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_2", 0);
             }
 
-            if (mpc.other2_3Off == false)
+            if (mpc.other2_3Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_3", 1);
             }
@@ -331,7 +331,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_3", 0);
             }
 
-            if (mpc.other2_4Off == false)
+            if (mpc.other2_4Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_4", 1);
             }
@@ -340,7 +340,7 @@ public class I2SaveMemoryPuzzleController : MonoBehaviour
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_4", 0);
             }
 
-            if (mpc.other2_5Off == false)
+            if (mpc.other2_5Off == true)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_5", 1);
             }

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 public class I2SavePopUp : MonoBehaviour
 {
     public PickupUIContoller pc;
-    public SaveMenuManager smm;
+    public I2SaveMenuManager smm;
     GameObject player;
 
     public bool canPressE;
@@ -15,7 +15,7 @@ public class I2SavePopUp : MonoBehaviour
     void Start()
     {
         player = GameObject.Find("Player");
-        smm = GameObject.Find("SaveMenuManager").GetComponent<SaveMenuManager>();
+        smm = GameObject.Find("SaveMenuManager").GetComponent<I2SaveMenuManager>();
 
         if (pc == null)
         {
@@ -44,7 +44,7 @@ public class I2SavePopUp : MonoBehaviour
 
     void OnMouseOver()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5 && !GameObject.Find("SaveMenuManager").GetComponent <SaveMenuManager>().isSaving)
+        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5 && !GameObject.Find("SaveMenuManager").GetComponent <I2SaveMenuManager>().isSaving)
         {
             pc.itemText.text = "Save Game";
             pc.showItem = true;

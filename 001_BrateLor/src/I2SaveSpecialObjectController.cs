@@ -320,7 +320,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
             }
             else
             {
-                doneTriangle.SetActive(false);
+                soc.doneTriangle.SetActive(false);
             }
 
             i = PlayerPrefs.GetInt("INITIATE_SOC_DONE_SQUARE");
@@ -331,7 +331,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
             }
             else
             {
-                doneSquare.SetActive(false);
+                soc.doneSquare.SetActive(false);
             }
 
             i = PlayerPrefs.GetInt("INITIATE_SOC_DONE_OCTAGON");
@@ -342,7 +342,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
             }
             else
             {
-                doneOctagon.SetActive(false);
+                soc.doneOctagon.SetActive(false);
             }
 
             i = PlayerPrefs.GetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE");

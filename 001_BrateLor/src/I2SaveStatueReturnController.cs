@@ -1031,7 +1031,7 @@ public class I2SaveStatueReturnController : MonoBehaviour {
                 rcd.Unlock();
                 try
                 {
-                    Destroy(lcd.GetComponent<RightCabinetDoor>());
+                    Destroy(rcd.GetComponent<RightCabinetDoor>());
                 }
                 catch
                 {

@@ -1158,21 +1158,21 @@ public class SaveCardsController : MonoBehaviour {
 				{
 					
 				}
-				//CARD 3 ON A6!!
+				//CARD 1 ON A6!!
 				try
 				{
-					Destroy (cpc.card3OnA6.GetComponent<BoxCollider>());
-					Destroy (cpc.card3OnA6.GetComponent<PickupItem>());
+					Destroy (cpc.card1OnA6.GetComponent<BoxCollider>());
+					Destroy (cpc.card1OnA6.GetComponent<PickupItem>());
 				}
 				catch
 				{
 					
 				}
-				//CARD 4 ON A4!!
+				//CARD 3 ON A4!!
 				try
 				{
-					Destroy (cpc.card4OnA4.GetComponent<BoxCollider>());
-					Destroy (cpc.card4OnA4.GetComponent<PickupItem>());
+					Destroy (cpc.card3OnA4.GetComponent<BoxCollider>());
+					Destroy (cpc.card3OnA4.GetComponent<PickupItem>());
 				}
 				catch
 				{
@@ -1188,11 +1188,11 @@ public class SaveCardsController : MonoBehaviour {
 				{
 					
 				}
-				//CARD 6 ON A1!!
+				//CARD 6 ON A3!!
 				try
 				{
-					Destroy (cpc.card6OnA1.GetComponent<BoxCollider>());
-					Destroy (cpc.card6OnA1.GetComponent<PickupItem>());
+					Destroy (cpc.card6OnA3.GetComponent<BoxCollider>());
+					Destroy (cpc.card6OnA3.GetComponent<PickupItem>());
 				}
 				catch
 				{

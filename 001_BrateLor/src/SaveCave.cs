@@ -189,7 +189,7 @@ public class SaveCave : MonoBehaviour
         //cd0
         isLocked = PlayerPrefs.GetInt("INITIATE_" + cd0.gameObject.name + "_IS_LOCKED");
         isOpen = PlayerPrefs.GetInt("INITIATE_" + cd0.gameObject.name + "_IS_OPEN");
-        if (isLocked == 1) {
+        if (isLocked == 0) {
             cd0.isLocked = false;
         }else {
             cd0.isLocked = true;
@@ -199,11 +199,14 @@ public class SaveCave : MonoBehaviour
         }else {
             cd0.anim.SetBool("DoorOpen",false);
         }
+        cd0.isOpen = isOpen == 1;
 
 
 
         //cd1
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd1.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd1.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd1.isLocked = false;
         }else {
             cd1.isLocked = true;
@@ -213,9 +216,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd1.anim.SetBool("DoorOpen",false);
         }
+        cd1.isOpen = isOpen == 1;
         
         //cd2
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd2.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd2.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd2.isLocked = false;
         }else {
             cd2.isLocked = true;
@@ -225,9 +231,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd2.anim.SetBool("DoorOpen",false);
         }
+        cd2.isOpen = isOpen == 1;
         
         //cd3
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd3.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd3.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd3.isLocked = false;
         }else {
             cd3.isLocked = true;
@@ -237,9 +246,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd3.anim.SetBool("DoorOpen",false);
         }
+        cd3.isOpen = isOpen == 1;
         
         //cd5
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd5.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd5.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd5.isLocked = false;
         }else {
             cd5.isLocked = true;
@@ -249,9 +261,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd5.anim.SetBool("DoorOpen",false);
         }
+        cd5.isOpen = isOpen == 1;
         
         //cd6
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd6.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd6.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd6.isLocked = false;
         }else {
             cd6.isLocked = true;
@@ -261,9 +276,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd6.anim.SetBool("DoorOpen",false);
         }
+        cd6.isOpen = isOpen == 1;
         
         //cd7
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd7.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd7.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd7.isLocked = false;
         }else {
             cd7.isLocked = true;
@@ -273,9 +291,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd7.anim.SetBool("DoorOpen",false);
         }
+        cd7.isOpen = isOpen == 1;
         
         //cd8
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd8.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd8.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd8.isLocked = false;
         }else {
             cd8.isLocked = true;
@@ -285,9 +306,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd8.anim.SetBool("DoorOpen",false);
         }
+        cd8.isOpen = isOpen == 1;
         
         //cd9
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd9.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd9.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd9.isLocked = false;
         }else {
             cd9.isLocked = true;
@@ -297,9 +321,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd9.anim.SetBool("DoorOpen",false);
         }
+        cd9.isOpen = isOpen == 1;
         
         //cd10
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd10.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd10.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd10.isLocked = false;
         }else {
             cd10.isLocked = true;
@@ -309,9 +336,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd10.anim.SetBool("DoorOpen",false);
         }
+        cd10.isOpen = isOpen == 1;
         
         //cd11
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd11.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd11.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd11.isLocked = false;
         }else {
             cd11.isLocked = true;
@@ -321,9 +351,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd11.anim.SetBool("DoorOpen",false);
         }
+        cd11.isOpen = isOpen == 1;
         
         //cd12
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cd12.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cd12.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cd12.isLocked = false;
         }else {
             cd12.isLocked = true;
@@ -333,9 +366,12 @@ public class SaveCave : MonoBehaviour
         }else {
             cd12.anim.SetBool("DoorOpen",false);
         }
+        cd12.isOpen = isOpen == 1;
         
         //cdX
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + cdX.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cdX.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             cdX.isLocked = false;
         }else {
             cdX.isLocked = true;
@@ -345,11 +381,14 @@ public class SaveCave : MonoBehaviour
         }else {
             cdX.anim.SetBool("DoorOpen",false);
         }
+        cdX.isOpen = isOpen == 1;
 
 
 
         //B1
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + B1.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + B1.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             B1.isLocked = false;
         }else {
             B1.isLocked = true;
@@ -359,10 +398,13 @@ public class SaveCave : MonoBehaviour
         }else {
             B1.anim.SetBool("DoorOpen",false);
         }
+        B1.isOpen = isOpen == 1;
 
 
         //B2
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + B2.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + B2.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             B2.isLocked = false;
         }else {
             B2.isLocked = true;
@@ -372,9 +414,12 @@ public class SaveCave : MonoBehaviour
         }else {
             B2.anim.SetBool("DoorOpen",false);
         }
+        B2.isOpen = isOpen == 1;
 
         //B3
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + B3.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + B3.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             B3.isLocked = false;
         }else {
             B3.isLocked = true;
@@ -384,9 +429,12 @@ public class SaveCave : MonoBehaviour
         }else {
             B3.anim.SetBool("DoorOpen",false);
         }
+        B3.isOpen = isOpen == 1;
 
         //B4
-        if (isLocked == 1) {
+        isLocked = PlayerPrefs.GetInt("INITIATE_" + B4.gameObject.name + "_IS_LOCKED");
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + B4.gameObject.name + "_IS_OPEN");
+        if (isLocked == 0) {
             B4.isLocked = false;
         }else {
             B4.isLocked = true;
@@ -396,10 +444,12 @@ public class SaveCave : MonoBehaviour
         }else {
             B4.anim.SetBool("DoorOpen",false);
         }
+        B4.isOpen = isOpen == 1;
 
 
         //cl2
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl2.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl2.isOn = false;
         }else {
             cl2.isOn = true;
@@ -412,7 +462,8 @@ public class SaveCave : MonoBehaviour
 
 
         //cl3
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl3.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl3.isOn = false;
         }else {
             cl3.isOn = true;
@@ -425,7 +476,8 @@ public class SaveCave : MonoBehaviour
 
 
         //cl4
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl4.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl4.isOn = false;
         }else {
             cl4.isOn = true;
@@ -437,7 +489,8 @@ public class SaveCave : MonoBehaviour
         }
 
         //cl5
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl5.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl5.isOn = false;
         }else {
             cl5.isOn = true;
@@ -450,7 +503,8 @@ public class SaveCave : MonoBehaviour
 
 
         //cl6
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl6.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl6.isOn = false;
         }else {
             cl6.isOn = true;
@@ -463,7 +517,8 @@ public class SaveCave : MonoBehaviour
 
 
         //cl7
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl7.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl7.isOn = false;
         }else {
             cl7.isOn = true;
@@ -476,7 +531,8 @@ public class SaveCave : MonoBehaviour
 
 
         //cl8
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl8.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl8.isOn = false;
         }else {
             cl8.isOn = true;
@@ -489,7 +545,8 @@ public class SaveCave : MonoBehaviour
 
 
         //cl9
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + cl9.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             cl9.isOn = false;
         }else {
             cl9.isOn = true;
@@ -501,7 +558,8 @@ public class SaveCave : MonoBehaviour
         }
 
         //clB1
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + clB1.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             clB1.isOn = false;
         }else {
             clB1.isOn = true;
@@ -515,7 +573,8 @@ public class SaveCave : MonoBehaviour
 
 
         //clB2
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + clB2.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             clB2.isOn = false;
         }else {
             clB2.isOn = true;
@@ -527,7 +586,8 @@ public class SaveCave : MonoBehaviour
         }
 
         //clB3
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + clB3.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             clB3.isOn = false;
         }else {
             clB3.isOn = true;
@@ -539,7 +599,8 @@ public class SaveCave : MonoBehaviour
         }
 
         //clB4
-        if (isLocked == 1) {
+        isOpen = PlayerPrefs.GetInt("INITIATE_" + clB4.gameObject.name + "_IS_ON");
+        if (isOpen == 0) {
             clB4.isOn = false;
         }else {
             clB4.isOn = true;

@@ -48,6 +48,7 @@ public class SaveManager : MonoBehaviour
     public SavePipeController savePipeController;
     public SaveEntranceBreakPlankController saveEntranceBreakPlankController;
     public SaveBasementBreakPlankController saveBasementBreakPlankController;
+    public SaveCave saveCave;
 
     void Awake()
     {
@@ -163,6 +164,9 @@ public class SaveManager : MonoBehaviour
 
             try { saveMemoryHiddenLeverController.Load(); }
             catch { print("Error Loading Memory Hidden Lever Controller"); }
+
+            try { saveFireDialController.Load(); }
+            catch { print("Error Loading Fire Dial Controller"); }
 
             try { saveLightFlipPuzzleController.Load(); }
             catch { print("Error Loading Light Flip Puzzle Controller"); }
@@ -325,6 +329,9 @@ public class SaveManager : MonoBehaviour
         try { saveMemoryHiddenLeverController.Save(); }
         catch { print("Error Saving Memory Hidden Lever Controller"); }
 
+        try { saveFireDialController.Save(); }
+        catch { print("Error Saving Fire Dial Controller"); }
+
         try { saveLightFlipPuzzleController.Save(); }
         catch { print("Error Saving Light Flip Puzzle Controller"); }
 
@@ -345,6 +352,9 @@ public class SaveManager : MonoBehaviour
 
         try { saveBasementBreakPlankController.Save(); }
         catch { print("Error Saving Basement Break Plank Controller"); }
+
+        try { saveCave.Save(); }
+        catch { print("Error Saving Cave"); }
 
         #endregion
 

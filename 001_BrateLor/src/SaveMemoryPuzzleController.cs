@@ -212,7 +212,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
 
         try
         {
-            if (!mpc.other1_1Off)
+            if (mpc.other1_1Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_1", 1);
             }
@@ -220,7 +220,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_1", 0);
             }
-            if (!mpc.other1_2Off)
+            if (mpc.other1_2Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_2", 1);
             }
@@ -228,7 +228,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_2", 0);
             }
-            if (!mpc.other1_3Off)
+            if (mpc.other1_3Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_3", 1);
             }
@@ -236,7 +236,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_3", 0);
             }
-            if (!mpc.other1_4Off)
+            if (mpc.other1_4Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_4", 1);
             }
@@ -244,7 +244,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_4", 0);
             }
-            if (!mpc.other1_5Off)
+            if (mpc.other1_5Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_5", 1);
             }
@@ -252,7 +252,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_5", 0);
             }
-            if (!mpc.other1_6Off)
+            if (mpc.other1_6Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_1_6", 1);
             }
@@ -308,7 +308,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
 
         try
         {
-            if (!mpc.other2_1Off)
+            if (mpc.other2_1Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_1", 1);
             }
@@ -316,7 +316,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_1", 0);
             }
-            if (!mpc.other2_2Off)
+            if (mpc.other2_2Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_2", 1);
             }
@@ -324,7 +324,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_2", 0);
             }
-            if (!mpc.other2_3Off)
+            if (mpc.other2_3Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_3", 1);
             }
@@ -332,7 +332,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_3", 0);
             }
-            if (!mpc.other2_4Off)
+            if (mpc.other2_4Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_4", 1);
             }
@@ -340,7 +340,7 @@ public class SaveMemoryPuzzleController : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_4", 0);
             }
-            if (!mpc.other2_5Off)
+            if (mpc.other2_5Off)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_PUZZLE_CONTROLLER_OTHER_2_5", 1);
             }

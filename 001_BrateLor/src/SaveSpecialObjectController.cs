@@ -300,7 +300,7 @@ public class SaveSpecialObjectController : MonoBehaviour
             }
             else
             {
-                doneTriangle.SetActive(false);
+                soc.doneTriangle.SetActive(false);
             }
 
             _getValue = PlayerPrefs.GetInt("INITIATE_SOC_DONE_SQUARE");
@@ -310,7 +310,7 @@ public class SaveSpecialObjectController : MonoBehaviour
             }
             else
             {
-                doneSquare.SetActive(false);
+                soc.doneSquare.SetActive(false);
             }
 
             _getValue = PlayerPrefs.GetInt("INITIATE_SOC_DONE_OCTAGON");
@@ -320,7 +320,7 @@ public class SaveSpecialObjectController : MonoBehaviour
             }
             else
             {
-                doneOctagon.SetActive(false);
+                soc.doneOctagon.SetActive(false);
             }
 
             _getValue = PlayerPrefs.GetInt("INITIATE_DONE_TRIANGLE_COLOR_VALUE");

@@ -824,7 +824,7 @@ public class SaveStatueReturnController : MonoBehaviour {
 				} catch {}
 				rcd.Unlock();
 				try {
-					Destroy(lcd.GetComponent<RightCabinetDoor>());
+					Destroy(rcd.GetComponent<RightCabinetDoor>());
 				} catch {}
 				src.isComplete = true;
 				Destroy(GameObject.Find("Statue 1 Pickup"));

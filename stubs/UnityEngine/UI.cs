@@ -32,7 +32,9 @@ namespace UnityEngine.UI
         public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
         public Sprite overrideSprite;
-        public float fillAmount = 1f;
+        float fill = 1f;
+        /// <summary>Kept within 0..1, as Unity clamps it.</summary>
+        public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
         public Type type;
         public bool preserveAspect;
     }
