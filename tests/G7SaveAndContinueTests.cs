@@ -20,7 +20,7 @@ public class G7SaveAndContinueTests : World
 
     Component saveManager, saveMenu, ic, nc, ptc, saveCave;
     GlobalVariables gv;
-    GameObject player, iconPanel, savePoint, key, note, popupTrigger, kitchen, node3, rcdObject;
+    GameObject player, iconPanel, savePoint, key, note, popupTrigger, kitchen, rcdObject;
     DoorOpenClose hallDoor;
     CardPlaceController cards;
     MemoryPuzzleController memory;
@@ -118,8 +118,7 @@ public class G7SaveAndContinueTests : World
         noteCounter = Add<NoteCounter>("Note Counter");
         Wire(saveNoteCounter, new { nc = noteCounter });
         Fill(savePlayer);
-        node3 = (GameObject)Get(savePlayer, "node3");
-        node3.transform.position = new Vector3(5, 0, 5);
+        ((GameObject)Get(savePlayer, "node3")).transform.position = new Vector3(5, 0, 5);
         kitchen = Solid("Kitchen Trigger", new Vector3(0, 0, 20), true);
         Wire(kitchen.AddComponent(GameType((i2 ? "I2" : "") + "SetSaveLoction")), new { locationEntered = "Kitchen" });
         key = Solid("Room A Key", new Vector3(1.2f, 0.8f, 1.2f));
@@ -244,10 +243,12 @@ public class G7SaveAndContinueTests : World
     public void G7_I2_TheSavePointSavesAndTheNextStartPutsItAllBack() { RoundTrip(true); }
 
     /// <summary>The solved cards, the memory puzzle's "other" lamps, the statues and the special objects
-    /// through a save and the next start.</summary>
+    /// through a save over an earlier one (the menu asks first) and the next start.</summary>
     void PuzzlesComeBack(bool variant)
     {
         Start(variant);
+        SaveAtThePoint();
+        Engine.Run(0.3f);
         cards.Card4OnArea1(); cards.Card2OnArea2(); cards.Card6OnArea3(); cards.Card3OnArea4();
         cards.Card5OnArea5(); cards.Card1OnArea6(); cards.Card7OnArea7(); cards.Card8OnArea8();
         Assert.True(cards.isComplete);
@@ -257,6 +258,13 @@ public class G7SaveAndContinueTests : World
         soc.doneSquare.SetActive(true);
 
         SaveAtThePoint();
+        Engine.Run(0.3f);
+        Assert.True(((GameObject)Get(saveMenu, "saveConfirmationPanel")).activeSelf);
+        Assert.True(player.GetComponent<vp_FPController>().IsState("Freeze"));
+        saveMenu.GetType().GetMethod("SaveGame").Invoke(saveMenu, null);   // the confirmation's yes
+        Engine.Run(0.3f);
+        Assert.False(((GameObject)Get(saveMenu, "saveConfirmationPanel")).activeSelf || (bool)Get(saveMenu, "isSaving"));
+        Assert.False(player.GetComponent<vp_FPController>().IsState("Freeze"));
         Restart();
 
         Assert.True(cards.isComplete);
