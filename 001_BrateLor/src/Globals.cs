@@ -139,7 +139,7 @@ public class Globals : MonoBehaviour { //The globals class will constantly be up
     /// </summary>
     public GameObject sectionFlash;
     /// <summary>
-    /// Like sectionFlash, reached only by TurnOffAllSections. The switches in Start and LoadSection
+    /// Switched off by TurnOffAllSections and TurnOffSection(0). The switches in Start and LoadSection
     /// handle section number 0 by setting section1 and the later groups, never this object.
     /// </summary>
     public GameObject section0;
@@ -702,7 +702,7 @@ public class Globals : MonoBehaviour { //The globals class will constantly be up
                         section6.SetActive(false);
                         section7.SetActive(true);
                         section8.SetActive(true);
-                        section9.SetActive(false);
+                        section9.SetActive(true);
                         section10.SetActive(false);
                         section11.SetActive(false);
                         section12.SetActive(false);
@@ -2868,7 +2868,7 @@ public class Globals : MonoBehaviour { //The globals class will constantly be up
 
     /// <summary>
     /// Deactivates one group by number, for sliding the active window as the player moves on. A
-    /// value from 1 to 45 switches off the group of the same number, and a value outside 0 to 45
+    /// value from 0 to 45 switches off the group of the same number, and a value outside 0 to 45
     /// matches no case and does nothing. It changes neither sectionNumber nor the save.
     /// </summary>
     public void TurnOffSection(Int32 value) {
@@ -2877,7 +2877,7 @@ public class Globals : MonoBehaviour { //The globals class will constantly be up
             // window set up there can be trimmed here one group at a time.
             switch (value) {
                 case 0:
-                    section1.SetActive(false);
+                    section0.SetActive(false);
                     break;
                 case 1:
                     section1.SetActive(false);
@@ -4138,7 +4138,7 @@ public class Globals : MonoBehaviour { //The globals class will constantly be up
                     section10.SetActive(false);
                     section11.SetActive(false);
                     section12.SetActive(false);
-                    section13.SetActive(true);
+                    section13.SetActive(false);
                     section14.SetActive(true);
                     section15.SetActive(true);
                     section16.SetActive(true);
@@ -5821,14 +5821,14 @@ public class Globals : MonoBehaviour { //The globals class will constantly be up
 
     /// <summary>
     /// Deactivates every section object this class holds, including sectionFlash and section0,
-    /// which no other method here reaches. It changes neither sectionNumber nor the save, and
+    /// the first of which no other method here reaches. It changes neither sectionNumber nor the save, and
     /// Update keeps choosing clip and sky from the current number. Nothing here is caught, so an
     /// unassigned field throws to the caller and leaves every field after it untouched.
     /// </summary>
     public void TurnOffAllSections() {
         // Switched off first, so it is cleared even if a later section field is missing.
         sectionFlash.SetActive(false);
-        // The only place in this class where section0 is deactivated.
+        // TurnOffSection(0) deactivates section0 as well.
         section0.SetActive(false);
         // From here down come the same 1 to 45 groups the switches control; TurnOnSection can
         // bring single groups back afterwards.
