@@ -1,6 +1,5 @@
 // G8: the section window kept by Globals (start, restore, doors, fall and teleport triggers), and
 // G10: the section achievements through AchievementUnlocker and SteamStatsAndAchievements to Steam.
-using System;
 using System.Linq;
 using Steamworks;
 using UnityEngine;
@@ -12,7 +11,6 @@ public class G8G10SectionTests : World
     readonly GameObject player;
     readonly GameObject[] sections = new GameObject[46];
     readonly GameObject[] startingPoints = new GameObject[46];
-    readonly Material oldSky = new Material((Shader)null), newSky = new Material((Shader)null);
     readonly AchievementUnlocker unlocker;
     Globals globals;
 
@@ -28,8 +26,10 @@ public class G8G10SectionTests : World
         unlocker.gameObject.AddComponent(typeof(AchievementUnlocker).Assembly.GetType("SteamStatsAndAchievements"));
     }
 
+    Globals MakeGlobals(int section) { return MakeGlobals(section, player, sections, startingPoints); }
+
     /// <summary>The "Globals" object as the game scene holds it, with every section and camera assigned.</summary>
-    Globals MakeGlobals(int section)
+    internal static Globals MakeGlobals(int section, GameObject player, GameObject[] sections, GameObject[] startingPoints)
     {
         Globals g = Add<Globals>("Globals");
         g.sectionNumber = section;
@@ -38,8 +38,8 @@ public class G8G10SectionTests : World
         g.playerCamera = Camera.main;
         g.endCamera = Add<Camera>("End Camera");
         g.startCamera = Add<Camera>("Start Camera");
-        g.oldSkyBox = oldSky;
-        g.newSkyBox = newSky;
+        g.oldSkyBox = new Material((Shader)null);
+        g.newSkyBox = new Material((Shader)null);
         g.nr = Add<NoteReader>("Note Reader");
         g.nr.notes = new GameObject[0];
         g.nr.backgroundImage = Obj("Note Background");
@@ -58,7 +58,7 @@ public class G8G10SectionTests : World
     {
         Assert.Equal(n < 40 ? 60 : n < 45 ? 300 : 1000, globals.playerCamera.farClipPlane);
         Assert.Equal(globals.playerCamera.farClipPlane, globals.startCamera.farClipPlane);
-        Assert.Same(n < 44 ? oldSky : newSky, RenderSettings.skybox);
+        Assert.Same(n < 44 ? globals.oldSkyBox : globals.newSkyBox, RenderSettings.skybox);
     }
 
     [Fact]
