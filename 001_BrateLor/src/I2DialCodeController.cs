@@ -13,10 +13,10 @@ public class I2DialCodeController : MonoBehaviour {
 	public Material onMat;
 	public Material offMat;
 	
-	public FlickNumber value1;
-	public FlickNumber value2;
-	public FlickNumber value3;
-	public FlickNumber value4;
+	public I2FlickNumber value1;
+	public I2FlickNumber value2;
+	public I2FlickNumber value3;
+	public I2FlickNumber value4;
 	
 	public GameObject steam;
 	public ParticleSystem[] particles;

@@ -9,7 +9,7 @@ using UnityEngine;
 public class I2FlickNumber : MonoBehaviour {
     public string GUIName = string.Empty;
 
-    public DialCodeController dcc;
+    public I2DialCodeController dcc;
     private GameObject player;
 
     /// <summary>
