@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2CandlePuzzleController : MonoBehaviour
 {
-    public CustceneCameraController ccc;
+    public I2CustceneCameraController ccc;
     public GameObject livingRoom;
     public bool wasLivingRoomOn=false;
     public GameObject leftDoor;
@@ -136,7 +136,7 @@ public class I2CandlePuzzleController : MonoBehaviour
 
     void Start()
     {
-        ccc = GameObject.Find("CutsceneCamerasController").GetComponent<CustceneCameraController>();
+        ccc = GameObject.Find("CutsceneCamerasController").GetComponent<I2CustceneCameraController>();
 
         try
         {

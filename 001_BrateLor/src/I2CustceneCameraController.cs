@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2CustceneCameraController : MonoBehaviour 
 {
-	public CandlePuzzleController cpc;
+	public I2CandlePuzzleController cpc;
 	public bool candleStarted = false;
 	public bool sound1Once;
 	public bool sound2Once;
@@ -62,7 +62,7 @@ public class I2CustceneCameraController : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		cpc = GameObject.Find("Candle Puzzle Controller").GetComponent<CandlePuzzleController> ();
+		cpc = GameObject.Find("Candle Puzzle Controller").GetComponent<I2CandlePuzzleController> ();
 		mpc = GameObject.Find("Map Painting Controller").GetComponent<MapPaintingController> ();
 		timer = defaultTimer;
 		playerCam = GameObject.Find ("FPSCamera").GetComponent<Camera> ();
