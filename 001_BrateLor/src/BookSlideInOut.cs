@@ -73,7 +73,7 @@ public class BookSlideInOut : MonoBehaviour {
                                     osc.source.Play();
                                     canUseAgain = false;
                                     canPressE = false;
-                                    iTween.MoveTo(this.gameObject, iTween.Hash("Position", outPos, iTween.EaseType.easeInOutSine, slideTime));
+                                    iTween.MoveTo(this.gameObject, iTween.Hash("Position", outPos, "easetype", iTween.EaseType.easeInOutSine, "time", slideTime));
                                     osc.bookOutCount++;
                                     isBookOut = true;
                                     osc.TestCorrectBook(this.gameObject.name);
@@ -83,7 +83,7 @@ public class BookSlideInOut : MonoBehaviour {
                                     osc.source.Play();
                                     canUseAgain = false;
                                     canPressE = false;
-                                    iTween.MoveTo(this.gameObject, iTween.Hash("Position", inPos, iTween.EaseType.easeInOutSine, slideTime));
+                                    iTween.MoveTo(this.gameObject, iTween.Hash("Position", inPos, "easetype", iTween.EaseType.easeInOutSine, "time", slideTime));
                                     osc.bookOutCount -= 1;
                                     isBookOut = false;
                                     if (shelfNumber == 0) {
@@ -102,7 +102,7 @@ public class BookSlideInOut : MonoBehaviour {
                             else if (isBookOut == true) {
                                 osc.source.Play();
                                 canUseAgain = false;
-                                iTween.MoveTo(this.gameObject, iTween.Hash("Position", inPos, iTween.EaseType.easeInOutSine, slideTime));
+                                iTween.MoveTo(this.gameObject, iTween.Hash("Position", inPos, "easetype", iTween.EaseType.easeInOutSine, "time", slideTime));
                                 osc.bookOutCount -= 1;
                                 isBookOut = false;
                                 if (shelfNumber == 0) {

@@ -9,7 +9,7 @@ public class I2BookSlideInOut : MonoBehaviour
     public Vector3 inPos;
     public Vector3 outPos;
 
-    public OfficeShelfController osc;
+    public I2OfficeShelfController osc;
     private GameObject player;
 
     public bool isBookOut;

@@ -111,7 +111,7 @@ public class I2CabinetBookSlide : MonoBehaviour
 					pc.showItem = false;
 				} catch {
 				}
-				canPressE = true;
+				canPressE = false;
 			}
 		}
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class I2OfficeShelfController : MonoBehaviour {
 
 	public AudioSource source;
-	public OfficeShelfPuzzleController ospc;
+	public I2OfficeShelfPuzzleController ospc;
 	public GameObject[] books;
 	public BoxCollider[] bookColliders;
 
@@ -21,7 +21,7 @@ public class I2OfficeShelfController : MonoBehaviour {
 	void Start () {
 		try
 		{
-			ospc = GameObject.Find ("Office Shelf Puzzle Controller").GetComponent<OfficeShelfPuzzleController>();
+			ospc = GameObject.Find ("Office Shelf Puzzle Controller").GetComponent<I2OfficeShelfPuzzleController>();
 		}
 		catch
 		{
