@@ -244,7 +244,7 @@ namespace UnityEngine
             {
                 Collider old = pointed;
                 pointed = null;
-                if (old.Live) Send(old.gameObject, "OnMouseExit", null);
+                if (old.gameObject.activeInHierarchy) Send(old.gameObject, "OnMouseExit", null);
             }
             if (hit == null) return;
             if (pointed == null) { pointed = hit; Send(hit.gameObject, "OnMouseEnter", null); }
