@@ -9,7 +9,7 @@ public class I2OwlController : MonoBehaviour
     public LeftCabinetDoor lcd;
     public RightCabinetDoor rcd;
     public bool owlPuzzleComplete;
-    public RotateOwl owl1, owl2, owl3, owl4, owl5, owl6, owl7, owl8;
+    public I2RotateOwl owl1, owl2, owl3, owl4, owl5, owl6, owl7, owl8;
     // Start is called before the first frame update
     void Start()
     {
@@ -55,21 +55,21 @@ public class I2OwlController : MonoBehaviour
 
             owlPuzzleComplete = true;
             Destroy(owl1.GetComponent<BoxCollider>());
-            Destroy(owl1.GetComponent<RotateOwl>());
+            Destroy(owl1.GetComponent<I2RotateOwl>());
             Destroy(owl2.GetComponent<BoxCollider>());
-            Destroy(owl2.GetComponent<RotateOwl>());
+            Destroy(owl2.GetComponent<I2RotateOwl>());
             Destroy(owl3.GetComponent<BoxCollider>());
-            Destroy(owl3.GetComponent<RotateOwl>());
+            Destroy(owl3.GetComponent<I2RotateOwl>());
             Destroy(owl4.GetComponent<BoxCollider>());
-            Destroy(owl4.GetComponent<RotateOwl>());
+            Destroy(owl4.GetComponent<I2RotateOwl>());
             Destroy(owl5.GetComponent<BoxCollider>());
-            Destroy(owl5.GetComponent<RotateOwl>());
+            Destroy(owl5.GetComponent<I2RotateOwl>());
             Destroy(owl6.GetComponent<BoxCollider>());
-            Destroy(owl6.GetComponent<RotateOwl>());
+            Destroy(owl6.GetComponent<I2RotateOwl>());
             Destroy(owl7.GetComponent<BoxCollider>());
-            Destroy(owl7.GetComponent<RotateOwl>());
+            Destroy(owl7.GetComponent<I2RotateOwl>());
             Destroy(owl8.GetComponent<BoxCollider>());
-            Destroy(owl8.GetComponent<RotateOwl>());
+            Destroy(owl8.GetComponent<I2RotateOwl>());
 
             ccc.PlayCameraCutscene("Owl Cabinet Camera");
             try

@@ -3,7 +3,7 @@ using UnityEngine;
 public class I2PressurePad : MonoBehaviour
 {
     public int value;
-    public PressurePadController ppc;
+    public I2PressurePadController ppc;
     public AudioSource source;
 
     public AudioClip correctSound;
@@ -25,7 +25,7 @@ public class I2PressurePad : MonoBehaviour
         {
             try
             {
-                ppc = GameObject.Find("PressurePadController").GetComponent<PressurePadController>();
+                ppc = GameObject.Find("PressurePadController").GetComponent<I2PressurePadController>();
             }
             catch
             {

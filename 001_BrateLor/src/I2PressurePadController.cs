@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class I2PressurePadController : MonoBehaviour
 {
-    public PressurePadSwitch pps;
-    public PressurePad[] pads;
+    public I2PressurePadSwitch pps;
+    public I2PressurePad[] pads;
 
-    public PressurePadFail[] failPads;
+    public I2PressurePadFail[] failPads;
 
     public int counter;
     public bool hasStarted;
@@ -36,7 +36,7 @@ public class I2PressurePadController : MonoBehaviour
         }
         else
         {
-            foreach (PressurePad pad in pads)
+            foreach (I2PressurePad pad in pads)
             {
                 pad.GetComponent<BoxCollider>().enabled = false;
             }
@@ -48,7 +48,7 @@ public class I2PressurePadController : MonoBehaviour
         }
         else
         {
-            foreach (PressurePadFail pad in failPads)
+            foreach (I2PressurePadFail pad in failPads)
             {
                 pad.GetComponent<BoxCollider>().enabled = false;
             }
@@ -94,13 +94,13 @@ public class I2PressurePadController : MonoBehaviour
         source.Play();
         anim.SetBool("GateOpen", true);
         isPuzzleComplete = true;
-        foreach (PressurePad pad in pads)
+        foreach (I2PressurePad pad in pads)
         {
             pad.GetComponent<BoxCollider>().enabled = false;
             pad.padCorrect = false;
         }
 
-        foreach (PressurePadFail pad in failPads)
+        foreach (I2PressurePadFail pad in failPads)
         {
             pad.GetComponent<BoxCollider>().enabled = false;
         }
@@ -112,13 +112,13 @@ public class I2PressurePadController : MonoBehaviour
 
     public void PuzzleFailed()
     {
-        foreach (PressurePad pad in pads)
+        foreach (I2PressurePad pad in pads)
         {
             pad.GetComponent<BoxCollider>().enabled = false;
             pad.padCorrect = false;
         }
 
-        foreach (PressurePadFail pad in failPads)
+        foreach (I2PressurePadFail pad in failPads)
         {
             pad.GetComponent<BoxCollider>().enabled = false;
         }
@@ -130,13 +130,13 @@ public class I2PressurePadController : MonoBehaviour
 
     public void StopPuzzle()
     {
-        foreach (PressurePad pad in pads)
+        foreach (I2PressurePad pad in pads)
         {
-            pad.gameObject.GetComponent<PressurePad>().padCorrect = false;
+            pad.gameObject.GetComponent<I2PressurePad>().padCorrect = false;
             pad.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
 
-        foreach (PressurePadFail pad in failPads)
+        foreach (I2PressurePadFail pad in failPads)
         {
             pad.GetComponent<BoxCollider>().enabled = false;
         }
@@ -147,13 +147,13 @@ public class I2PressurePadController : MonoBehaviour
     public void ResetPuzzle()
     {
         hasStarted = true;
-        foreach (PressurePad pad in pads)
+        foreach (I2PressurePad pad in pads)
         {
-            pad.gameObject.GetComponent<PressurePad>().padCorrect = false;
+            pad.gameObject.GetComponent<I2PressurePad>().padCorrect = false;
             pad.gameObject.GetComponent<BoxCollider>().enabled = true;
         }
 
-        foreach (PressurePadFail pad in failPads)
+        foreach (I2PressurePadFail pad in failPads)
         {
             pad.GetComponent<BoxCollider>().enabled = true;
         }

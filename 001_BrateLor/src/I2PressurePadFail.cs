@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2PressurePadFail : MonoBehaviour
 {
-    public PressurePadController ppc;
+    public I2PressurePadController ppc;
     public AudioSource source;
     public GameObject player;
 
@@ -16,7 +16,7 @@ public class I2PressurePadFail : MonoBehaviour
         {
             try
             {
-                ppc = GameObject.Find("PressurePadController").GetComponent<PressurePadController>();
+                ppc = GameObject.Find("PressurePadController").GetComponent<I2PressurePadController>();
             }
             catch
             {

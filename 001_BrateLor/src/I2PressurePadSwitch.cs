@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 
 public class I2PressurePadSwitch : MonoBehaviour
 {
-    public PressurePadController ppc;
+    public I2PressurePadController ppc;
     public PickupUIContoller pc;
     public AudioSource source;
     public Animator anim;
@@ -26,7 +26,7 @@ public class I2PressurePadSwitch : MonoBehaviour
         {
             try
             {
-                ppc = GameObject.Find("PressurePadController").GetComponent<PressurePadController>();
+                ppc = GameObject.Find("PressurePadController").GetComponent<I2PressurePadController>();
             }
             catch
             {

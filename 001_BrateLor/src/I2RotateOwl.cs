@@ -13,7 +13,7 @@ public class I2RotateOwl : MonoBehaviour
     public bool isReady;
     public AudioSource source;
     GameObject player;
-    public OwlController oc;
+    public I2OwlController oc;
     public bool isRotating;
     public bool hasStarted;
     public PickupUIContoller pc;
@@ -24,7 +24,7 @@ public class I2RotateOwl : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        oc = GameObject.Find("Owl Puzzle Controller").GetComponent<OwlController>();
+        oc = GameObject.Find("Owl Puzzle Controller").GetComponent<I2OwlController>();
 
         if (pc == null)
         {

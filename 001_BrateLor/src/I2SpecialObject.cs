@@ -6,7 +6,7 @@ public class I2SpecialObject : MonoBehaviour
     public PickupUIContoller pc;
     public string GUIName = "";
     private GlobalVariables gv;
-    public SpecialObjectController soc;
+    public I2SpecialObjectController soc;
     public Light l;
     public AudioSource source;
     public AudioClip clip;
@@ -35,7 +35,7 @@ public class I2SpecialObject : MonoBehaviour
 
         if (soc == null)
         {
-            try { soc = GameObject.Find("Special Object Controller").GetComponent<SpecialObjectController>(); } catch { print("special object controller not found on " + gameObject.name); }
+            try { soc = GameObject.Find("Special Object Controller").GetComponent<I2SpecialObjectController>(); } catch { print("special object controller not found on " + gameObject.name); }
         }
         waitTimer = defaultWaitTimer;
         player = GameObject.FindGameObjectWithTag("Player");

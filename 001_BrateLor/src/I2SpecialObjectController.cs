@@ -72,9 +72,9 @@ public class I2SpecialObjectController : MonoBehaviour
         {
             if (endTimer <= 0)
             {
-                doneTriangle.GetComponent<SpecialObject>().enabled = false;
-                doneSquare.GetComponent<SpecialObject>().enabled = false;
-                doneOctagon.GetComponent<SpecialObject>().enabled = false;
+                doneTriangle.GetComponent<I2SpecialObject>().enabled = false;
+                doneSquare.GetComponent<I2SpecialObject>().enabled = false;
+                doneOctagon.GetComponent<I2SpecialObject>().enabled = false;
                 startEnd = false;
             }
             else

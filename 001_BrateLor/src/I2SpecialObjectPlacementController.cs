@@ -13,7 +13,7 @@ public class I2SpecialObjectPlacementController : MonoBehaviour
     public GameObject pillar_3_triangle, pillar_3_square, pillar_3_pentagon;
     public bool specialObject1Correct, specialObject2Correct, specialObject3Correct;
     public BoxCollider pillar1BC, pillar2BC, pillar3BC;
-    public SpecialObjectController soc;
+    public I2SpecialObjectController soc;
 
     void Start()
     {
@@ -32,7 +32,7 @@ public class I2SpecialObjectPlacementController : MonoBehaviour
         {
             try
             {
-                soc = GameObject.Find("Special Object Controller").GetComponent<SpecialObjectController>();
+                soc = GameObject.Find("Special Object Controller").GetComponent<I2SpecialObjectController>();
             }
             catch
             {

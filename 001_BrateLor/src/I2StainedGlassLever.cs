@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 public class I2StainedGlassLever : MonoBehaviour
 {
     public PickupUIContoller pc;
-    public StainedGlassPuzzleController sgpc;
+    public I2StainedGlassPuzzleController sgpc;
     public string GUIName = string.Empty;
     public AudioSource source;
     public Animator anim;
@@ -24,7 +24,7 @@ public class I2StainedGlassLever : MonoBehaviour
         anim = gameObject.GetComponent<Animator>();
         player = GameObject.FindGameObjectWithTag("Player");
         _delayTimer = defaultTimer;
-        sgpc = GameObject.Find("Stained Glass Puzzle Controller").GetComponent<StainedGlassPuzzleController>();
+        sgpc = GameObject.Find("Stained Glass Puzzle Controller").GetComponent<I2StainedGlassPuzzleController>();
         if (pc == null)
         {
             try

@@ -312,7 +312,7 @@ public class I2StainedGlassPuzzleController : MonoBehaviour
                                 print("Cant find unlocked");
                             }
                             isComplete = true;
-                            Destroy(stg.GetComponent<StainedGlassLever>());
+                            Destroy(stg.GetComponent<I2StainedGlassLever>());
                             Destroy(stg.GetComponent<BoxCollider>());
                             Destroy(chest.GetComponent<BoxCollider>());
                             Destroy(chest.GetComponent<RoundChest>());
