@@ -51,7 +51,7 @@ public class FloorHandle : MonoBehaviour
                         floorPanel.GetComponent<Rigidbody>().isKinematic = false;
                         floorPanel.GetComponent<AudioSource>().Play();
                         Instantiate(dust, dustNode.transform.position, Quaternion.identity);
-                        iTween.MoveBy(floorPanel, iTween.Hash("x", 1.5f, "y", -0.1f, "time", 3f, "easetype", "linear", "oncomplete", "SetKinematic"));
+                        iTween.MoveBy(floorPanel, iTween.Hash("x", 1.5f, "y", -0.1f, "time", 3f, "easetype", "linear", "oncomplete", "SetKinematic", "oncompletetarget", gameObject));
                         GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>().t81 = true;
                         isComplete = true;
 
