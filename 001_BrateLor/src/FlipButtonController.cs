@@ -69,6 +69,8 @@ public class FlipButtonController : MonoBehaviour
             Destroy(switch6.gameObject.GetComponent<BoxCollider>());
 
             mainBulb.isOn = true;
+            mainBulb.Done();
+            ls.Unlock();
 
             try
             {
