@@ -154,7 +154,7 @@ namespace UnityEngine
         internal static void Clear() { colliders.Clear(); touching.Clear(); pointed = null; gravity = new Vector3(0, -9.81f, 0); }
         internal static void Forget(Component c)
         {
-            if (c is Collider col) { colliders.Remove(col); touching.RemoveWhere(p => p.Item1 == (object)col || p.Item2 == (object)col); if (pointed == (object)col) pointed = null; }
+            if (c is Collider col) { colliders.Remove(col); touching.RemoveWhere(p => p.Item1 == (object)col || p.Item2 == (object)col); }
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
@@ -240,11 +240,11 @@ namespace UnityEngine
             Collider hit = null;
             if (cam != null && Raycast(new Ray(cam.transform.position, cam.transform.forward), out RaycastHit info, cam.farClipPlane))
                 hit = info.collider;
-            if (pointed != null && pointed != hit)
+            if (!ReferenceEquals(pointed, null) && !ReferenceEquals(pointed, hit))
             {
                 Collider old = pointed;
                 pointed = null;
-                if (old.Live) Send(old.gameObject, "OnMouseExit", null);
+                if (!old.gameObject.isDestroyed) Send(old.gameObject, "OnMouseExit", null);   // as Unity: to the object last pointed at, whatever became of its collider
             }
             if (hit == null) return;
             if (pointed == null) { pointed = hit; Send(hit.gameObject, "OnMouseEnter", null); }
