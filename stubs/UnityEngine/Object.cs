@@ -64,7 +64,10 @@ namespace UnityEngine
                 foreach (Component c in go.components)
                     if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
             }
-            return found.ToArray();
+            // Typed as Unity makes it, so `FindObjectsOfType(typeof(AudioSource)) as AudioSource[]` works.
+            Object[] typed = typeof(Object).IsAssignableFrom(type) ? (Object[])Array.CreateInstance(type, found.Count) : new Object[found.Count];
+            found.CopyTo(typed);
+            return typed;
         }
     }
 
