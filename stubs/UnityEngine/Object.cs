@@ -64,8 +64,8 @@ namespace UnityEngine
                 foreach (Component c in go.components)
                     if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
             }
-            // An array of the type asked for, as Unity's, so "FindObjectsOfType(typeof(T)) as T[]" works.
-            var typed = (Object[])Array.CreateInstance(type, found.Count);
+            // Typed as Unity makes it, so `FindObjectsOfType(typeof(AudioSource)) as AudioSource[]` works.
+            Object[] typed = typeof(Object).IsAssignableFrom(type) ? (Object[])Array.CreateInstance(type, found.Count) : new Object[found.Count];
             found.CopyTo(typed);
             return typed;
         }
