@@ -28,10 +28,9 @@ public class M4LoadingScreenTests : World
         return bar;
     }
 
-    static I2LoadingBarController I2Bar()
+    static I2LoadingBarController I2Bar(bool companyMusic = true)
     {
-        AudioSource music = Source(Obj("Company Text Music"), Clip("theme", 60));
-        music.Play();
+        if (companyMusic) Source(Obj("Company Text Music"), Clip("theme", 60)).Play();
         I2LoadingBarController bar = Add<I2LoadingBarController>("Loading Bar");
         bar.fio = Fade<I2FadeInOut>();
         bar.progressBar = Add<Slider>("Progress");
@@ -93,7 +92,8 @@ public class M4LoadingScreenTests : World
     {
         PlayerPrefs.SetInt("DESCENT_HAS_SAVED_GAME", 1);
         PlayerPrefs.SetInt("DESCENT_SECTION_NUMBER", 12);
-        I2Bar();
+        PlayerPrefs.SetInt("INITIATE_PLAYED_INTRO_CUTSCENE", 1);
+        I2Bar(companyMusic: false);
 
         Assert.True(Engine.RunUntil(() => Active == "Main", 1f));
         Assert.Equal(12, PlayerPrefs.GetInt("DESCENT_SECTION_NUMBER"));

@@ -58,7 +58,7 @@ public class I2LoadingBarController : MonoBehaviour
             if (ao.progress == 0.9f)
             {
 
-                int introDone = PlayerPrefs.GetInt("DECSENT_INTRO_DONE");
+                int introDone = PlayerPrefs.GetInt("INITIATE_PLAYED_INTRO_CUTSCENE");
 
                 if(introDone != 1)
                 {
