@@ -28,7 +28,7 @@ public class FlashlightController : MonoBehaviour
         }
 
 
-        if(source != null)
+        if(source == null)
         {
             source = gameObject.GetComponent<AudioSource>();
             
