@@ -6,6 +6,10 @@ using UnityEngine.UI;
 
 public abstract class G5G6World : World
 {
+    protected G5G6World() { }
+
+    protected G5G6World(string scene) : base(scene) { }
+
     /// <summary>The InventoryController and the objects its Start finds by name. The examine, note and
     /// save menu controllers are only read by it, so they stay disabled here (their jobs are G3, G4, G7).</summary>
     protected static InventoryController Inventory()
@@ -32,13 +36,16 @@ public abstract class G5G6World : World
         return ic;
     }
 
-    /// <summary>An object the player looks at: a box collider, an Animator, an AudioSource and the script.</summary>
+    /// <summary>An object the player looks at: a box collider, an Animator, an AudioSource and the script,
+    /// whose Inspector field "anim" (where it has one) holds the Animator, as the scene sets it.</summary>
     protected static T Thing<T>(string name, Vector3 position) where T : Component
     {
         GameObject go = Solid(name, position);
-        go.AddComponent<Animator>();
+        Animator anim = go.AddComponent<Animator>();
         Source(go, Clip(name + " sound"));
-        return go.AddComponent<T>();
+        T c = go.AddComponent<T>();
+        typeof(T).GetField("anim")?.SetValue(c, anim);
+        return c;
     }
 
     protected static Animator Anim(Component c) { return c.GetComponent<Animator>(); }

@@ -109,6 +109,8 @@ public class I2UnlockOfficeDoor : MonoBehaviour
                 showTimer = 2;
                 screenText.text = string.Empty;
                 screenText.enabled = false;
+                // disable this so the controller is only used once
+                gameObject.SetActive(false);
 
             }
             else
@@ -313,9 +315,6 @@ public class I2UnlockOfficeDoor : MonoBehaviour
                         GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>().t51 = true;
                         break;
                 }  
-
-                // disable this so the controller is only used once
-                gameObject.SetActive(false);
 
             }
         }

@@ -101,6 +101,9 @@ public class UnlockOfficeDoor : MonoBehaviour
                 showTimer = 2;
                 screenText.text = string.Empty;
                 screenText.enabled = false;
+                // Deactivating the trigger stops further collision messages, so the unlock cannot
+                // repeat.
+                gameObject.SetActive(false);
             }
             else
             {
@@ -398,10 +401,6 @@ public class UnlockOfficeDoor : MonoBehaviour
                             = true;
                         break;
                 }
-
-                // Deactivating the trigger stops further collision messages, so the unlock cannot
-                // repeat.
-                gameObject.SetActive(false);
             }
         }
     }
