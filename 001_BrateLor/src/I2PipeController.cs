@@ -55,6 +55,7 @@ public class I2PipeController : MonoBehaviour
                     emit.rateOverTime = -0.1f * value * Time.fixedDeltaTime;
 
                 }
+                particleTimer -= Time.fixedDeltaTime;
             }
             
         }

@@ -37,6 +37,7 @@ public class PipeController : MonoBehaviour {
 					ParticleSystem.EmissionModule em = p.emission;
 					em.rateOverTime = -0.1f * (value*Time.fixedDeltaTime);
 				}
+				particleTimer -= Time.fixedDeltaTime;
 			}
 		}
 	}
