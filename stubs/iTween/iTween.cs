@@ -2,7 +2,8 @@
 // rotates or scales its transform over the frames of the player loop, after an optional delay,
 // along the named ease curve, once or looping, and then sends the oncomplete message (to
 // oncompletetarget, by default the tweened object, with oncompleteparams). Hash keys compare
-// without case; keys that are not strings are kept but match no parameter.
+// without case; keys that are not strings are kept but match no parameter. A new tween stops the
+// running one of its kind on the object, or is dropped if that one has the same arguments.
 using System;
 using System.Collections;
 using System.Linq;
@@ -104,7 +105,12 @@ public class iTween : MonoBehaviour
     {
         running = true;
         foreach (iTween other in GetComponents<iTween>())
-            if (other != this && other.kind == kind && other.running) other.Halt();
+            if (other != this && other.kind == kind && other.running && !other.halted)
+            {
+                // as iTween does for tweens started every frame: an identical running tween is kept and the new one dropped
+                if (other.args.Count == args.Count && args.Keys.Cast<object>().All(k => other.args.ContainsKey(k) && Equals(other.args[k], args[k]))) { Halt(); return; }
+                other.Halt();
+            }
         Transform t = transform;
         switch (kind)
         {
@@ -160,7 +166,7 @@ public class iTween : MonoBehaviour
     {
         if (halted) return;
         if (delay > 0f) { delay -= Time.deltaTime; if (delay > 0f) return; }
-        if (!running) Begin();
+        if (!running) { Begin(); if (halted) return; }
         elapsed += Time.deltaTime;
         percent = time <= 0f ? 1f : Math.Min(1f, elapsed / time);
         Apply(Ease(ease, reverse ? 1f - percent : percent));
