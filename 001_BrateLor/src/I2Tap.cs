@@ -45,7 +45,7 @@ public class I2Tap: MonoBehaviour
 		if (water == null) {
 			print ("no water set");
 		} else {
-			iTween.MoveTo (water, iTween.Hash ("Position", offPoint.position, iTween.EaseType.easeInOutSine, time));
+			iTween.MoveTo (water, iTween.Hash ("Position", offPoint.position, "easetype", iTween.EaseType.easeInOutSine, "time", time));
 			iTween.ScaleTo (water, new Vector3 (0, 0, 0), time);
 		}
 		if (onPoint == null) {
@@ -71,10 +71,10 @@ public class I2Tap: MonoBehaviour
 	{
 		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 4f) {
 			if (isOn == true) {
-				iTween.MoveTo (water, iTween.Hash ("Position", onPoint.position, iTween.EaseType.easeInOutSine, time));
+				iTween.MoveTo (water, iTween.Hash ("Position", onPoint.position, "easetype", iTween.EaseType.easeInOutSine, "time", time));
 				iTween.ScaleTo (water, new Vector3 (0.05f, 1, 0.05f), time);
 				} else {
-				iTween.MoveTo (water, iTween.Hash ("Position", offPoint.position, iTween.EaseType.easeInOutSine, time));
+				iTween.MoveTo (water, iTween.Hash ("Position", offPoint.position, "easetype", iTween.EaseType.easeInOutSine, "time", time));
 				iTween.ScaleTo (water, new Vector3 (0, 0, 0), time);
 			}
 		}

@@ -28,7 +28,7 @@ public class Tap : MonoBehaviour {
 		if (water == null) {
 			print ("no water set");
 		} else {
-			iTween.MoveTo(water, iTween.Hash("Position", offPoint.position, iTween.EaseType.easeInOutSine, time));
+			iTween.MoveTo(water, iTween.Hash("Position", offPoint.position, "easetype", iTween.EaseType.easeInOutSine, "time", time));
 			iTween.ScaleTo(water, new Vector3(0f, 0f, 0f), time);
 		}
 
@@ -58,10 +58,10 @@ public class Tap : MonoBehaviour {
 	void FixedUpdate () {
 		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 4f) {
 			if (isOn) {
-				iTween.MoveTo(water, iTween.Hash("Position", onPoint.position, iTween.EaseType.easeInOutSine, time));
+				iTween.MoveTo(water, iTween.Hash("Position", onPoint.position, "easetype", iTween.EaseType.easeInOutSine, "time", time));
 				iTween.ScaleTo(water, new Vector3(0.05f, 1f, 0.05f), time);
 			} else {
-				iTween.MoveTo(water, iTween.Hash("Position", offPoint.position, iTween.EaseType.easeInOutSine, time));
+				iTween.MoveTo(water, iTween.Hash("Position", offPoint.position, "easetype", iTween.EaseType.easeInOutSine, "time", time));
 				iTween.ScaleTo(water, new Vector3(0f, 0f, 0f), time);
 			}
 		}
