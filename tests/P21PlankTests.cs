@@ -8,7 +8,7 @@ using Xunit;
 public class P21PlankTests : G1G4ItemsScene
 {
     DoorOpenClose door;
-    BreakPlankController counter;
+    BreakPlankController plankCounter;
     GameObject[] planks, pieces;
 
     /// <summary>Eight planks "Break Plank {id}" with their hidden pieces, and the door they board up.</summary>
@@ -18,8 +18,8 @@ public class P21PlankTests : G1G4ItemsScene
         door.gameObject.AddComponent<Animator>();
         door.gameObject.AddComponent<InventoryOpenClose>().uiInfoText = "Use an item";
         door.isLocked = true;
-        counter = Add<BreakPlankController>(controllerName);
-        counter.door = door;
+        plankCounter = Add<BreakPlankController>(controllerName);
+        plankCounter.door = door;
         pieces = ids.Select(id => Obj("Break Pieces " + id)).ToArray();
         planks = ids.Select((id, i) =>
         {
@@ -52,9 +52,9 @@ public class P21PlankTests : G1G4ItemsScene
     public void P21_TheEighthPlankSmashedUnlocksTheBasementDoor()
     {
         Boards("Basement Break Plank Controller", "A", "B", "C", "D", "E", "F", "G", "H");
-        BreakPlankController hammer = counter;
+        BreakPlankController hammer = plankCounter;
         Smash(hammer.BreakPlank, 0, 7);
-        Assert.Equal(7, counter.count);
+        Assert.Equal(7, plankCounter.count);
         Assert.True(door.isLocked);
         Smash(hammer.BreakPlank, 7, 8);
         Assert.False(door.isLocked);
@@ -69,7 +69,7 @@ public class P21PlankTests : G1G4ItemsScene
         var hammer = Add<I2BreakPlankController>("I2 Break Plank Controller");
         Engine.Frame();
         Smash(hammer.BreakPlank, 0, 8);
-        Assert.Equal(8, counter.count);
+        Assert.Equal(8, plankCounter.count);
         Assert.False(door.isLocked);
         NoErrors();
     }
@@ -80,9 +80,9 @@ public class P21PlankTests : G1G4ItemsScene
         Boards("Basement Break Plank Controller", "A", "B", "C", "D", "E", "F", "G", "H");
         Click(door.gameObject);
         Assert.Equal("Boarded Door", ic.whatWorldObjectClicked);
-        counter.BreakPlank();
+        plankCounter.BreakPlank();
         Assert.False(ic.isOpen);
-        Assert.Equal(0, counter.count);
+        Assert.Equal(0, plankCounter.count);
         Assert.True(door.isLocked && planks.All(p => p != null));
         NoErrors();
     }
