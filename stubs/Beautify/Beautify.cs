@@ -6,6 +6,5 @@ namespace BeautifyEffect
     public class Beautify : MonoBehaviour
     {
         public float brightness = 1f;
-        public float contrast = 1f;
     }
 }

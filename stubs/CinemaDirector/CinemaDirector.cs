@@ -14,7 +14,6 @@ namespace CinemaDirector
         /// <summary>The timeline's events, set up by the host as the cutscene asset holds them.</summary>
         public readonly List<CutsceneEvent> Events = new List<CutsceneEvent>();
         public void Play() { isPlaying = true; RunningTime = 0f; foreach (CutsceneEvent e in Events) e.fired = false; }
-        public void Pause() { isPlaying = false; }
         public void Stop() { isPlaying = false; RunningTime = 0f; }
         void Update()
         {
@@ -40,7 +39,7 @@ namespace CinemaDirector
         internal bool fired;
     }
 
-    public enum StartMethod { OnStart, OnTrigger, None }
+    public enum StartMethod { OnStart }
 
     public class CutsceneTrigger : MonoBehaviour
     {

@@ -9,9 +9,9 @@ using UnityEngine;
 
 namespace Steamworks
 {
-    public enum EResult { k_EResultOK = 1, k_EResultFail = 2, k_EResultInvalidParam = 8 }
+    public enum EResult { k_EResultOK = 1, k_EResultInvalidParam = 8 }
 
-    public enum EClientGameState { k_EClientGameStartServer, k_EClientGameActive, k_EClientGameWinner, k_EClientGameLoser, k_EClientGameMenu, k_EClientGameQuitMenu, k_EClientGameExiting }
+    public enum EClientGameState { k_EClientGameActive, k_EClientGameWinner, k_EClientGameLoser }
 
     public struct AppId_t
     {
@@ -23,7 +23,6 @@ namespace Steamworks
     {
         public ulong m_GameID;
         public CGameID(AppId_t appId) { m_GameID = appId.m_AppId; }
-        public CGameID(ulong id) { m_GameID = id; }
         public static explicit operator ulong(CGameID id) { return id.m_GameID; }
     }
 
@@ -42,7 +41,6 @@ namespace Steamworks
     public struct UserAchievementStored_t
     {
         public ulong m_nGameID;
-        public bool m_bGroupAchievement;
         public string m_rgchAchievementName;
         public uint m_nCurProgress;
         public uint m_nMaxProgress;
@@ -98,11 +96,6 @@ namespace Steamworks
         }
     }
 
-    public static class SteamAPI
-    {
-        public static void RunCallbacks() { SteamClient.RunCallbacks(); }
-    }
-
     public static class SteamUtils
     {
         public static AppId_t GetAppID() { return new AppId_t(SteamClient.appId); }
@@ -125,13 +118,6 @@ namespace Steamworks
         {
             if (!SteamClient.statsReceived) return false;
             SteamClient.set.Add(name);
-            return true;
-        }
-
-        public static bool ClearAchievement(string name)
-        {
-            if (!SteamClient.statsReceived) return false;
-            SteamClient.set.Remove(name);
             return true;
         }
 

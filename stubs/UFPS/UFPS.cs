@@ -7,7 +7,6 @@ using UnityEngine;
 public class vp_StateManager
 {
     readonly HashSet<string> enabledStates = new HashSet<string>();
-    public void SetState(string state) { SetState(state, true); }
     public void SetState(string state, bool enabled)
     {
         if (enabled) enabledStates.Add(state); else enabledStates.Remove(state);
@@ -21,7 +20,6 @@ public class vp_Component : MonoBehaviour
     public vp_StateManager StateManager { get { return states ?? (states = new vp_StateManager()); } }
     public void SetState(string state) { SetState(state, true, false, false); }
     public void SetState(string state, bool enabled) { SetState(state, enabled, false, false); }
-    public void SetState(string state, bool enabled, bool recursive) { SetState(state, enabled, recursive, false); }
     public void SetState(string state, bool enabled, bool recursive, bool includeDisabled)
     {
         StateManager.SetState(state, enabled);
@@ -38,7 +36,6 @@ public class vp_Controller : vp_Component { }
 public class vp_FPController : vp_Controller
 {
     public float MotorAcceleration = 0.18f;
-    public float MotorDamping = 0.17f;
 }
 
 public class vp_FPInput : vp_Component
@@ -51,7 +48,6 @@ public class vp_FPCamera : vp_Component
 {
     public float Pitch, Yaw;
     public float ShakeSpeed;
-    public Vector3 ShakeAmplitude = new Vector3(10, 10, 0);
 }
 
 public class vp_SimpleCrosshair : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Animator (and the legacy Animation). No state machine is run;
+// Stand-in for the Unity engine: Animator. No state machine is run;
 // the parameters are kept and read back, Play sets the current state, whose normalized time runs
 // with game time over stateLength seconds.
 using System.Collections.Generic;
@@ -11,10 +11,7 @@ namespace UnityEngine
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
         public bool IsName(string name) { return stateName == name || (stateName != null && stateName.EndsWith("." + name)); }
-        public int shortNameHash { get { return Animator.StringToHash(stateName ?? ""); } }
     }
-
-    public class RuntimeAnimatorController : Object { }
 
     public class Animator : Behaviour
     {
@@ -22,54 +19,28 @@ namespace UnityEngine
         string state = "";
         float stateStart;
         public float speed = 1f;
-        public bool applyRootMotion;
-        public RuntimeAnimatorController runtimeAnimatorController;
         /// <summary>Seconds one played state takes to reach normalized time 1.</summary>
         public float stateLength = 1f;
-
-        public static int StringToHash(string name) { return name.GetHashCode(); }
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
         /// <summary>Whether the trigger is set and not yet reset.</summary>
         public bool GetTrigger(string name) { return GetBool(name); }
 
         public void Play(string stateName) { Play(stateName, -1, 0f); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
         public void Play(string stateName, int layer, float normalizedTime)
         {
             state = stateName;
             stateStart = Time.time - normalizedTime * stateLength;
         }
-        public void CrossFade(string stateName, float duration) { Play(stateName); }
-        public void Rebind() { parameters.Clear(); state = ""; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             float t = stateLength <= 0f ? 1f : (Time.time - stateStart) * speed / stateLength;
             return new AnimatorStateInfo { stateName = state, normalizedTime = t, length = stateLength };
         }
-    }
-
-    public class Animation : Behaviour
-    {
-        string playing;
-        public AnimationClip clip;
-        public bool isPlaying { get { return playing != null; } }
-        public bool Play() { playing = clip?.name ?? ""; return true; }
-        public bool Play(string animation) { playing = animation; return true; }
-        public void Stop() { playing = null; }
-        public bool IsPlaying(string name) { return playing == name; }
-    }
-
-    public class AnimationClip : Object
-    {
-        public float length = 1f;
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: audio. No sound is made; an AudioSource plays its clip for the
-// clip's length (unless it loops) in real time, so isPlaying, time and the one-shots can be read
+// clip's length (unless it loops) in real time, so isPlaying and the one-shots can be read
 // back. AudioMixer keeps its exposed floats; a snapshot's TransitionTo makes it the current one.
 using System.Collections.Generic;
 using System.Linq;
@@ -19,19 +19,14 @@ namespace UnityEngine
         }
     }
 
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
-
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         float vol = 1f;
         /// <summary>Kept within 0 to 1, as Unity keeps it.</summary>
         public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
-        public float pitch = 1f, spatialBlend, panStereo, minDistance = 1f, maxDistance = 500f, dopplerLevel = 1f;
-        public bool loop, mute, playOnAwake = true, bypassEffects, ignoreListenerPause;
-        public int priority = 128;
-        public AudioRolloffMode rolloffMode;
-        public Audio.AudioMixerGroup outputAudioMixerGroup;
+        public float pitch = 1f;
+        public bool loop, playOnAwake = true, ignoreListenerPause;
         AudioClip playingClip;
         float startedAt, pausedAt = -1f;
         readonly List<(AudioClip clip, float end)> oneShots = new List<(AudioClip, float)>();
@@ -50,17 +45,6 @@ namespace UnityEngine
                 return main || oneShots.Any(o => o.end > Now);
             }
         }
-        public float time
-        {
-            get
-            {
-                if (playingClip == null) return 0f;
-                float t = (pausedAt >= 0f ? pausedAt : Now) - startedAt;
-                float len = Length(playingClip);
-                return len <= 0f ? 0f : loop ? t % len : System.Math.Min(t, len);
-            }
-            set { startedAt = (pausedAt >= 0f ? pausedAt : Now) - value; }
-        }
 
         public void Play()
         {
@@ -68,12 +52,7 @@ namespace UnityEngine
             playingClip = clip; startedAt = Now; pausedAt = -1f;
             played.Add(clip);
         }
-        public void Play(ulong delay) { Play(); }
-        public void PlayDelayed(float delay) { Play(); startedAt += delay; }
         public void Stop() { playingClip = null; pausedAt = -1f; oneShots.Clear(); }
-        public void Pause() { if (playingClip != null && pausedAt < 0f) pausedAt = Now; }
-        public void UnPause() { if (pausedAt >= 0f) { startedAt += Now - pausedAt; pausedAt = -1f; } }
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (clip == null || !isActiveAndEnabled) return;
@@ -104,24 +83,15 @@ namespace UnityEngine
         public static bool pause;
         internal static void Reset() { volume = 1f; pause = false; }
     }
-
-    public class AudioReverbZone : Behaviour { }
-    public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 5000f; }
 }
 
 namespace UnityEngine.Audio
 {
-    public class AudioMixerGroup : Object
-    {
-        public AudioMixer audioMixer;
-    }
-
     public class AudioMixer : Object
     {
         readonly Dictionary<string, float> exposed = new Dictionary<string, float>();
         readonly Dictionary<string, float> defaults = new Dictionary<string, float>();
         public AudioMixerSnapshot currentSnapshot { get; internal set; }
-        public AudioMixerGroup outputAudioMixerGroup;
 
         /// <summary>Declares an exposed parameter and the value the mixer gives it when nothing is set.</summary>
         public void Expose(string name, float defaultValue) { defaults[name] = defaultValue; }
@@ -139,7 +109,6 @@ namespace UnityEngine.Audio
             return defaults.TryGetValue(name, out value);
         }
         public bool ClearFloat(string name) { return exposed.Remove(name) || defaults.ContainsKey(name); }
-        public AudioMixerSnapshot FindSnapshot(string name) { return snapshots.FirstOrDefault(s => s.name == name); }
         internal readonly List<AudioMixerSnapshot> snapshots = new List<AudioMixerSnapshot>();
         public AudioMixerSnapshot AddSnapshot(string name)
         {

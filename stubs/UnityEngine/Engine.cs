@@ -340,7 +340,7 @@ namespace UnityEngine
         }
     }
 
-    // Invoke and InvokeRepeating: a method called by name after a delay in game time.
+    // InvokeRepeating: a method called by name after a delay in game time.
     internal static class Invokes
     {
         class Entry { public MonoBehaviour target; public string method; public float time, repeat; }
@@ -401,17 +401,5 @@ namespace UnityEngine
         public object Current { get { return null; } }
         public bool MoveNext() { return keepWaiting; }
         public void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
     }
 }

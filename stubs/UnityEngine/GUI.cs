@@ -8,26 +8,14 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     public class GUIStyle
     {
         public TextAnchor alignment;
         public int fontSize;
-        public FontStyle fontStyle;
-        public bool wordWrap;
         public GUIStyleState normal = new GUIStyleState();
         public GUIStyle() { }
-        public GUIStyle(GUIStyle other) { alignment = other.alignment; fontSize = other.fontSize; fontStyle = other.fontStyle; }
-    }
-
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-
-    public class GUIContent
-    {
-        public string text;
-        public GUIContent(string text) { this.text = text; }
     }
 
     public static class GUI
@@ -38,8 +26,6 @@ namespace UnityEngine
         public static IReadOnlyList<string> labels { get { return drawnFrame == Time.frameCount ? drawn : new List<string>(); } }
         /// <summary>The caption of the button that the host clicks in the next OnGUI pass.</summary>
         public static string clickedButton;
-        public static Color color = Color.white;
-        public static bool enabled = true;
 
         internal static void Add(string text)
         {
@@ -48,8 +34,6 @@ namespace UnityEngine
         }
         public static void Label(Rect position, string text) { Add(text); }
         public static void Label(Rect position, string text, GUIStyle style) { Add(text); }
-        public static bool Button(Rect position, string text) { return GUILayout.Button(text); }
-        public static void Box(Rect position, string text) { Add(text); }
     }
 
     public static class GUILayout
@@ -65,10 +49,6 @@ namespace UnityEngine
         }
         public static void BeginArea(Rect screenRect) { }
         public static void EndArea() { }
-        public static void BeginHorizontal() { }
-        public static void EndHorizontal() { }
-        public static void BeginVertical() { }
-        public static void EndVertical() { }
     }
 }
 
@@ -80,17 +60,11 @@ namespace UnityEngine.AI
     {
         Vector3 target;
         bool hasTarget;
-        public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance;
+        public float speed = 3.5f, stoppingDistance;
         public bool isStopped, updateRotation = true;
         public Vector3 velocity { get; private set; }
         public Vector3 destination { get { return hasTarget ? target : transform.position; } set { target = value; hasTarget = true; } }
-        public bool SetDestination(Vector3 value) { destination = value; return true; }
         public float remainingDistance { get { return hasTarget ? Vector3.Distance(transform.position, target) : 0f; } }
-        public bool hasPath { get { return hasTarget; } }
-        public void ResetPath() { hasTarget = false; }
-        public void Stop() { isStopped = true; }
-        public void Resume() { isStopped = false; }
-        public bool Warp(Vector3 position) { transform.position = position; return true; }
 
         internal static void StepAll(float dt)
         {
@@ -111,8 +85,8 @@ namespace UnityEngine.AI
 
 namespace UnityEngine.Rendering
 {
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
-    public enum AmbientMode { Skybox, Trilight, Flat = 3, Custom }
+    // Named by a using directive only.
+    internal static class RenderingNamespace { }
 }
 
 namespace UnityEngine.SocialPlatforms.GameCenter

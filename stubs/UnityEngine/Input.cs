@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Input. The host says which buttons and keys are pressed for one
-// frame (Engine.Press) or held (Engine.Hold, Engine.Release), and sets the axes (Engine.SetAxis);
+// frame (Engine.Press) or held (Engine.Hold), and sets the axes (Engine.SetAxis);
 // Input answers from that. Names compare without case; "Fire1", "Fire2", "Fire3", "Cancel",
 // "Submit" and "Jump" go with the mouse buttons and keys that Unity binds to them.
 using System;
@@ -8,13 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum KeyCode
-    {
-        None, Backspace, Tab, Return, Escape, Space, Delete, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7,
-        Alpha8, Alpha9, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow, DownArrow,
-        RightArrow, LeftArrow, LeftShift, RightShift, LeftControl, RightControl, LeftAlt, RightAlt, F1, F2, F3, F4, F5,
-        Mouse0, Mouse1, Mouse2, JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton7
-    }
+    public enum KeyCode { Space, F, Q, R, RightArrow, LeftArrow }
 
     public static class Input
     {
@@ -29,9 +23,6 @@ namespace UnityEngine
         };
 
         public static Vector3 mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-        public static bool anyKey { get { return current.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
-        public static string inputString { get { return ""; } }
 
         internal static string KeyName(KeyCode key)
         {
@@ -58,7 +49,6 @@ namespace UnityEngine
 
         internal static void Press(string name) { foreach (string n in Names(name)) queued.Add(n); }
         internal static void Hold(string name) { foreach (string n in Names(name)) holding.Add(n); }
-        internal static void Release(string name) { foreach (string n in Names(name)) holding.Remove(n); }
         internal static void SetAxis(string name, float value) { axes[name.ToLowerInvariant()] = value; }
 
         internal static void Clear()
@@ -85,18 +75,12 @@ namespace UnityEngine
 
         public static bool GetButton(string buttonName) { return Is(current, buttonName); }
         public static bool GetButtonDown(string buttonName) { return Is(down, buttonName); }
-        public static bool GetButtonUp(string buttonName) { return Is(up, buttonName); }
         public static bool GetKey(string name) { return Is(current, name); }
         public static bool GetKeyDown(string name) { return Is(down, name); }
-        public static bool GetKeyUp(string name) { return Is(up, name); }
-        public static bool GetKey(KeyCode key) { return Is(current, KeyName(key)); }
         public static bool GetKeyDown(KeyCode key) { return Is(down, KeyName(key)); }
-        public static bool GetKeyUp(KeyCode key) { return Is(up, KeyName(key)); }
-        public static bool GetMouseButton(int button) { return Is(current, "mouse " + button); }
         public static bool GetMouseButtonDown(int button) { return Is(down, "mouse " + button); }
         public static bool GetMouseButtonUp(int button) { return Is(up, "mouse " + button); }
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName.ToLowerInvariant(), out float v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { float v = GetAxis(axisName); return v > 0 ? 1 : v < 0 ? -1 : 0; }
     }
 
     public static partial class Engine
@@ -104,11 +88,8 @@ namespace UnityEngine
         /// <summary>The button or key is pressed in the next frame and let go after it.</summary>
         public static void Press(string name) { Input.Press(name); }
         public static void Press(KeyCode key) { Input.Press(Input.KeyName(key)); }
-        /// <summary>The button or key is held from the next frame until Release.</summary>
+        /// <summary>The button or key is held from the next frame on.</summary>
         public static void Hold(string name) { Input.Hold(name); }
-        public static void Hold(KeyCode key) { Input.Hold(Input.KeyName(key)); }
-        public static void Release(string name) { Input.Release(name); }
-        public static void Release(KeyCode key) { Input.Release(Input.KeyName(key)); }
         /// <summary>The axis keeps this value until it is set again.</summary>
         public static void SetAxis(string name, float value) { Input.SetAxis(name, value); }
     }

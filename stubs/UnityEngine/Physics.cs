@@ -10,14 +10,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
+    public enum ForceMode { Force, Acceleration, Impulse }
 
     public class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
-        public PhysicMaterial material, sharedMaterial;
         internal override void Attach(GameObject go) { base.Attach(go); Physics.colliders.Add(this); }
 
         public Rigidbody attachedRigidbody
@@ -71,31 +69,13 @@ namespace UnityEngine
         }
     }
 
-    public class MeshCollider : Collider
-    {
-        public bool convex;
-    }
-
-    public class CharacterController : CapsuleCollider
-    {
-        public bool isGrounded { get { return true; } }
-        public Vector3 velocity;
-        public void Move(Vector3 motion) { transform.position += motion; }
-    }
-
-    public class PhysicMaterial : Object { }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag, angularDrag = 0.05f;
-        public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-        public CollisionDetectionMode collisionDetectionMode;
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+        public float mass = 1f, drag;
+        public bool useGravity = true, isKinematic, freezeRotation;
 
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
             if (isKinematic) return;
@@ -108,26 +88,17 @@ namespace UnityEngine
                 default: velocity += force; break;
             }
         }
-        public void AddTorque(Vector3 torque) { if (!isKinematic) angularVelocity += torque / mass * Time.fixedDeltaTime; }
-        public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion r) { transform.rotation = r; }
-        public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
     }
 
     public struct ContactPoint
     {
-        public Vector3 point, normal;
+        public Vector3 point;
         public Collider thisCollider, otherCollider;
     }
 
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
         public Vector3 relativeVelocity { get; internal set; }
         public ContactPoint[] contacts { get; internal set; }
     }
@@ -137,8 +108,6 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point, normal;
         public float distance;
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
     }
 
     public static class Physics
@@ -168,14 +137,6 @@ namespace UnityEngine
                 if (d >= 0f && d <= best) { best = d; hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d), normal = -ray.direction }; }
             }
             return hit.collider != null;
-        }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = float.PositiveInfinity)
-        {
-            return Raycast(new Ray(origin, direction), out hit, maxDistance);
-        }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity)
-        {
-            return Raycast(new Ray(origin, direction), out _, maxDistance);
         }
 
         internal static void Step(float dt)

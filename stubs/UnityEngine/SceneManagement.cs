@@ -14,7 +14,6 @@ namespace UnityEngine
         public float progress { get; private set; }
         public bool isDone { get; private set; }
         public bool allowSceneActivation = true;
-        public int priority;
         public event Action<AsyncOperation> completed;
         /// <summary>Progress made by each frame of loading.</summary>
         public static float progressPerFrame = 0.1f;
@@ -35,29 +34,21 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
         readonly string sceneName;
         internal Scene(string name) { sceneName = name; }
         public string name { get { return sceneName; } }
-        public bool IsValid() { return sceneName != null; }
-        public bool isLoaded { get { return sceneName == Engine.activeScene; } }
-        public int buildIndex { get { return Array.IndexOf(SceneManager.buildScenes, sceneName); } }
     }
 
     public static class SceneManager
     {
-        /// <summary>The scenes of the build, in build order; buildIndex and LoadScene(int) use it.</summary>
-        public static string[] buildScenes = new string[0];
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() { return new Scene(Engine.activeScene); }
-        public static int sceneCount { get { return 1; } }
         public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { Engine.RequestScene(sceneName); }
-        public static void LoadScene(int sceneBuildIndex) { Engine.RequestScene(buildScenes[sceneBuildIndex]); }
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -65,7 +56,6 @@ namespace UnityEngine.SceneManagement
             Engine.loads.Add(op);
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(buildScenes[sceneBuildIndex]); }
 
         internal static void RaiseLoaded(Scene scene) { sceneLoaded?.Invoke(scene, LoadSceneMode.Single); }
         internal static void ClearHandlers() { sceneLoaded = null; }
@@ -84,8 +74,6 @@ namespace UnityEngine.Events
     {
         event UnityAction handlers;
         public void AddListener(UnityAction call) { handlers += call; }
-        public void RemoveListener(UnityAction call) { handlers -= call; }
-        public void RemoveAllListeners() { handlers = null; }
         public void Invoke() { handlers?.Invoke(); }
     }
 
@@ -93,8 +81,6 @@ namespace UnityEngine.Events
     {
         event UnityAction<T0> handlers;
         public void AddListener(UnityAction<T0> call) { handlers += call; }
-        public void RemoveListener(UnityAction<T0> call) { handlers -= call; }
-        public void RemoveAllListeners() { handlers = null; }
         public void Invoke(T0 arg0) { handlers?.Invoke(arg0); }
     }
 }

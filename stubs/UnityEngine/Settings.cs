@@ -13,16 +13,12 @@ namespace UnityEngine
         internal static bool inFixedStep;
         static float scale = 1f;
         public static float fixedDeltaTime = 0.02f;
-        public static float maximumDeltaTime = 0.3333f;
         public static int frameCount { get; private set; }
         public static float time { get { return (float)now; } }
         internal static double timeAsDouble { get { return now; } }
-        public static float unscaledTime { get { return (float)realNow; } }
         public static float realtimeSinceStartup { get { return (float)realNow; } }
-        public static float timeSinceLevelLoad { get { return (float)(now - levelStart); } }
         public static float unscaledDeltaTime { get; private set; }
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : unscaledDeltaTime * scale; } }
-        public static float fixedTime { get { return (float)now; } }
         public static float timeScale { get { return scale; } set { scale = Math.Max(0f, value); } }
 
         internal static void Reset()
@@ -39,23 +35,12 @@ namespace UnityEngine
         internal static void SceneLoaded() { levelStart = now; }
     }
 
-    public struct Resolution
-    {
-        public int width, height, refreshRate;
-    }
-
-    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
-
     public static class Screen
     {
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
         public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout;
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-        public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
-        public static void SetResolution(int w, int h, bool full, int preferredRefreshRate) { SetResolution(w, h, full); }
         internal static void Reset() { width = 1920; height = 1080; fullScreen = true; }
     }
 
@@ -66,12 +51,10 @@ namespace UnityEngine
         public static int antiAliasing;
         public static int level { get; private set; } = 3;
         public static void SetQualityLevel(int index) { level = index; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
-        public static int GetQualityLevel() { return level; }
         internal static void Reset() { masterTextureLimit = 0; vSyncCount = 1; antiAliasing = 0; level = 3; }
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {
@@ -80,32 +63,19 @@ namespace UnityEngine
         internal static void Reset() { visible = true; lockState = CursorLockMode.None; }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, WindowsEditor }
-
     public static class Application
     {
-        public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string persistentDataPath { get { return Path.GetDirectoryName(PlayerPrefs.path) ?? AppContext.BaseDirectory; } }
-        public static int targetFrameRate = -1;
         public static void Quit() { PlayerPrefs.Save(); Engine.quitRequested = true; }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
-
-    public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
 
     public static class RenderSettings
     {
         public static bool fog;
         public static float fogDensity = 0.01f;
         public static Color fogColor = Color.grey;
-        public static FogMode fogMode = FogMode.ExponentialSquared;
         public static Material skybox;
         public static Color ambientLight = Color.grey;
         public static float ambientIntensity = 1f;
-        public static float reflectionIntensity = 1f;
         internal static void Reset()
         {
             fog = false; fogDensity = 0.01f; fogColor = Color.grey; skybox = null; ambientLight = Color.grey; ambientIntensity = 1f;
@@ -117,22 +87,14 @@ namespace UnityEngine
         public static int updates { get; private set; }
         public static void UpdateEnvironment() { updates++; }
         public static void UpdateMaterials(Renderer renderer) { updates++; }
-        public static void UpdateMaterials(Terrain terrain) { updates++; }
     }
-
-    public class Terrain : Behaviour { }
 
     public static class Debug
     {
         public static void Log(object message) { Write("" + message); }
-        public static void Log(object message, Object context) { Write("" + message); }
         public static void LogWarning(object message) { Write("Warning: " + message); }
-        public static void LogWarning(object message, Object context) { Write("Warning: " + message); }
         public static void LogError(object message) { Write("Error: " + message); }
-        public static void LogError(object message, Object context) { Write("Error: " + message); }
         public static void LogException(Exception e) { Write("Exception: " + e); }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
         static void Write(string line)
         {
             Engine.log.Add(line);
@@ -146,8 +108,6 @@ namespace UnityEngine
     {
         public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
-        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type type)
         {
             string dir = Path.Combine(root, Path.GetDirectoryName(path) ?? "");
@@ -172,13 +132,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
     [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Class)]
     public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 }

@@ -11,10 +11,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
-        public Material material;
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
-        public void CrossFadeColor(Color target, float duration, bool ignoreTimeScale, bool useAlpha) { color = target; }
     }
 
     public class MaskableGraphic : Graphic { }
@@ -22,34 +18,20 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
-        public Font font;
-        public TextAnchor alignment;
     }
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
         public Sprite overrideSprite;
         float fill = 1f;
         /// <summary>Kept within 0..1, as Unity clamps it.</summary>
         public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
-        public Type type;
-        public bool preserveAspect;
-    }
-
-    public class RawImage : MaskableGraphic
-    {
-        public Texture texture;
     }
 
     public class Selectable : Behaviour
     {
         public bool interactable = true;
-        public Graphic targetGraphic;
-        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-        public void Select() { EventSystem.current?.SetSelectedGameObject(gameObject); }
     }
 
     public class Button : Selectable
@@ -60,10 +42,7 @@ namespace UnityEngine.UI
         public void Click() { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
     }
 
-    public class ToggleGroup : Behaviour
-    {
-        public bool allowSwitchOff;
-    }
+    public class ToggleGroup : Behaviour { }
 
     public class Toggle : Selectable
     {
@@ -104,22 +83,12 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-        public float normalizedValue { get { return maxValue == minValue ? 0f : (value - minValue) / (maxValue - minValue); } }
     }
-
-    public class Scrollbar : Selectable { public float value, size = 1f; }
-    public class Dropdown : Selectable { public int value; }
-    public class InputField : Selectable { public string text = ""; }
-    public class CanvasScaler : Behaviour { }
-    public class GraphicRaycaster : Behaviour { }
 }
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public class Font : Object { }
-    public class Canvas : Behaviour { public int sortingOrder; }
-    public class CanvasGroup : Component { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true; }
+    public enum TextAnchor { UpperLeft }
 }
 
 namespace UnityEngine.EventSystems
@@ -130,21 +99,17 @@ namespace UnityEngine.EventSystems
     {
         public BaseEventData(EventSystem eventSystem) { currentInputModule = eventSystem; }
         internal EventSystem currentInputModule;
-        public GameObject selectedObject { get { return currentInputModule?.currentSelectedGameObject; } }
     }
 
     public class PointerEventData : BaseEventData
     {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
         public GameObject pointerEnter;
-        public Vector2 position;
-        public int clickCount;
     }
 
     public interface IEventSystemHandler { }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
     public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
 
@@ -153,11 +118,9 @@ namespace UnityEngine.EventSystems
         public static EventSystem current { get; set; }
         public GameObject firstSelectedGameObject;
         public GameObject currentSelectedGameObject { get; private set; }
-        public bool sendNavigationEvents = true;
         internal GameObject pointerOver;
 
         public bool IsPointerOverGameObject() { return pointerOver != null; }
-        public bool IsPointerOverGameObject(int pointerId) { return IsPointerOverGameObject(); }
 
         public void SetSelectedGameObject(GameObject selected) { SetSelectedGameObject(selected, new BaseEventData(this)); }
         public void SetSelectedGameObject(GameObject selected, BaseEventData data)
@@ -176,8 +139,6 @@ namespace UnityEngine.EventSystems
         }
         internal override void EngineDisable() { if (current == this) current = null; }
     }
-
-    public class StandaloneInputModule : UIBehaviour { }
 }
 
 namespace UnityEngine

@@ -6,17 +6,10 @@ namespace UnityStandardAssets.ImageEffects
 {
     public class Antialiasing : MonoBehaviour { }
 
-    public class DepthOfField : MonoBehaviour
-    {
-        public float focalLength = 10f, aperture = 0.5f;
-    }
+    public class DepthOfField : MonoBehaviour { }
 }
 
 namespace UnityStandardAssets.CrossPlatformInput
 {
-    public static class CrossPlatformInputManager
-    {
-        public static float GetAxis(string name) { return Input.GetAxis(name); }
-        public static bool GetButtonDown(string name) { return Input.GetButtonDown(name); }
-    }
+    internal static class CrossPlatformInputNamespace { }
 }

@@ -37,21 +37,10 @@ public class iTween : MonoBehaviour
     public static void MoveTo(GameObject target, Hashtable args) { Launch(target, Kind.Move, args); }
     public static void MoveTo(GameObject target, Vector3 position, float time) { Launch(target, Kind.Move, Hash("position", position, "time", time)); }
     public static void MoveBy(GameObject target, Hashtable args) { Launch(target, Kind.MoveBy, args); }
-    public static void MoveBy(GameObject target, Vector3 amount, float time) { Launch(target, Kind.MoveBy, Hash("amount", amount, "time", time)); }
     public static void RotateTo(GameObject target, Hashtable args) { Launch(target, Kind.Rotate, args); }
-    public static void RotateTo(GameObject target, Vector3 rotation, float time) { Launch(target, Kind.Rotate, Hash("rotation", rotation, "time", time)); }
     public static void RotateBy(GameObject target, Hashtable args) { Launch(target, Kind.RotateBy, args); }
-    public static void RotateBy(GameObject target, Vector3 amount, float time) { Launch(target, Kind.RotateBy, Hash("amount", amount, "time", time)); }
     public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, Kind.Scale, args); }
     public static void ScaleTo(GameObject target, Vector3 scale, float time) { Launch(target, Kind.Scale, Hash("scale", scale, "time", time)); }
-
-    /// <summary>Stops every tween in the scene.</summary>
-    public static void Stop() { foreach (iTween t in FindObjectsOfType<iTween>()) t.Halt(); }
-    /// <summary>Stops the tweens on the object.</summary>
-    public static void Stop(GameObject target) { foreach (iTween t in target.GetComponents<iTween>()) t.Halt(); }
-    /// <summary>Number of tweens running in the scene.</summary>
-    public static int Count() { return FindObjectsOfType<iTween>().Length; }
-    public static int Count(GameObject target) { return target.GetComponents<iTween>().Length; }
 
     static void Launch(GameObject target, Kind kind, Hashtable args)
     {
