@@ -39,12 +39,9 @@ namespace CinemaDirector
         internal bool fired;
     }
 
-    public enum StartMethod { OnStart }
-
     public class CutsceneTrigger : MonoBehaviour
     {
         public Cutscene Cutscene;
-        public StartMethod StartMethod = StartMethod.OnStart;
-        void Start() { if (StartMethod == StartMethod.OnStart && Cutscene != null) Cutscene.Play(); }
+        void Start() { if (Cutscene != null) Cutscene.Play(); }
     }
 }

@@ -28,7 +28,7 @@ namespace UnityEngine
         public float pitch = 1f;
         public bool loop, playOnAwake = true, ignoreListenerPause;
         AudioClip playingClip;
-        float startedAt, pausedAt = -1f;
+        float startedAt;
         readonly List<(AudioClip clip, float end)> oneShots = new List<(AudioClip, float)>();
         /// <summary>Every clip this source has started, by Play or PlayOneShot, oldest first.</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
@@ -41,7 +41,7 @@ namespace UnityEngine
             get
             {
                 if (!isActiveAndEnabled || AudioListener.pause && !ignoreListenerPause) return false;
-                bool main = playingClip != null && pausedAt < 0f && (loop || Now - startedAt < Length(playingClip));
+                bool main = playingClip != null && (loop || Now - startedAt < Length(playingClip));
                 return main || oneShots.Any(o => o.end > Now);
             }
         }
@@ -49,10 +49,10 @@ namespace UnityEngine
         public void Play()
         {
             if (clip == null || !isActiveAndEnabled) return;
-            playingClip = clip; startedAt = Now; pausedAt = -1f;
+            playingClip = clip; startedAt = Now;
             played.Add(clip);
         }
-        public void Stop() { playingClip = null; pausedAt = -1f; oneShots.Clear(); }
+        public void Stop() { playingClip = null; oneShots.Clear(); }
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (clip == null || !isActiveAndEnabled) return;

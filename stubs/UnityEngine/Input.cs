@@ -27,17 +27,7 @@ namespace UnityEngine
         internal static string KeyName(KeyCode key)
         {
             string n = key.ToString();
-            if (n.StartsWith("Alpha")) return n.Substring(5);
-            if (n.EndsWith("Arrow")) return n.Substring(0, n.Length - 5).ToLowerInvariant();
-            if (n.StartsWith("Mouse")) return "mouse " + n.Substring(5);
-            if (n.StartsWith("Left") || n.StartsWith("Right"))
-            {
-                int split = n.StartsWith("Left") ? 4 : 5;
-                string rest = n.Substring(split).ToLowerInvariant();
-                return n.Substring(0, split).ToLowerInvariant() + " " + (rest == "control" ? "ctrl" : rest);
-            }
-            if (n.StartsWith("JoystickButton")) return "joystick button " + n.Substring(14);
-            return n.ToLowerInvariant();
+            return n.EndsWith("Arrow") ? n.Substring(0, n.Length - 5).ToLowerInvariant() : n.ToLowerInvariant();
         }
 
         static IEnumerable<string> Names(string name)

@@ -114,17 +114,10 @@ namespace UnityEngine
             if (!Directory.Exists(dir)) return null;
             string file = Directory.GetFiles(dir).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(path));
             if (file == null) return null;
-            if (type == typeof(Object)) type = Path.GetExtension(file) == ".mat" ? typeof(Material) : typeof(TextAsset);
             Object loaded = type == typeof(Material) ? new Material((Shader)null) : (Object)Activator.CreateInstance(type, true);
             loaded.name = Path.GetFileNameWithoutExtension(file);
-            if (loaded is TextAsset text) text.text = File.ReadAllText(file);
             return loaded;
         }
-    }
-
-    public class TextAsset : Object
-    {
-        public string text = "";
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
