@@ -93,17 +93,15 @@ namespace UnityEngine
                 ForEachBehaviour("FixedUpdate");
                 Physics.Step(Time.fixedDeltaTime);
                 Time.inFixedStep = false;
-                Coroutines.Step(Coroutines.Phase.Fixed);
             }
 
             Physics.UpdatePointer();
             ForEachBehaviour("Update");
             Invokes.Step();
-            Coroutines.Step(Coroutines.Phase.Update);
+            Coroutines.Step();
             ForEachBehaviour("LateUpdate");
             foreach (AsyncOperation op in loads.ToArray()) op.Step();
             ForEachBehaviour("OnGUI");
-            Coroutines.Step(Coroutines.Phase.EndOfFrame);
             frameCallbacks?.Invoke();
             ProcessDestroys();
             Input.EndFrame();
@@ -272,18 +270,18 @@ namespace UnityEngine
         }
     }
 
-    // Runs IEnumerator coroutines as Unity does: to their first yield at once, then each frame.
+    // Runs IEnumerator coroutines as Unity does: to their first yield at once, then after each
+    // frame's Update (yield null) or once the seconds of a WaitForSeconds have passed.
     internal static class Coroutines
     {
-        internal enum Phase { Fixed, Update, EndOfFrame }
         static readonly List<Coroutine> running = new List<Coroutine>();
 
         internal static void Clear() { running.Clear(); }
 
-        internal static Coroutine Start(MonoBehaviour owner, System.Collections.IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, System.Collections.IEnumerator routine)
         {
             if (routine == null) return null;
-            var co = new Coroutine { owner = owner, root = routine, methodName = methodName };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             running.Add(co);
             Advance(co);
@@ -295,26 +293,15 @@ namespace UnityEngine
             foreach (Coroutine co in running.Where(c => c.owner == (object)owner && which(c)).ToArray()) { co.done = true; running.Remove(co); }
         }
 
-        internal static void Step(Phase phase)
+        internal static void Step()
         {
             foreach (Coroutine co in running.ToArray())
-                if (!co.done && Ready(co, phase)) Advance(co);
+                if (!co.done && Ready(co)) Advance(co);
         }
 
-        static bool Ready(Coroutine co, Phase phase)
+        static bool Ready(Coroutine co)
         {
-            object w = co.waitFor;
-            switch (w)
-            {
-                case WaitForFixedUpdate _: return phase == Phase.Fixed;
-                case WaitForEndOfFrame _: return phase == Phase.EndOfFrame;
-                case WaitForSeconds s: return phase == Phase.Update && Time.time >= co.resumeAt - 1e-5f;
-                case WaitForSecondsRealtime r: return phase == Phase.Update && Time.realtimeSinceStartup >= co.resumeAt - 1e-5f;
-                case Coroutine c: return phase == Phase.Update && c.done;
-                case AsyncOperation op: return phase == Phase.Update && op.isDone;
-                case CustomYieldInstruction y: return phase == Phase.Update && !y.keepWaiting;
-                default: return phase == Phase.Update && Time.frameCount > co.waitFrame;
-            }
+            return co.waitFor is WaitForSeconds ? Time.time >= co.resumeAt - 1e-5f : Time.frameCount > co.waitFrame;
         }
 
         static void Advance(Coroutine co)
@@ -331,7 +318,6 @@ namespace UnityEngine
                     co.waitFor = y;
                     co.waitFrame = Time.frameCount;
                     if (y is WaitForSeconds s) co.resumeAt = Time.time + s.seconds;
-                    if (y is WaitForSecondsRealtime r) co.resumeAt = Time.realtimeSinceStartup + r.seconds;
                     return;
                 }
                 co.done = true;
@@ -357,7 +343,7 @@ namespace UnityEngine
         }
         internal static bool Pending(MonoBehaviour target, string method)
         {
-            return pending.Any(e => e.target == (object)target && (method == null || e.method == method));
+            return pending.Any(e => e.target == (object)target && e.method == method);
         }
         internal static void Step()
         {
@@ -375,8 +361,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal System.Collections.IEnumerator root;
-        internal string methodName;
         internal readonly Stack<System.Collections.IEnumerator> stack = new Stack<System.Collections.IEnumerator>();
         internal object waitFor;
         internal int waitFrame;
@@ -387,19 +371,5 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
-    }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public abstract class CustomYieldInstruction : System.Collections.IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
     }
 }
