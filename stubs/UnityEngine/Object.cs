@@ -49,7 +49,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Cloner.Clone(original, position, rotation, null); }
 
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
+        public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
@@ -99,10 +99,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (activeFlag == value) return;
-            var before = transform.SelfAndDescendants().Select(t => (t.gameObject, t.gameObject.activeInHierarchy)).ToList();
-            activeFlag = value;
-            foreach (var (go, was) in before)
-                if (was != go.activeInHierarchy) Engine.ActivationChanged(go, !was);
+            transform.ChangeActivation(() => activeFlag = value);
         }
 
         public Component AddComponent(Type type)
@@ -250,17 +247,15 @@ namespace UnityEngine
                 if (m != null && m.GetParameters().Length == 1) args = new object[] { null };
             }
             if (m == null) return false;
-            object result = Run(target, m, args);
-            if (result is IEnumerator routine) target.StartCoroutine(routine);
+            Run(target, m, args);
             return true;
         }
 
-        internal static object Run(object target, MethodInfo m, object[] args)
+        // Rethrows what the method threw, not the reflection wrapper, so the loop logs the script's own error.
+        internal static void Run(object target, MethodInfo m, object[] args)
         {
-            try { return m.Invoke(target, args); }
-            catch (TargetInvocationException e) { ExceptionDispatchInfoThrow(e.InnerException); return null; }
+            try { m.Invoke(target, args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
-
-        static void ExceptionDispatchInfoThrow(Exception e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw(); }
     }
 }

@@ -49,18 +49,18 @@ namespace UnityEngine
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
             Vector3 pos = position; Quaternion rot = rotation; Vector3 scale = lossyScale;
-            var before = SelfAndDescendants().Select(t => (t.gameObject, t.gameObject.activeInHierarchy)).ToList();
-            parentTransform?.children.Remove(this);
-            parentTransform = newParent;
-            newParent?.children.Add(this);
+            ChangeActivation(() =>
+            {
+                parentTransform?.children.Remove(this);
+                parentTransform = newParent;
+                newParent?.children.Add(this);
+            });
             if (worldPositionStays)
             {
                 position = pos; rotation = rot;
                 Vector3 ps = newParent == null ? Vector3.one : newParent.lossyScale;
                 localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
             }
-            foreach (var (go, was) in before)
-                if (was != go.activeInHierarchy) Engine.ActivationChanged(go, !was);
         }
         static float Div(float a, float b) { return b == 0 ? a : a / b; }
 
@@ -73,6 +73,15 @@ namespace UnityEngine
                 if (current == null) return null;
             }
             return current;
+        }
+
+        // Makes the change, then tells the engine of every object below whose activeInHierarchy it turned.
+        internal void ChangeActivation(System.Action change)
+        {
+            var before = SelfAndDescendants().Select(t => (t.gameObject, t.gameObject.activeInHierarchy)).ToList();
+            change();
+            foreach (var (go, was) in before)
+                if (was != go.activeInHierarchy) Engine.ActivationChanged(go, !was);
         }
 
         internal IEnumerable<Transform> SelfAndDescendants()
