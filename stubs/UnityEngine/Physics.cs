@@ -85,7 +85,6 @@ namespace UnityEngine
                 case ForceMode.Force: velocity += force / mass * dt; break;
                 case ForceMode.Acceleration: velocity += force * dt; break;
                 case ForceMode.Impulse: velocity += force / mass; break;
-                default: velocity += force; break;
             }
         }
     }

@@ -47,19 +47,12 @@ public class iTween : MonoBehaviour
         if (target == null) return;
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
-        tween.args = Lower(args);
-    }
-
-    static Hashtable Lower(Hashtable args)
-    {
-        var table = new Hashtable();
-        foreach (DictionaryEntry e in args) table[e.Key is string s ? s.ToLowerInvariant() : e.Key] = e.Value;
-        return table;
+        tween.args = args;
     }
 
     Kind kind;
     Hashtable args = new Hashtable();
-    float time = 1f, delay, elapsed, percent;
+    float time = 1f, delay, elapsed;
     bool running, reverse, halted;
     EaseType ease = EaseType.easeOutExpo;
     LoopType loop = LoopType.none;
@@ -157,7 +150,7 @@ public class iTween : MonoBehaviour
         if (delay > 0f) { delay -= Time.deltaTime; if (delay > 0f) return; }
         if (!running) { Begin(); if (halted) return; }
         elapsed += Time.deltaTime;
-        percent = time <= 0f ? 1f : Math.Min(1f, elapsed / time);
+        float percent = time <= 0f ? 1f : Math.Min(1f, elapsed / time);
         Apply(Ease(ease, reverse ? 1f - percent : percent));
         if (percent < 1f) return;
         switch (loop)
@@ -185,8 +178,7 @@ public class iTween : MonoBehaviour
 
     void Complete()
     {
-        halted = true;
-        Destroy(this);
+        Halt();
         string method = args["oncomplete"] as string;
         if (string.IsNullOrEmpty(method)) return;
         GameObject target = args["oncompletetarget"] as GameObject ?? gameObject;
