@@ -68,7 +68,6 @@ namespace UnityEngine
             go.transform.position = position;
             var source = go.AddComponent<AudioSource>();
             source.clip = clip; source.volume = volume; source.playOnAwake = false;
-            source.enableCalled = true; source.awoken = true;
             source.Play();
             Destroy(go, clip.length);
         }

@@ -15,12 +15,6 @@ namespace UnityEngine
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is Material mat) return new Material(mat) { name = mat.name + "(Clone)" };
-            if (!(original is GameObject) && !(original is Component))
-            {
-                var copy = (Object)MemberwiseCopy(original);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject clone = CopyTree(source, map);
