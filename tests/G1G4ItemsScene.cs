@@ -130,6 +130,19 @@ public abstract class G1G4ItemsScene : World
             && !player.GetComponent<vp_SimpleCrosshair>().Hide;
     }
 
+    /// <summary>A small solid in front of the player at eye height, with a sound and an animator.</summary>
+    protected static GameObject Part(string name, float x, float y = 0.8f)
+    {
+        GameObject go = Solid(name, new Vector3(x, y, 1.2f));
+        go.transform.localScale = Vector3.one * 0.15f;
+        Source(go, Clip("clack", 0.2f));
+        go.AddComponent<Animator>();
+        return go;
+    }
+
+    /// <summary>Sets a field as the Inspector would, on a component whose type the test does not name.</summary>
+    protected static void Set(object target, string field, object value) { target.GetType().GetField(field).SetValue(target, value); }
+
     protected static void Press(string button)
     {
         Engine.Press(button);

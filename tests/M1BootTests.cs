@@ -12,7 +12,6 @@ public class M1BootTests : World
     static string Active => SceneManager.GetActiveScene().name;
 
     /// <summary>Loads the scene as the previous one would; the objects made next belong to it.</summary>
-    static void Enter(string scene) { SceneManager.LoadScene(scene); Engine.Frame(); }
 
     /// <summary>Builds a scene's objects when it is loaded, as the scene file would hold them.</summary>
     static void OnLoad(string scene, Action build) { SceneManager.sceneLoaded += (s, m) => { if (s.name == scene) build(); }; }

@@ -15,8 +15,6 @@ public class M6CreditsAndEndScreenTests : World
 
     static string Active => SceneManager.GetActiveScene().name;
 
-    static void Enter(string scene) { SceneManager.LoadScene(scene); Engine.Frame(); }
-
     static FadeInOut FadePanel()
     {
         GameObject panel = Obj("Fade Panel");

@@ -43,14 +43,4 @@ public abstract class P11P12CutsceneScene : G1G4ItemsScene
         return !cam.enabled && Camera.main && player.GetComponent<vp_FPController>().enabled && player.GetComponent<vp_FPInput>().enabled
             && !player.GetComponent<vp_SimpleCrosshair>().Hide && pc.gameObject.activeSelf;
     }
-
-    /// <summary>A small solid in front of the player at eye height, with a sound and an animator.</summary>
-    protected static GameObject Part(string name, float x, float y = 0.8f)
-    {
-        GameObject go = Solid(name, new Vector3(x, y, 1.2f));
-        go.transform.localScale = Vector3.one * 0.15f;
-        Source(go, Clip("clack", 0.2f));
-        go.AddComponent<Animator>();
-        return go;
-    }
 }

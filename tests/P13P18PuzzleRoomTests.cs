@@ -39,8 +39,6 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
         return door;
     }
 
-    static void Set(object on, string field, object value) { on.GetType().GetField(field).SetValue(on, value); }
-
     /// <summary>The cutscene cameras as CustceneCameraController finds them.</summary>
     CustceneCameraController Cutscenes()
     {

@@ -27,8 +27,6 @@ public abstract class P2P7PuzzleScene : G1G4ItemsScene
         return on.AddComponent(i2 ? typeof(T).Assembly.GetType("I2" + typeof(T).Name) : typeof(T));
     }
 
-    protected static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
-
     protected static T Get<T>(Component c, string field) { return (T)c.GetType().GetField(field).GetValue(c); }
 
     /// <summary>A small solid world object at eye height, within reach of the player at the origin.</summary>

@@ -73,8 +73,6 @@ public class P8MemoryColoursTests : G1G4ItemsScene
         mpc.hmlc = hmlc;
     }
 
-    static void Set(object target, string field, object value) { target.GetType().GetField(field).SetValue(target, value); }
-
     /// <summary>The base start button and number buttons, or their I2 twins, as the scene wires them.</summary>
     void Buttons(bool i2)
     {

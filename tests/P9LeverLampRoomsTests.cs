@@ -14,16 +14,6 @@ public class P9LeverLampRoomsTests : G1G4ItemsScene
 
     public P9LeverLampRoomsTests() { triumph = Source(Obj("Triumph"), Clip("fanfare")); }
 
-    /// <summary>A small solid in front of the player at eye height, with a sound and an animator.</summary>
-    static GameObject Part(string name, float x, float y = 0.8f)
-    {
-        GameObject go = Solid(name, new Vector3(x, y, 1.2f));
-        go.transform.localScale = Vector3.one * 0.15f;
-        Source(go, Clip("clack", 0.2f));
-        go.AddComponent<Animator>();
-        return go;
-    }
-
     static LightFlipBulb[] Bulbs(int count)
     {
         return Enumerable.Range(0, count).Select(i =>

@@ -67,6 +67,9 @@ public abstract class World : IDisposable
 
     protected static Text Label(string name, GameObject parent = null) { return Add<Text>(name, default, parent); }
 
+    /// <summary>Loads the scene and runs one frame, so the load is carried out.</summary>
+    protected static void Enter(string scene) { UnityEngine.SceneManagement.SceneManager.LoadScene(scene); Engine.Frame(); }
+
     /// <summary>The "Pickup Canvas" with the texts and backgrounds that PickupUIContoller finds by name.</summary>
     protected static PickupUIContoller PickupCanvas()
     {
