@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class M4LoadingScreenTests : World
+public class M4LoadingScreenTests : MenuWorld
 {
     public M4LoadingScreenTests() : base("Loading Screen") { }
 
@@ -62,6 +62,30 @@ public class M4LoadingScreenTests : World
     }
 
     [Fact]
+    public void M4_NewGameKeepsTheSavedSettingsIntoTheGameScene()
+    {
+        foreach (var (key, value) in new[] { ("HAS_SETTINGS", 1), ("RESOLUTION", 5), ("INVERT", 1) })
+            PlayerPrefs.SetInt("INITIATE_" + key, value);
+        PlayerPrefs.SetFloat("INITIATE_MOUSE_SENSITIVITY_DETAIL", 0.8f);
+        Bar();
+        Assert.True(Engine.RunUntil(() => Active == "Intro Cutscene", 5f));
+
+        Enter("House");
+        GameObject player = Player(Vector3.zero);
+        GameObject fps = player.transform.Find("FPSCamera").gameObject;
+        fps.AddComponent<UnityStandardAssets.ImageEffects.Antialiasing>();
+        fps.AddComponent<UnityStandardAssets.ImageEffects.DepthOfField>();
+        Settings<SettingsManager>(Obj("Pause Settings Panel")).player = player;
+        Engine.Run(0.3f);
+
+        vp_FPInput input = player.GetComponent<vp_FPInput>();
+        Assert.True(input.MouseLookInvert);
+        Assert.Equal(8f, input.MouseLookSensitivity.x, 4);
+        Assert.Equal((1280, 1024), (Screen.width, Screen.height));
+        NoErrors();
+    }
+
+    [Fact]
     public void M4_SavedGameLoadsTheHouseAndKeepsTheSave()
     {
         PlayerPrefs.SetInt("INITAITE_HAS_PLAYED_HOSPITAL_CUTSCENE", 1);
@@ -84,6 +108,15 @@ public class M4LoadingScreenTests : World
         Assert.Equal(100f, bar.progressBar.value);
         Assert.Equal(1, PlayerPrefs.GetInt("DESCENT_HAS_SAVED_GAME"));
         Assert.True(PlayerPrefs.HasKey("DESCENT_SECTION_NUMBER"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void M4_I2NewGameAfterTheCompanyMusicIsGoneStillActivatesTheIntro()
+    {
+        I2Bar(companyMusic: false);
+
+        Assert.True(Engine.RunUntil(() => Active == "Intro", 1f));
         NoErrors();
     }
 

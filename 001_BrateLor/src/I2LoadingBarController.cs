@@ -62,7 +62,14 @@ public class I2LoadingBarController : MonoBehaviour
 
                 if(introDone != 1)
                 {
-                    GameObject.Find("Company Text Music").GetComponent<AudioSource>().Stop();
+                    try
+                    {
+                        GameObject.Find("Company Text Music").GetComponent<AudioSource>().Stop();
+                    }
+                    catch
+                    {
+                        print("no company text music found");
+                    }
                 }
 
                 progressBar.value = 100;

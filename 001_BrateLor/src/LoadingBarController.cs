@@ -94,5 +94,6 @@ public class LoadingBarController : MonoBehaviour {
         PlayerPrefs.SetInt("INITIATE_VSYNC", VSyncSettings);
         PlayerPrefs.SetInt("INITIATE_DOF", DOFSettings);
         PlayerPrefs.SetInt("INITIATE_FLARE", FlareSettings);
+        PlayerPrefs.SetInt("INITIATE_HAS_SETTINGS", 1);
     }
 }
