@@ -1,6 +1,6 @@
 // P8: the memory colours board (MemoryPuzzleController, MemoryPuzzleButton, MemoryPuzzleNumberButton,
 // ClockHand), the hidden lever it raises (HiddenMemoryLeverController) and the floor handle on it
-// (FloorHandle); the I2 buttons and lever, which the I2 scripts wire to the base controllers.
+// (FloorHandle); the I2 board, buttons, clock and lever, which an I2 scene holds in their place.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,22 +19,23 @@ public class P8MemoryColoursTests : G1G4ItemsScene
         new Dictionary<int, int> { [2] = 5, [3] = 7, [4] = 3, [6] = 6, [8] = 1, [9] = 4 },
     };
 
-    readonly MemoryPuzzleController mpc;
-    readonly HiddenMemoryLeverController hmlc;
-    readonly ClockHand clock;
-    readonly GameObject start, triumph;
+    dynamic mpc, hmlc, clock;     // the base scripts or their I2 twins, as the scene holds them
+    GameObject start, triumph;
     readonly GameObject[] numbers = new GameObject[10];
     readonly GameObject[,] squares = new GameObject[10, 8];
 
-    public P8MemoryColoursTests()
+    /// <summary>The board, its start and number buttons, the clock and the hidden lever; with i2 the I2 scripts.</summary>
+    void Scene(bool i2)
     {
+        dynamic Script(GameObject on, string type) => on.AddComponent(typeof(ClockHand).Assembly.GetType((i2 ? "I2" : "") + type));
+
         triumph = Obj("Triumph");
         Source(triumph, Clip("fanfare"));
-        mpc = Add<MemoryPuzzleController>("MemoryPuzzleController");
+        mpc = Script(Obj("MemoryPuzzleController"), "MemoryPuzzleController");
         for (int n = 1; n <= 9; n++)
             for (int c = 0; c < 8; c++)
             {
-                squares[n, c] = Obj(colours[c] + n, default, mpc.gameObject);
+                squares[n, c] = Obj(colours[c] + n, Vector3.zero, mpc.gameObject);
                 squares[n, c].SetActive(c == 0);
                 Set(mpc, colours[c] + n, squares[n, c]);
             }
@@ -50,16 +51,22 @@ public class P8MemoryColoursTests : G1G4ItemsScene
         start = Thing("Memory Start Button", 0.7f, 1.2f);
         start.AddComponent<MeshRenderer>();
         start.transform.localScale = Vector3.one * 0.2f;
-        clock = Add<ClockHand>("Clock");
-        clock.hand = Obj("Clock Hand", default, clock.gameObject);
+        clock = Script(Obj("Clock"), "ClockHand");
+        clock.hand = Obj("Clock Hand", Vector3.zero, clock.gameObject);
+        mpc.mpb = Script(start, "MemoryPuzzleButton");
+        mpc.mpb.ch = clock; mpc.mpb.sound = Source(start, Clip("buzz"));
+        mpc.mpb.off = new Material((Shader)null); mpc.mpb.on = new Material((Shader)null);
         for (int n = 1; n <= 9; n++)
         {
             numbers[n] = Solid("Memory Button " + n, new Vector3(-0.3f + (n - 1) % 3 * 0.3f, 1.1f - (n - 1) / 3 * 0.3f, 1.2f));
             numbers[n].transform.localScale = Vector3.one * 0.15f;
             numbers[n].AddComponent<Animator>();
+            dynamic nb = Script(numbers[n], "MemoryPuzzleNumberButton");
+            nb.id = n; nb.sound = Source(numbers[n], Clip("click"));
+            Set(mpc, "button" + n, nb);
         }
 
-        hmlc = Add<HiddenMemoryLeverController>("Memory Hidden Lever Controller");
+        hmlc = Script(Obj("Memory Hidden Lever Controller"), "HiddenMemoryLeverController");
         hmlc.paining = Add<Rigidbody>("Memory Painting");
         hmlc.paining.isKinematic = true;
         hmlc.placesound = Source(hmlc.gameObject, Clip("clunk"));
@@ -71,24 +78,6 @@ public class P8MemoryColoursTests : G1G4ItemsScene
         hmlc.leverWithHandle.transform.localScale = Vector3.one * 0.3f;
         hmlc.leverWithHandle.SetActive(false);
         mpc.hmlc = hmlc;
-    }
-
-    /// <summary>The base start button and number buttons, or their I2 twins, as the scene wires them.</summary>
-    void Buttons(bool i2)
-    {
-        var sound = Source(start, Clip("buzz"));
-        if (i2) { var b = start.AddComponent<I2MemoryPuzzleButton>(); b.ch = clock; b.sound = sound; b.off = new Material((Shader)null); b.on = new Material((Shader)null); }
-        mpc.mpb = start.AddComponent<MemoryPuzzleButton>();      // the controller plays and resets the base button's sound and look
-        mpc.mpb.ch = clock; mpc.mpb.sound = sound; mpc.mpb.off = new Material((Shader)null); mpc.mpb.on = new Material((Shader)null);
-        if (i2) { mpc.mpb.enabled = false; mpc.mpb.rend = start.GetComponent<MeshRenderer>(); }
-        for (int n = 1; n <= 9; n++)
-        {
-            if (i2) { var b = numbers[n].AddComponent<I2MemoryPuzzleNumberButton>(); b.id = n; b.sound = Source(numbers[n], Clip("click")); }
-            var nb = numbers[n].AddComponent<MemoryPuzzleNumberButton>();
-            nb.id = n; nb.sound = Source(numbers[n], Clip("click"));
-            nb.enabled = !i2;
-            Set(mpc, "button" + n, nb);
-        }
         Engine.Frame();
     }
 
@@ -128,7 +117,7 @@ public class P8MemoryColoursTests : G1G4ItemsScene
     [Fact]
     public void P8_TheThreeShownPatternsSolveTheBoardAndShowTheHiddenLever()
     {
-        Buttons(i2: false);
+        Scene(i2: false);
         Click(start);
         Engine.Frame();
         Assert.True(clock.timerStarted);
@@ -149,7 +138,7 @@ public class P8MemoryColoursTests : G1G4ItemsScene
     [Fact]
     public void P8_AnExtraLitSquareOrAPressDuringTheShowKeepsTheStage()
     {
-        Buttons(i2: false);
+        Scene(i2: false);
         Click(start);
         Click(numbers[2]);
         Assert.Equal(0, Shown(2));          // the board takes no input while it shows the pattern
@@ -170,7 +159,8 @@ public class P8MemoryColoursTests : G1G4ItemsScene
     /// <summary>The lever shown by the solved board, its use-item popup and the floor panel it opens.</summary>
     (FloorHandle fh, Rigidbody panel) ShowLever()
     {
-        var fh = hmlc.leverWithHandle.AddComponent<FloorHandle>();
+        Scene(i2: false);
+        FloorHandle fh = hmlc.leverWithHandle.AddComponent<FloorHandle>();
         hmlc.leverWithHandle.AddComponent<Animator>();
         fh.GUIName = "Pull";
         GameObject floor = Obj("Floor Panel", new Vector3(0, -0.5f, 3f));
@@ -212,40 +202,18 @@ public class P8MemoryColoursTests : G1G4ItemsScene
     }
 
     [Fact]
-    public void P8_I2ButtonsSolveTheBoardAndTheI2LeverTakesTheHandle()
+    public void P8_TheI2BoardButtonsAndLeverRunTheSameStagesAndTakeTheHandle()
     {
-        Buttons(i2: true);
-        var i2 = hmlc.gameObject.AddComponent<I2HiddenMemoryLeverController>();
-        i2.paining = hmlc.paining; i2.placesound = hmlc.placesound;
-        i2.leverNoHandle = hmlc.leverNoHandle; i2.leverWithHandle = hmlc.leverWithHandle;
+        Scene(i2: true);
         ic.hasFloorHandle = true;
-        Engine.Frame();
 
         Solve();
         AssertRewarded();
 
         Click(hmlc.leverNoHandle);
-        i2.PlaceLever();
-        Assert.True(i2.leverPlaced && hmlc.leverWithHandle.activeSelf && gv.t59);
+        hmlc.PlaceLever();
+        Assert.True(hmlc.leverPlaced && hmlc.leverWithHandle.activeSelf && gv.t59);
         Assert.False(ic.isOpen || ic.hasFloorHandle);
-        NoErrors();
-    }
-
-    [Fact]
-    public void P8_I2MemoryPuzzleControllerRunsTheSameStages()
-    {
-        Buttons(i2: false);
-        var i2 = Add<I2MemoryPuzzleController>("I2 Memory Board");
-        foreach (var f in typeof(MemoryPuzzleController).GetFields().Where(f => f.FieldType == typeof(GameObject) || f.FieldType == typeof(AudioSource)))
-            Set(i2, f.Name, f.GetValue(mpc));
-        i2.mpb = mpc.mpb; i2.hmlc = hmlc;
-        Engine.Frame();
-
-        // nothing in the project calls this twin: its methods are called as the base buttons call theirs
-        foreach (var stage in shown) PlayStage(stage, i2.StartPuzzle, i2.ChangeColor, () => i2.beginInput);
-
-        Assert.True(i2.isComplete && i2.bulb1On.activeSelf && i2.bulb3On.activeSelf && hmlc.leverNoHandle.activeSelf);
-        Assert.True(triumph.GetComponent<AudioSource>().isPlaying);
         NoErrors();
     }
 }

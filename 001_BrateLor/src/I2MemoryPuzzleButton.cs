@@ -3,8 +3,8 @@ using XboxCtrlrInput;
 using UnityEngine.EventSystems;
 public class I2MemoryPuzzleButton : MonoBehaviour
 {
-    public ClockHand ch;
-    public MemoryPuzzleController mpc;
+    public I2ClockHand ch;
+    public I2MemoryPuzzleController mpc;
     public MeshRenderer rend;
     public Material off;
     public Material on;
@@ -23,7 +23,7 @@ public class I2MemoryPuzzleButton : MonoBehaviour
         {
             try
             {
-                mpc = GameObject.Find("MemoryPuzzleController").GetComponent<MemoryPuzzleController>();
+                mpc = GameObject.Find("MemoryPuzzleController").GetComponent<I2MemoryPuzzleController>();
             }
             catch
             {

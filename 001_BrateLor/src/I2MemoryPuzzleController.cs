@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2MemoryPuzzleController : MonoBehaviour
 {
-    public HiddenMemoryLeverController hmlc;
+    public I2HiddenMemoryLeverController hmlc;
 
     public bool isComplete;
 
@@ -176,22 +176,22 @@ public class I2MemoryPuzzleController : MonoBehaviour
 
     //ENDINPUT
 
-    public MemoryPuzzleNumberButton button1;
-    public MemoryPuzzleNumberButton button2;
-    public MemoryPuzzleNumberButton button3;
-    public MemoryPuzzleNumberButton button4;
-    public MemoryPuzzleNumberButton button5;
-    public MemoryPuzzleNumberButton button6;
-    public MemoryPuzzleNumberButton button7;
-    public MemoryPuzzleNumberButton button8;
-    public MemoryPuzzleNumberButton button9;
+    public I2MemoryPuzzleNumberButton button1;
+    public I2MemoryPuzzleNumberButton button2;
+    public I2MemoryPuzzleNumberButton button3;
+    public I2MemoryPuzzleNumberButton button4;
+    public I2MemoryPuzzleNumberButton button5;
+    public I2MemoryPuzzleNumberButton button6;
+    public I2MemoryPuzzleNumberButton button7;
+    public I2MemoryPuzzleNumberButton button8;
+    public I2MemoryPuzzleNumberButton button9;
 
     /// <summary>
     /// ********************************
     /// MEMORY PUZZLE BUTTON
     /// ******************************
     /// </summary>
-    public MemoryPuzzleButton mpb; 
+    public I2MemoryPuzzleButton mpb; 
 
 
 

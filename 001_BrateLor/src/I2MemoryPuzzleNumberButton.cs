@@ -5,7 +5,7 @@ public class I2MemoryPuzzleNumberButton : MonoBehaviour
 {
     public string itemName = string.Empty;
     public string GUIName = string.Empty;
-    public MemoryPuzzleController mpc;
+    public I2MemoryPuzzleController mpc;
     public AudioSource sound;
     public Animator anim;
     GameObject player;
@@ -22,7 +22,7 @@ public class I2MemoryPuzzleNumberButton : MonoBehaviour
         if (mpc == null)
             try
             {
-                mpc = GameObject.Find("MemoryPuzzleController").GetComponent<MemoryPuzzleController>();
+                mpc = GameObject.Find("MemoryPuzzleController").GetComponent<I2MemoryPuzzleController>();
             }catch { }
 
         
