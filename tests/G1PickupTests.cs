@@ -65,6 +65,8 @@ public class G1PickupTests : G1G4ItemsScene
     [Fact]
     public void G1_I2TakingACardFlagsItPlaysItsSoundTellsThePlayerAndOpensItsSlot()
     {
+        cards.gameObject.AddComponent<I2CardPlaceController>().A2Empty = cards.A2Empty;
+        UnityEngine.Object.DestroyImmediate(cards);
         PicksUp(Card<I2PickupItem>("Card2"), () => ic.hasCard2, cards.A2Empty);
     }
 

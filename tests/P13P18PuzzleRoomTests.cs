@@ -116,7 +116,7 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
 
     static readonly int[] statueOnBase = { 4, 2, 6, 1, 5, 3 };
 
-    void StatuesOnTheirBasesOpenTheLowerCabinet<T>(bool wrongFirst) where T : MonoBehaviour
+    void StatuesOnTheirBasesOpenTheLowerCabinet<T, TItem>() where T : MonoBehaviour where TItem : MonoBehaviour
     {
         CustceneCameraController ccc = Cutscenes();
         ccc.unlockSound = Source(ccc.gameObject, Clip("unlock"));
@@ -136,7 +136,7 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
             for (int s = 0; s < 6; s++)
             {
                 GameObject st = statues[b, s] = Part("Area " + (b + 1) + " Statue " + (s + 1), b, 6);
-                var item = st.AddComponent<PickupItem>();
+                dynamic item = st.AddComponent<TItem>();
                 item.itemName = "Statue " + (s + 1);
                 item.shouldAlsoTurnOn = true;
                 item.gameObjectName = "StatueReturnController";
@@ -155,34 +155,30 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
             Engine.Frame();
         }
 
-        if (wrongFirst)
-        {
-            Place(1, 1);
-            Assert.True(statues[0, 0].activeSelf && !bases[0].activeSelf && !ic.hasStatue1 && !ic.isOpen);
-            Assert.False((bool)d.statue1Correct || (bool)d.isComplete);
-            Click(statues[0, 0]);                          // picked up again: the base is back
-            Assert.True(ic.hasStatue1 && bases[0].activeSelf && !statues[0, 0].activeSelf);
-        }
+        Place(1, 1);
+        Assert.True(statues[0, 0].activeSelf && !bases[0].activeSelf && !ic.hasStatue1 && !ic.isOpen);
+        Assert.False((bool)d.statue1Correct || (bool)d.isComplete);
+        Click(statues[0, 0]);                              // picked up again: the base is back
+        Assert.True(ic.hasStatue1 && bases[0].activeSelf && !statues[0, 0].activeSelf);
         for (int b = 1; b <= 6; b++) Place(b, statueOnBase[b - 1]);
 
         Assert.True((bool)d.isComplete);
-        Assert.False(statues[0, 3].GetComponent<PickupItem>().enabled || statues[0, 3].GetComponent<BoxCollider>().enabled);
+        Assert.False(statues[0, 3].GetComponent<TItem>().enabled || statues[0, 3].GetComponent<BoxCollider>().enabled);
         Assert.True(ccc.lowerOwlCam.enabled && ccc.unlockSound.isPlaying);
         Assert.False(ccc.lcd.isLocked || ccc.rcd.isLocked);
         Rewarded("SECTION_7");
     }
 
     [Fact]
-    public void P14_StatuesOnTheirBasesOpenTheLowerCabinet() { StatuesOnTheirBasesOpenTheLowerCabinet<StatueReturnController>(true); }
+    public void P14_StatuesOnTheirBasesOpenTheLowerCabinet() { StatuesOnTheirBasesOpenTheLowerCabinet<StatueReturnController, PickupItem>(); }
 
-    // I2PickupItem, like PickupItem, hands a picked-up statue to StatueReturnController only.
     [Fact]
-    public void P14_I2StatuesOnTheirBasesOpenTheLowerCabinet() { StatuesOnTheirBasesOpenTheLowerCabinet<I2StatueReturnController>(false); }
+    public void P14_I2StatuesOnTheirBasesOpenTheLowerCabinet() { StatuesOnTheirBasesOpenTheLowerCabinet<I2StatueReturnController, I2PickupItem>(); }
 
     // ---- P15 pillars and glowing objects: each shape on its pillar, then each glow turned to its colour ----
 
-    void ShapesOnPillarsThenGlowsOpenTheWall<TPlace, TController, TGlow>(bool wrongFirst)
-        where TPlace : MonoBehaviour where TController : MonoBehaviour where TGlow : MonoBehaviour
+    void ShapesOnPillarsThenGlowsOpenTheWall<TPlace, TController, TGlow, TItem>()
+        where TPlace : MonoBehaviour where TController : MonoBehaviour where TGlow : MonoBehaviour where TItem : MonoBehaviour
     {
         var shake = player.AddComponent<I2CameraShakeController>();
         var mm = Add<MusicManager>("MusicManager");
@@ -211,7 +207,7 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
             for (int s = 0; s < 3; s++)
             {
                 GameObject shape = Part("Pillar " + (n + 1) + " " + shapes[s], n, 3);
-                var item = shape.AddComponent<PickupItem>();
+                dynamic item = shape.AddComponent<TItem>();
                 item.itemName = "Special Object " + (s + 1);
                 item.shouldAlsoTurnOn = true;
                 item.gameObjectName = "SpecialObjectPlacementController";
@@ -236,13 +232,10 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
         Engine.Frame();
         void Place(int n, int s) { Click(pillars[n - 1]); p.PlaceObject("Special Object " + s); Engine.Frame(); }
 
-        if (wrongFirst)
-        {
-            Place(2, 1);                                   // the triangle on the square's pillar
-            Assert.False((bool)p.specialObject1Correct || pillars[1].GetComponent<BoxCollider>().enabled || ic.hasSpecialObject1);
-            Click(p.pillar_2_triangle);
-            Assert.True(ic.hasSpecialObject1 && pillars[1].GetComponent<BoxCollider>().enabled);
-        }
+        Place(2, 1);                                       // the triangle on the square's pillar
+        Assert.False((bool)p.specialObject1Correct || pillars[1].GetComponent<BoxCollider>().enabled || ic.hasSpecialObject1);
+        Click(p.pillar_2_triangle);
+        Assert.True(ic.hasSpecialObject1 && pillars[1].GetComponent<BoxCollider>().enabled);
         for (int n = 1; n <= 3; n++) Place(n, n);
 
         Assert.True((bool)p.allObjectsPlaced);
@@ -263,14 +256,13 @@ public class P13P18PuzzleRoomTests : G1G4ItemsScene
     [Fact]
     public void P15_ShapesOnTheirPillarsAndGlowsTurnedToTheirColoursOpenTheWall()
     {
-        ShapesOnPillarsThenGlowsOpenTheWall<SpecialObjectPlacementController, SpecialObjectController, SpecialObject>(true);
+        ShapesOnPillarsThenGlowsOpenTheWall<SpecialObjectPlacementController, SpecialObjectController, SpecialObject, PickupItem>();
     }
 
-    // I2PickupItem, like PickupItem, hands a picked-up shape to SpecialObjectPlacementController only.
     [Fact]
     public void P15_I2ShapesOnTheirPillarsAndGlowsTurnedToTheirColoursOpenTheWall()
     {
-        ShapesOnPillarsThenGlowsOpenTheWall<I2SpecialObjectPlacementController, I2SpecialObjectController, I2SpecialObject>(false);
+        ShapesOnPillarsThenGlowsOpenTheWall<I2SpecialObjectPlacementController, I2SpecialObjectController, I2SpecialObject, I2PickupItem>();
     }
 
     // ---- P16 stained glass: the main switch lights the windows red; each lever turns its window's colour ----

@@ -32,7 +32,7 @@ public class P3CandleTests : P2P7PuzzleScene
             for (int c = 0; c < 6; c++)
             {
                 GameObject candle = Spot(colours[c] + " On " + stick, x);
-                var pickup = candle.AddComponent<PickupItem>();
+                dynamic pickup = Twin<PickupItem>(candle, i2);
                 pickup.itemName = "Candle " + (c + 1);
                 pickup.shouldAlsoTurnOn = true;
                 pickup.gameObjectName = "Candle Puzzle Controller";
@@ -134,12 +134,18 @@ public class P3CandleTests : P2P7PuzzleScene
     }
 
     [Fact]
-    public void P3_I2AWrongCandleIsNoMatch()
+    public void P3_I2AWrongCandleIsNoMatchAndTakenBackAndPlacedRightSolves()
     {
         Candlesticks(true);
-        foreach (string c in colours) Place(c == "Blue" ? "Torquoise" : c == "Torquoise" ? "Blue" : c, c);
+        Place("Torquoise", "Blue");
         Assert.True(Get<GameObject>(cpc, "torquoiseOnBlue").activeSelf);
-        Assert.False(Get<bool>(cpc, "blueCandleCorrectPlaced") || triumph.isPlaying || candle1Cam.enabled);
+        Assert.False(Get<bool>(cpc, "blueCandleCorrectPlaced") || ic.hasCandle6);
+
+        Click(Get<GameObject>(cpc, "torquoiseOnBlue"));
+        Assert.True(ic.hasCandle6 && Stick("Blue").activeSelf);
+        foreach (string c in colours.OrderBy(c => c != "Blue")) Place(c, c);
+        Engine.Frame();
+        Assert.True(Get<bool>(cpc, "blueCandleCorrectPlaced") && triumph.isPlaying && candle1Cam.enabled);
         NoErrors();
     }
 }

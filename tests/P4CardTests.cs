@@ -26,7 +26,7 @@ public class P4CardTests : P2P7PuzzleScene
             for (int c = 1; c <= 8; c++)
             {
                 GameObject card = Spot("Card " + c + " On " + a, x);
-                var pickup = card.AddComponent<PickupItem>();
+                dynamic pickup = Twin<PickupItem>(card, i2);
                 pickup.itemName = "Card" + c;
                 pickup.shouldAlsoTurnOn = true;
                 pickup.gameObjectName = "CardPlaceController";
@@ -71,7 +71,7 @@ public class P4CardTests : P2P7PuzzleScene
 
         Assert.True(Get<bool>(cpc, "isComplete") && Open && left.source.isPlaying);
         Assert.True(Card(4, 1).activeSelf && !ic.hasCard4 && !ic.isOpen);
-        Assert.True(Card(4, 1).GetComponent<PickupItem>() == null && Card(4, 1).GetComponent<BoxCollider>() == null);
+        Assert.True(Card(4, 1).GetComponent(i2 ? typeof(I2PickupItem) : typeof(PickupItem)) == null && Card(4, 1).GetComponent<BoxCollider>() == null);
         Assert.True(triumph.isPlaying && StoryPlayed(41) && Achieved(9));
         NoErrors();
     }

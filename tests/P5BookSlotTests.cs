@@ -26,7 +26,7 @@ public class P5BookSlotTests : P2P7PuzzleScene
             for (int b = 1; b <= 4; b++)
             {
                 GameObject book = Spot("Slot " + s + " Book " + b, x);
-                var pickup = book.AddComponent<PickupItem>();
+                dynamic pickup = Twin<PickupItem>(book, i2);
                 pickup.itemName = "Book " + b;
                 pickup.shouldAlsoTurnOn = true;
                 pickup.gameObjectName = "BookPuzzleController";
@@ -76,7 +76,7 @@ public class P5BookSlotTests : P2P7PuzzleScene
         Assert.True(Get<bool>(bpc, "isComplete") && !ic.isOpen && !ic.hasBook4);
         Assert.False(lcd.isLocked || rcd.isLocked);
         Assert.Equal("unlocked", source.clip.name);
-        Assert.True(Slot(1).GetComponent<InventoryOpenClose>() == null && Get<GameObject>(bpc, "slot_1_book_1").GetComponent<PickupItem>() == null);
+        Assert.True(Slot(1).GetComponent<InventoryOpenClose>() == null && Get<GameObject>(bpc, "slot_1_book_1").GetComponent(i2 ? typeof(I2PickupItem) : typeof(PickupItem)) == null);
         Assert.True(triumph.isPlaying && Achieved(5));
 
         Click(lcd.gameObject);

@@ -95,25 +95,25 @@ public class I2BookPuzzleController : MonoBehaviour
             Destroy(book_3_empty_slot.GetComponent<InventoryOpenClose>());
             Destroy(book_4_empty_slot.GetComponent<InventoryOpenClose>());
 
-            Destroy(slot_1_book_1.GetComponent<PickupItem>());
-            Destroy(slot_1_book_2.GetComponent<PickupItem>());
-            Destroy(slot_1_book_3.GetComponent<PickupItem>());
-            Destroy(slot_1_book_4.GetComponent<PickupItem>());
+            Destroy(slot_1_book_1.GetComponent<I2PickupItem>());
+            Destroy(slot_1_book_2.GetComponent<I2PickupItem>());
+            Destroy(slot_1_book_3.GetComponent<I2PickupItem>());
+            Destroy(slot_1_book_4.GetComponent<I2PickupItem>());
 
-            Destroy(slot_2_book_1.GetComponent<PickupItem>());
-            Destroy(slot_2_book_2.GetComponent<PickupItem>());
-            Destroy(slot_2_book_3.GetComponent<PickupItem>());
-            Destroy(slot_2_book_4.GetComponent<PickupItem>());
+            Destroy(slot_2_book_1.GetComponent<I2PickupItem>());
+            Destroy(slot_2_book_2.GetComponent<I2PickupItem>());
+            Destroy(slot_2_book_3.GetComponent<I2PickupItem>());
+            Destroy(slot_2_book_4.GetComponent<I2PickupItem>());
 
-            Destroy(slot_3_book_1.GetComponent<PickupItem>());
-            Destroy(slot_3_book_2.GetComponent<PickupItem>());
-            Destroy(slot_3_book_3.GetComponent<PickupItem>());
-            Destroy(slot_3_book_4.GetComponent<PickupItem>());
+            Destroy(slot_3_book_1.GetComponent<I2PickupItem>());
+            Destroy(slot_3_book_2.GetComponent<I2PickupItem>());
+            Destroy(slot_3_book_3.GetComponent<I2PickupItem>());
+            Destroy(slot_3_book_4.GetComponent<I2PickupItem>());
 
-            Destroy(slot_4_book_1.GetComponent<PickupItem>());
-            Destroy(slot_4_book_2.GetComponent<PickupItem>());
-            Destroy(slot_4_book_3.GetComponent<PickupItem>());
-            Destroy(slot_4_book_4.GetComponent<PickupItem>());
+            Destroy(slot_4_book_1.GetComponent<I2PickupItem>());
+            Destroy(slot_4_book_2.GetComponent<I2PickupItem>());
+            Destroy(slot_4_book_3.GetComponent<I2PickupItem>());
+            Destroy(slot_4_book_4.GetComponent<I2PickupItem>());
 
             try {
                 GameObject.Find("Triumph").GetComponent<AudioSource>().Play();

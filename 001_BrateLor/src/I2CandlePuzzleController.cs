@@ -14,12 +14,12 @@ public class I2CandlePuzzleController : MonoBehaviour
     public InventoryOpenClose purpleOpenClose;
     public InventoryOpenClose blueOpenClose;
     public InventoryOpenClose torquoiseOpenClose;
-    public PickupItem redPickupItem;
-    public PickupItem greenPickupItem;
-    public PickupItem orangePickupItem;
-    public PickupItem purplePickupItem;
-    public PickupItem bluePickupItem;
-    public PickupItem torquoisePickupItem;
+    public I2PickupItem redPickupItem;
+    public I2PickupItem greenPickupItem;
+    public I2PickupItem orangePickupItem;
+    public I2PickupItem purplePickupItem;
+    public I2PickupItem bluePickupItem;
+    public I2PickupItem torquoisePickupItem;
     private InventoryController ic;
 
     public AudioClip placeSound;
@@ -108,17 +108,17 @@ public class I2CandlePuzzleController : MonoBehaviour
 
     private void Awake()
     {
-        redPickupItem = GameObject.Find("Red On Red").GetComponent<PickupItem>();
+        redPickupItem = GameObject.Find("Red On Red").GetComponent<I2PickupItem>();
         redPickupItem.enabled = true;
-        greenPickupItem = GameObject.Find("Green On Green").GetComponent<PickupItem>();
+        greenPickupItem = GameObject.Find("Green On Green").GetComponent<I2PickupItem>();
         greenPickupItem.enabled = true;
-        orangePickupItem = GameObject.Find("Orange On Orange").GetComponent<PickupItem>();
+        orangePickupItem = GameObject.Find("Orange On Orange").GetComponent<I2PickupItem>();
         orangePickupItem.enabled = true;
-        purplePickupItem = GameObject.Find("Purple On Purple").GetComponent<PickupItem>();
+        purplePickupItem = GameObject.Find("Purple On Purple").GetComponent<I2PickupItem>();
         purplePickupItem.enabled = true;
-        bluePickupItem = GameObject.Find("Blue On Blue").GetComponent<PickupItem>();
+        bluePickupItem = GameObject.Find("Blue On Blue").GetComponent<I2PickupItem>();
         bluePickupItem.enabled = true;
-        torquoisePickupItem = GameObject.Find("Torquoise On Torquoise").GetComponent<PickupItem>();
+        torquoisePickupItem = GameObject.Find("Torquoise On Torquoise").GetComponent<I2PickupItem>();
         torquoisePickupItem.enabled = true;
         redOpenClose = GameObject.Find("Red On Red").GetComponent<InventoryOpenClose>();
         redOpenClose.enabled = false;

@@ -792,23 +792,23 @@ public class I2PickupItem : MonoBehaviour {
                         {
                             if (gameObjectName == "BookPuzzleController")
                             {
-                                GameObject.Find(gameObjectName).GetComponent<BookPuzzleController>().Activate(objectName);
+                                GameObject.Find(gameObjectName).GetComponent<I2BookPuzzleController>().Activate(objectName);
                             }
                             if (gameObjectName == "SpecialObjectPlacementController")
                             {
-                                GameObject.Find(gameObjectName).GetComponent<SpecialObjectPlacementController>().Activate(objectName);
+                                GameObject.Find(gameObjectName).GetComponent<I2SpecialObjectPlacementController>().Activate(objectName);
                             }
                             if (gameObjectName == "Candle Puzzle Controller")
                             {
-                                GameObject.Find(gameObjectName).GetComponent<CandlePuzzleController>().Activate(objectName);
+                                GameObject.Find(gameObjectName).GetComponent<I2CandlePuzzleController>().Activate(objectName);
                             }
                             if (gameObjectName == "CardPlaceController")
                             {
-                                GameObject.Find(gameObjectName).GetComponent<CardPlaceController>().Activate(objectName);
+                                GameObject.Find(gameObjectName).GetComponent<I2CardPlaceController>().Activate(objectName);
                             }
                             if(gameObjectName == "StatueReturnController")
                             {
-                                GameObject.Find(gameObjectName).GetComponent<StatueReturnController>().Activate(objectName);
+                                GameObject.Find(gameObjectName).GetComponent<I2StatueReturnController>().Activate(objectName);
                             }
                         }
                     }

@@ -92,17 +92,17 @@ public void TestComplete ()
 		cutsceneController.timer = 2;
 		cutsceneController.PlayCameraCutscene ("Lower Owl Cabinet Camera");
 
-		area1statue4.GetComponent <PickupItem> ().enabled = false;
+		area1statue4.GetComponent <I2PickupItem> ().enabled = false;
 		area1statue4.GetComponent <BoxCollider> ().enabled = false;
-		area2statue2.GetComponent <PickupItem> ().enabled = false;
+		area2statue2.GetComponent <I2PickupItem> ().enabled = false;
 		area2statue2.GetComponent <BoxCollider> ().enabled = false;
-		area3statue6.GetComponent <PickupItem> ().enabled = false;
+		area3statue6.GetComponent <I2PickupItem> ().enabled = false;
 		area3statue6.GetComponent <BoxCollider> ().enabled = false;
-		area4statue1.GetComponent <PickupItem> ().enabled = false;
+		area4statue1.GetComponent <I2PickupItem> ().enabled = false;
 		area4statue1.GetComponent <BoxCollider> ().enabled = false;
-		area5statue5.GetComponent <PickupItem> ().enabled = false;
+		area5statue5.GetComponent <I2PickupItem> ().enabled = false;
 		area5statue5.GetComponent <BoxCollider> ().enabled = false;
-		area6statue3.GetComponent <PickupItem> ().enabled = false;
+		area6statue3.GetComponent <I2PickupItem> ().enabled = false;
 		area6statue3.GetComponent <BoxCollider> ().enabled = false;
 		
 		isComplete = true;
