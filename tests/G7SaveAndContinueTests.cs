@@ -231,7 +231,7 @@ public class G7SaveAndContinueTests : World
         Assert.True(door.isOpen && door.anim.GetBool("DoorOpen") && door.isLocked);
         Assert.True(((CaveLever)Get(saveCave, "cl2")).isOn);
         Assert.False(((CaveDoor)Get(saveCave, "cd0")).anim.GetBool("DoorOpen") || ((CaveLever)Get(saveCave, "cl3")).isOn);
-        if (!i2) Assert.True(gv.popup1);   // the base GlobalVariables: SaveManager saves and starts it, I2SaveManager its I2 twin
+        Assert.True(gv.popup1);
         Assert.Single(Engine.log, line => line.Contains("Loading GV"));
         NoErrors();
     }

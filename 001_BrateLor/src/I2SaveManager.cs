@@ -26,7 +26,7 @@ public class I2SaveManager : MonoBehaviour
 	public I2NoteController nc;
 	
 	// global variables component
-	public I2GlobalVariables gv;
+	public GlobalVariables gv;
 
 	// the savers of the rooms, puzzles, player and popup triggers; each writes and reads its own keys
 	public I2SaveNoteCounter saveNoteCounter;
@@ -84,7 +84,7 @@ public class I2SaveManager : MonoBehaviour
 		nc = GameObject.Find("NoteController").GetComponent<I2NoteController>();
 		
 		// assign to global variables
-		gv = GameObject.Find("GlobalVariables").GetComponent<I2GlobalVariables>();
+		gv = GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>();
 		
 		if(PlayerPrefs.GetInt("INITIATE_HAS_SAVED_GAME") == 1)
 		{
