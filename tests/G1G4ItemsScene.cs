@@ -115,6 +115,12 @@ public abstract class G1G4ItemsScene : World
         return (i2ic, i2ec, i2nc);
     }
 
+    /// <summary>The base script T, or its I2 twin, added to the object.</summary>
+    protected static Component Twin<T>(GameObject on, bool i2) where T : Component
+    {
+        return on.AddComponent(i2 ? typeof(T).Assembly.GetType("I2" + typeof(T).Name) : typeof(T));
+    }
+
     /// <summary>A solid world object at eye height in front of the player, within reach.</summary>
     protected static GameObject Thing(string name, float x = 0f, float z = 1.5f) { return Solid(name, new Vector3(x, 0.8f, z), false); }
 

@@ -21,12 +21,6 @@ public abstract class P2P7PuzzleScene : G1G4ItemsScene
         GameObject.Find("Voice Manager").GetComponent<VoiceManager>().storyClips = Enumerable.Range(1, 50).Select(n => Clip("story " + n)).ToArray();
     }
 
-    /// <summary>The base script T, or its I2 twin, added to the object.</summary>
-    protected static Component Twin<T>(GameObject on, bool i2) where T : Component
-    {
-        return on.AddComponent(i2 ? typeof(T).Assembly.GetType("I2" + typeof(T).Name) : typeof(T));
-    }
-
     protected static T Get<T>(Component c, string field) { return (T)c.GetType().GetField(field).GetValue(c); }
 
     /// <summary>A small solid world object at eye height, within reach of the player at the origin.</summary>
@@ -35,6 +29,19 @@ public abstract class P2P7PuzzleScene : G1G4ItemsScene
         GameObject go = Solid(name, new Vector3(x, 0.8f, z));
         go.transform.localScale = Vector3.one * 0.15f;
         return go;
+    }
+
+    /// <summary>An item lying on a puzzle place (PickupItem, or I2PickupItem), which gives the place back to
+    /// the controller when taken.</summary>
+    protected static GameObject PlacedItem(string name, float x, bool i2, string itemName, string controller, string place)
+    {
+        GameObject item = Spot(name, x);
+        dynamic pickup = Twin<PickupItem>(item, i2);
+        pickup.itemName = itemName;
+        pickup.shouldAlsoTurnOn = true;
+        pickup.gameObjectName = controller;
+        pickup.objectName = place;
+        return item;
     }
 
     /// <summary>A scene button's onClick: the method called by name on its target with the button's argument.</summary>

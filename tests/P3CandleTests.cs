@@ -31,12 +31,7 @@ public class P3CandleTests : P2P7PuzzleScene
             Set(cpc, low + "Source", Source(missing));
             for (int c = 0; c < 6; c++)
             {
-                GameObject candle = Spot(colours[c] + " On " + stick, x);
-                dynamic pickup = Twin<PickupItem>(candle, i2);
-                pickup.itemName = "Candle " + (c + 1);
-                pickup.shouldAlsoTurnOn = true;
-                pickup.gameObjectName = "Candle Puzzle Controller";
-                pickup.objectName = stick + " Candle Missing";
+                GameObject candle = PlacedItem(colours[c] + " On " + stick, x, i2, "Candle " + (c + 1), "Candle Puzzle Controller", stick + " Candle Missing");
                 if (c == s)     // its Start comes after the cutscene hid the pickup canvas: the scene sets it
                     candle.AddComponent<InventoryOpenClose>().pc = this.pc;
                 Set(cpc, colours[c].ToLower() + "On" + stick, candle);

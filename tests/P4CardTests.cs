@@ -25,12 +25,7 @@ public class P4CardTests : P2P7PuzzleScene
             Set(cpc, "A" + a + "Empty", empty);
             for (int c = 1; c <= 8; c++)
             {
-                GameObject card = Spot("Card " + c + " On " + a, x);
-                dynamic pickup = Twin<PickupItem>(card, i2);
-                pickup.itemName = "Card" + c;
-                pickup.shouldAlsoTurnOn = true;
-                pickup.gameObjectName = "CardPlaceController";
-                pickup.objectName = "Card" + a + "_Empty";
+                GameObject card = PlacedItem("Card " + c + " On " + a, x, i2, "Card" + c, "CardPlaceController", "Card" + a + "_Empty");
                 card.SetActive(false);
                 Set(cpc, "card" + c + "OnA" + a, card);
             }

@@ -25,12 +25,7 @@ public class P5BookSlotTests : P2P7PuzzleScene
             Set(bpc, "book_" + s + "_empty_slot", slot);
             for (int b = 1; b <= 4; b++)
             {
-                GameObject book = Spot("Slot " + s + " Book " + b, x);
-                dynamic pickup = Twin<PickupItem>(book, i2);
-                pickup.itemName = "Book " + b;
-                pickup.shouldAlsoTurnOn = true;
-                pickup.gameObjectName = "BookPuzzleController";
-                pickup.objectName = "Book " + s + " Empty Slot";
+                GameObject book = PlacedItem("Slot " + s + " Book " + b, x, i2, "Book " + b, "BookPuzzleController", "Book " + s + " Empty Slot");
                 book.SetActive(false);
                 Set(bpc, "slot_" + s + "_book_" + b, book);
             }

@@ -27,11 +27,9 @@ public class P8MemoryColoursTests : G1G4ItemsScene
     /// <summary>The board, its start and number buttons, the clock and the hidden lever; with i2 the I2 scripts.</summary>
     void Scene(bool i2)
     {
-        dynamic Script(GameObject on, string type) => on.AddComponent(typeof(ClockHand).Assembly.GetType((i2 ? "I2" : "") + type));
-
         triumph = Obj("Triumph");
         Source(triumph, Clip("fanfare"));
-        mpc = Script(Obj("MemoryPuzzleController"), "MemoryPuzzleController");
+        mpc = Twin<MemoryPuzzleController>(Obj("MemoryPuzzleController"), i2);
         for (int n = 1; n <= 9; n++)
             for (int c = 0; c < 8; c++)
             {
@@ -51,9 +49,9 @@ public class P8MemoryColoursTests : G1G4ItemsScene
         start = Thing("Memory Start Button", 0.7f, 1.2f);
         start.AddComponent<MeshRenderer>();
         start.transform.localScale = Vector3.one * 0.2f;
-        clock = Script(Obj("Clock"), "ClockHand");
+        clock = Twin<ClockHand>(Obj("Clock"), i2);
         clock.hand = Obj("Clock Hand", Vector3.zero, clock.gameObject);
-        mpc.mpb = Script(start, "MemoryPuzzleButton");
+        mpc.mpb = (dynamic)Twin<MemoryPuzzleButton>(start, i2);
         mpc.mpb.ch = clock; mpc.mpb.sound = Source(start, Clip("buzz"));
         mpc.mpb.off = new Material((Shader)null); mpc.mpb.on = new Material((Shader)null);
         for (int n = 1; n <= 9; n++)
@@ -61,12 +59,12 @@ public class P8MemoryColoursTests : G1G4ItemsScene
             numbers[n] = Solid("Memory Button " + n, new Vector3(-0.3f + (n - 1) % 3 * 0.3f, 1.1f - (n - 1) / 3 * 0.3f, 1.2f));
             numbers[n].transform.localScale = Vector3.one * 0.15f;
             numbers[n].AddComponent<Animator>();
-            dynamic nb = Script(numbers[n], "MemoryPuzzleNumberButton");
+            dynamic nb = Twin<MemoryPuzzleNumberButton>(numbers[n], i2);
             nb.id = n; nb.sound = Source(numbers[n], Clip("click"));
             Set(mpc, "button" + n, nb);
         }
 
-        hmlc = Script(Obj("Memory Hidden Lever Controller"), "HiddenMemoryLeverController");
+        hmlc = Twin<HiddenMemoryLeverController>(Obj("Memory Hidden Lever Controller"), i2);
         hmlc.paining = Add<Rigidbody>("Memory Painting");
         hmlc.paining.isKinematic = true;
         hmlc.placesound = Source(hmlc.gameObject, Clip("clunk"));
