@@ -22,10 +22,7 @@ public class G7SaveAndContinueTests : World
     GlobalVariables gv;
     GameObject player, iconPanel, savePoint, key, note, popupTrigger, kitchen, rcdObject;
     DoorOpenClose hallDoor;
-    CardPlaceController cards;
-    MemoryPuzzleController memory;
-    StatueReturnController statues;
-    SpecialObjectController soc;
+    dynamic cards, memory, statues, soc;   // the base puzzle controllers, in the I2 scene their I2 twins
     DialCodeController dial;
     NoteCounter noteCounter;
 
@@ -52,6 +49,8 @@ public class G7SaveAndContinueTests : World
     }
 
     Component Saver(string name) { return Obj(name).AddComponent(GameType((i2 ? "I2" : "") + name)); }
+
+    Component Puzzle(string name, string type) { return Fill(Obj(name, far).AddComponent(GameType((i2 ? "I2" : "") + type))); }
 
     /// <summary>The base component on a named object, and in the I2 scene its I2 twin beside it, both wired
     /// alike; answers the one the I2 scripts read in the I2 scene, else the base one.</summary>
@@ -86,22 +85,22 @@ public class G7SaveAndContinueTests : World
             f.SetValue(cave, Wire(go.AddComponent(f.FieldType), new { anim }));
         }
         Wire(Get(cave, "cl2"), new { door1 = Get(cave, "cd2") });
-        cards = Fill(Add<CardPlaceController>("CardPlaceController", far));
-        foreach (FieldInfo f in typeof(CardPlaceController).GetFields().Where(f => f.Name.StartsWith("card")))
+        cards = Puzzle("CardPlaceController", "CardPlaceController");
+        foreach (FieldInfo f in ((Component)cards).GetType().GetFields().Where(f => f.Name.StartsWith("card")))
             ((GameObject)f.GetValue(cards)).AddComponent<BoxCollider>();
         cards.source = Source(cards.gameObject);
         cards.leftDoor = Add<PokerCabinetDoor>("Poker Cabinet Left", far);
         cards.rightDoor = Add<PokerCabinetDoor>("Poker Cabinet Right", far);
         foreach (PokerCabinetDoor door in new[] { cards.leftDoor, cards.rightDoor }) { Source(door.gameObject); door.gameObject.AddComponent<Animator>(); }
-        memory = Fill(Add<MemoryPuzzleController>("MemoryPuzzleController", far));
-        statues = Fill(Add<StatueReturnController>("StatueReturnController", far));
+        memory = Puzzle("MemoryPuzzleController", "MemoryPuzzleController");
+        statues = Puzzle("StatueReturnController", "StatueReturnController");
         LeftCabinetDoor lcd = Add<LeftCabinetDoor>("Owl Cabinet Left", far);
         RightCabinetDoor rcd = Add<RightCabinetDoor>("Owl Cabinet Right", far);
         rcdObject = rcd.gameObject;
         Wire(lcd, new { source = Source(lcd.gameObject), anim = lcd.gameObject.AddComponent<Animator>(), isLocked = true });
         Wire(rcd, new { source = Source(rcdObject), anim = rcdObject.AddComponent<Animator>(), isLocked = true });
         Wire(saveStatues, new { lcd, rcd });
-        soc = Fill(Add<SpecialObjectController>("Special Object Controller", far));
+        soc = Puzzle("Special Object Controller", "SpecialObjectController");
         dial = Fill(Add<DialCodeController>("Fire Dial Code Controller", far));
         FlickNumber[] dials = Enumerable.Range(1, 4).Select(n => Solid("Dial " + n, n == 1 ? new Vector3(-1.2f, 0.8f, -1f) : far).AddComponent<FlickNumber>()).ToArray();
         foreach (FlickNumber d in dials) { d.dcc = dial; d.clickSound = Source(d.gameObject); }

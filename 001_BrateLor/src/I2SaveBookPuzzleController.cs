@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class I2SaveBookPuzzleController : MonoBehaviour {
-	public BookPuzzleController bpc; //BookPuzzleController in Scene
+	public I2BookPuzzleController bpc; //BookPuzzleController in Scene
 	//Slots
 	public int bookInSlot1;
 	public int bookInSlot2;
@@ -19,7 +19,7 @@ public class I2SaveBookPuzzleController : MonoBehaviour {
 	public GameObject rightCabinetDoor;
 
 	void Start(){
-		bpc = GameObject.Find("BookPuzzleController").GetComponent<BookPuzzleController>();
+		bpc = GameObject.Find("BookPuzzleController").GetComponent<I2BookPuzzleController>();
 
 		//Book Holes Empties
 		bpc.book_1_empty_slot.SetActive(true);
@@ -366,22 +366,22 @@ public class I2SaveBookPuzzleController : MonoBehaviour {
 				Destroy (bpc.book_2_empty_slot.GetComponent<InventoryOpenClose> ());
 				Destroy (bpc.book_3_empty_slot.GetComponent<InventoryOpenClose> ());
 				Destroy (bpc.book_4_empty_slot.GetComponent<InventoryOpenClose> ());
-				Destroy (bpc.slot_1_book_1.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_1_book_2.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_1_book_3.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_1_book_4.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_2_book_1.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_2_book_2.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_2_book_3.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_2_book_4.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_3_book_1.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_3_book_2.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_3_book_3.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_3_book_4.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_4_book_1.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_4_book_2.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_4_book_3.GetComponent<PickupItem> ());
-				Destroy (bpc.slot_4_book_4.GetComponent<PickupItem> ());
+				Destroy (bpc.slot_1_book_1.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_1_book_2.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_1_book_3.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_1_book_4.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_2_book_1.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_2_book_2.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_2_book_3.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_2_book_4.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_3_book_1.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_3_book_2.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_3_book_3.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_3_book_4.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_4_book_1.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_4_book_2.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_4_book_3.GetComponent<I2PickupItem> ());
+				Destroy (bpc.slot_4_book_4.GetComponent<I2PickupItem> ());
 			}
 		}
 	}

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class I2SaveCandleController : MonoBehaviour {
 
-   public CandlePuzzleController cpc;
+   public I2CandlePuzzleController cpc;
 	
 	// Use this for initialization
 	void Start () {
-		cpc = GameObject.Find("Candle Puzzle Controller").GetComponent<CandlePuzzleController>();
+		cpc = GameObject.Find("Candle Puzzle Controller").GetComponent<I2CandlePuzzleController>();
 	
 		// This is off by default
 		cpc.redOn.SetActive(false);

@@ -1,6 +1,6 @@
 /*
  * Saves and restores a puzzle of eight cards on eight slots (A1 to A8) using PlayerPrefs int keys,
- * working through the shared CardPlaceController. Start finds that controller and resets the
+ * working through the I2CardPlaceController. Start finds that controller and resets the
  * board: it hides all 64 card-on-slot objects and shows each slot's Empty marker. Save reads the
  * controller's correctness flags, its completion flag and which card-on-slot objects are active,
  * and writes one key per fact. Load reads the same keys back. For each placed card it shows the
@@ -16,7 +16,7 @@ public class I2SaveCardsController : MonoBehaviour {
 	/// the Inspector with a scene lookup, so Save and Load see that found instance only after Start
 	/// has run.
 	/// </summary>
-	public CardPlaceController cpc;
+	public I2CardPlaceController cpc;
 	
 	/// <summary>
 	/// Puts the board into a known empty state before any load. Every card-on-slot object starts
@@ -28,7 +28,7 @@ public class I2SaveCardsController : MonoBehaviour {
 		// The lookup needs a scene object named exactly "CardPlaceController". If none exists,
 		// Find returns null and the GetComponent call throws. The rest of Start is then skipped
 		// and cpc keeps its previous value.
-		cpc = GameObject.Find("CardPlaceController").GetComponent<CardPlaceController>();
+		cpc = GameObject.Find("CardPlaceController").GetComponent<I2CardPlaceController>();
 		
 		// Slot A1 reset: all eight card variants that can sit on this slot are hidden, whichever
 		// card was shown before.
@@ -1336,7 +1336,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				try
 				{
 					Destroy(cpc.card4OnA1.GetComponent<BoxCollider>());
-					Destroy(cpc.card4OnA1.GetComponent<PickupItem>());
+					Destroy(cpc.card4OnA1.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1344,7 +1344,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				try
 				{
 					Destroy(cpc.card2OnA2.GetComponent<BoxCollider>());
-					Destroy(cpc.card2OnA2.GetComponent<PickupItem>());
+					Destroy(cpc.card2OnA2.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1352,7 +1352,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				try
 				{
 					Destroy(cpc.card1OnA6.GetComponent<BoxCollider>());
-					Destroy(cpc.card1OnA6.GetComponent<PickupItem>());
+					Destroy(cpc.card1OnA6.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1361,7 +1361,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				{
 					// The same removal for card3OnA4.
 					Destroy(cpc.card3OnA4.GetComponent<BoxCollider>());
-					Destroy(cpc.card3OnA4.GetComponent<PickupItem>());
+					Destroy(cpc.card3OnA4.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1369,7 +1369,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				try
 				{
 					Destroy(cpc.card5OnA5.GetComponent<BoxCollider>());
-					Destroy(cpc.card5OnA5.GetComponent<PickupItem>());
+					Destroy(cpc.card5OnA5.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1377,7 +1377,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				try
 				{
 					Destroy(cpc.card6OnA3.GetComponent<BoxCollider>());
-					Destroy(cpc.card6OnA3.GetComponent<PickupItem>());
+					Destroy(cpc.card6OnA3.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1385,7 +1385,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				try
 				{
 					Destroy(cpc.card7OnA7.GetComponent<BoxCollider>());
-					Destroy(cpc.card7OnA7.GetComponent<PickupItem>());
+					Destroy(cpc.card7OnA7.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}
@@ -1394,7 +1394,7 @@ public class I2SaveCardsController : MonoBehaviour {
 				{
 					// The last object in the list, card8OnA8.
 					Destroy(cpc.card8OnA8.GetComponent<BoxCollider>());
-					Destroy(cpc.card8OnA8.GetComponent<PickupItem>());
+					Destroy(cpc.card8OnA8.GetComponent<I2PickupItem>());
 				}
 				
 				catch{}

@@ -4,13 +4,13 @@ using EasyRoads3Dv3;
 public class I2SaveMemoryHiddenLeverController : MonoBehaviour
 {
     public GameObject lever;
-    public HiddenMemoryLeverController hmlc;
+    public I2HiddenMemoryLeverController hmlc;
 
 
 
     void Start()
     {
-        hmlc = GameObject.Find("Memory Hidden Lever Controller").GetComponent<HiddenMemoryLeverController>();
+        hmlc = GameObject.Find("Memory Hidden Lever Controller").GetComponent<I2HiddenMemoryLeverController>();
         hmlc.leverNoHandle.SetActive(false);
         hmlc.leverWithHandle.SetActive(false);
     }

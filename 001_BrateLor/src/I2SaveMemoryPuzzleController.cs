@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class I2SaveMemoryPuzzleController : MonoBehaviour
 {
-    public MemoryPuzzleController mpc;
+    public I2MemoryPuzzleController mpc;
 
     // Start is called before the first frame update
     void Start()
     {
-        mpc = GameObject.Find("MemoryPuzzleController").GetComponent<MemoryPuzzleController>();
+        mpc = GameObject.Find("MemoryPuzzleController").GetComponent<I2MemoryPuzzleController>();
 
         mpc.bulb1Off.SetActive(true);
         mpc.bulb1On.SetActive(false);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class I2SaveOwlPuzzleController : MonoBehaviour
 {
     public OwlController oc;
-    public StatueReturnController src;
+    public I2StatueReturnController src;
 
     // Start is called before the first frame update
     void Start()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2SaveSpecialObjectController : MonoBehaviour
 {
-    public SpecialObjectController soc;
+    public I2SpecialObjectController soc;
 
     public GameObject doneTriangle;
     public GameObject doneSquare;
@@ -11,7 +11,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        soc = GameObject.Find("Special Object Controller").GetComponent<SpecialObjectController>();
+        soc = GameObject.Find("Special Object Controller").GetComponent<I2SpecialObjectController>();
 
         soc.pillar_1_triangle_light.intensity = 0;
         soc.pillar_2_square_light.intensity = 0;
@@ -120,7 +120,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
         {
             try
             {
-                i = soc.doneTriangle.GetComponent<SpecialObject>().colorValue;
+                i = soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue;
                 switch (i)
                 {
                     case 0:
@@ -155,7 +155,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
 
             try
             {
-                i = soc.doneSquare.GetComponent<SpecialObject>().colorValue;
+                i = soc.doneSquare.GetComponent<I2SpecialObject>().colorValue;
                 switch (i)
                 {
                     case 0:
@@ -190,7 +190,7 @@ public class I2SaveSpecialObjectController : MonoBehaviour
 
             try
             {
-                i = soc.doneOctagon.GetComponent<SpecialObject>().colorValue;
+                i = soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue;
                 switch (i)
                 {
                     case 0:
@@ -349,39 +349,39 @@ public class I2SaveSpecialObjectController : MonoBehaviour
             switch (i)
             {
                 case 0:
-                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color0;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color0;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 1:
-                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color1;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color1;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 2:
-                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color2;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color2;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 3:
-                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color3;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color3;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 4:
-                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color4;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color4;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 5:
-                    soc.doneTriangle.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color5;
-                    soc.doneTriangle.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color5;
+                    soc.doneTriangle.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
             }
 
@@ -389,39 +389,39 @@ public class I2SaveSpecialObjectController : MonoBehaviour
             switch (i)
             {
                 case 0:
-                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color0;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color0;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 1:
-                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color1;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color1;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 2:
-                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color2;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color2;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 3:
-                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color3;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color3;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 4:
-                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color4;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color4;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 5:
-                    soc.doneSquare.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color5;
-                    soc.doneSquare.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color5;
+                    soc.doneSquare.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
             }
 
@@ -429,39 +429,39 @@ public class I2SaveSpecialObjectController : MonoBehaviour
             switch (i)
             {
                 case 0:
-                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color0;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color0;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 1:
-                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color1;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color1;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 2:
-                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color2;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color2;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 3:
-                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color3;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color3;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 4:
-                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color4;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color4;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
 
                 case 5:
-                    soc.doneOctagon.GetComponent<SpecialObject>().colorValue = i;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color5;
-                    soc.doneOctagon.GetComponent<SpecialObject>().l.intensity = 2.15f;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = i;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color5;
+                    soc.doneOctagon.GetComponent<I2SpecialObject>().l.intensity = 2.15f;
                     break;
             }
 
@@ -506,15 +506,15 @@ public class I2SaveSpecialObjectController : MonoBehaviour
                 Destroy(soc.leftDoor.GetComponent<Animator>());
                 Destroy(soc.rightDoor.GetComponent<RightCabinetDoor>());
                 Destroy(soc.rightDoor.GetComponent<Animator>());
-                Destroy(soc.doneTriangle.GetComponent<SpecialObject>());
-                Destroy(soc.doneSquare.GetComponent<SpecialObject>());
-                Destroy(soc.doneOctagon.GetComponent<SpecialObject>());
-                soc.doneTriangle.GetComponent<SpecialObject>().colorValue = 3;
-                soc.doneTriangle.GetComponent<SpecialObject>().l.color = soc.doneTriangle.GetComponent<SpecialObject>().color3;
-                soc.doneSquare.GetComponent<SpecialObject>().colorValue = 1;
-                soc.doneSquare.GetComponent<SpecialObject>().l.color = soc.doneSquare.GetComponent<SpecialObject>().color1;
-                soc.doneOctagon.GetComponent<SpecialObject>().colorValue = 5;
-                soc.doneOctagon.GetComponent<SpecialObject>().l.color = soc.doneOctagon.GetComponent<SpecialObject>().color5;
+                Destroy(soc.doneTriangle.GetComponent<I2SpecialObject>());
+                Destroy(soc.doneSquare.GetComponent<I2SpecialObject>());
+                Destroy(soc.doneOctagon.GetComponent<I2SpecialObject>());
+                soc.doneTriangle.GetComponent<I2SpecialObject>().colorValue = 3;
+                soc.doneTriangle.GetComponent<I2SpecialObject>().l.color = soc.doneTriangle.GetComponent<I2SpecialObject>().color3;
+                soc.doneSquare.GetComponent<I2SpecialObject>().colorValue = 1;
+                soc.doneSquare.GetComponent<I2SpecialObject>().l.color = soc.doneSquare.GetComponent<I2SpecialObject>().color1;
+                soc.doneOctagon.GetComponent<I2SpecialObject>().colorValue = 5;
+                soc.doneOctagon.GetComponent<I2SpecialObject>().l.color = soc.doneOctagon.GetComponent<I2SpecialObject>().color5;
             }
             else
             {

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class I2SaveSpecialObjectPlacementController : MonoBehaviour 
 {
-    public SpecialObjectController soc;
-    public SpecialObjectPlacementController sopc;
+    public I2SpecialObjectController soc;
+    public I2SpecialObjectPlacementController sopc;
 
     void Start ()
     {
         
-        soc = GameObject.Find("Special Object Controller").GetComponent<SpecialObjectController>();
-        sopc = GameObject.Find("SpecialObjectPlacementController").GetComponent<SpecialObjectPlacementController>();
+        soc = GameObject.Find("Special Object Controller").GetComponent<I2SpecialObjectController>();
+        sopc = GameObject.Find("SpecialObjectPlacementController").GetComponent<I2SpecialObjectPlacementController>();
 
         // Reset the Special Item Placement System
         sopc.pillar_1_triangle.SetActive(false);

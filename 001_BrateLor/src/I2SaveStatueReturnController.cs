@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class I2SaveStatueReturnController : MonoBehaviour {
 
-	public StatueReturnController src;
+	public I2StatueReturnController src;
 	public LeftCabinetDoor lcd;
 	public RightCabinetDoor rcd;
 
@@ -13,7 +13,7 @@ public class I2SaveStatueReturnController : MonoBehaviour {
         {
             try
             {
-                src = GameObject.Find("StatueReturnController").GetComponent<StatueReturnController>();
+                src = GameObject.Find("StatueReturnController").GetComponent<I2StatueReturnController>();
             }
             catch
             {
@@ -1047,14 +1047,14 @@ public class I2SaveStatueReturnController : MonoBehaviour {
                 src.area1statue1.SetActive(false);
                 src.area1statue2.SetActive(false);
                 Destroy(src.area1statue4.GetComponent<BoxCollider>());
-                Destroy(src.area1statue4.GetComponent<PickupItem>());
+                Destroy(src.area1statue4.GetComponent<I2PickupItem>());
                 src.area1statue3.SetActive(false);
                 src.area1statue5.SetActive(false);
                 src.area1statue6.SetActive(false);
                 src.statue2Base.SetActive(false);
                 src.area2statue1.SetActive(false);
                 Destroy(src.area2statue2.GetComponent<BoxCollider>());
-                Destroy(src.area2statue2.GetComponent<PickupItem>());
+                Destroy(src.area2statue2.GetComponent<I2PickupItem>());
                 src.area2statue3.SetActive(false);
                 src.area2statue4.SetActive(false);
                 src.area2statue5.SetActive(false);
@@ -1066,10 +1066,10 @@ public class I2SaveStatueReturnController : MonoBehaviour {
                 src.area3statue4.SetActive(false);
                 src.area3statue5.SetActive(false);
                 Destroy(src.area3statue6.GetComponent<BoxCollider>());
-                Destroy(src.area3statue6.GetComponent<PickupItem>());
+                Destroy(src.area3statue6.GetComponent<I2PickupItem>());
                 src.statue4Base.SetActive(false);
                 Destroy(src.area4statue1.GetComponent<BoxCollider>());
-                Destroy(src.area4statue1.GetComponent<PickupItem>());
+                Destroy(src.area4statue1.GetComponent<I2PickupItem>());
                 src.area4statue2.SetActive(false);
                 src.area4statue3.SetActive(false);
                 src.area4statue4.SetActive(false);
@@ -1081,13 +1081,13 @@ public class I2SaveStatueReturnController : MonoBehaviour {
                 src.area5statue3.SetActive(false);
                 src.area5statue4.SetActive(false);
                 Destroy(src.area5statue5.GetComponent<BoxCollider>());
-                Destroy(src.area5statue5.GetComponent<PickupItem>());
+                Destroy(src.area5statue5.GetComponent<I2PickupItem>());
                 src.area5statue6.SetActive(false);
                 src.statue6Base.SetActive(false);
                 src.area6statue1.SetActive(false);
                 src.area6statue2.SetActive(false);
                 Destroy(src.area6statue3.GetComponent<BoxCollider>());
-                Destroy(src.area6statue3.GetComponent<PickupItem>());
+                Destroy(src.area6statue3.GetComponent<I2PickupItem>());
                 src.area6statue4.SetActive(false);
                 src.area6statue5.SetActive(false);
                 src.area6statue6.SetActive(false);
