@@ -79,7 +79,8 @@ public class ButtonRightArea : MonoBehaviour
 	
 	void OnMouseExit(){
 		
-		// Only clears canPressE while llc is complete and the player is within 2.5 units.
+		// Clears canPressE whenever the pointer leaves the button.
+		canPressE = false;
 		if(llc.isComplete == true){
 			if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.5f) {
 				
