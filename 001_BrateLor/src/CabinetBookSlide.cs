@@ -99,7 +99,7 @@ public class CabinetBookSlide : MonoBehaviour {
 
     void OnMouseExit() {
         if (EventSystem.current.IsPointerOverGameObject() == false) {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
+            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2 || canPressE) {
                 try {
                     pc.itemText.text = string.Empty;
                     pc.showItem = false;
