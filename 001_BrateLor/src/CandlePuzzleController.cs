@@ -701,7 +701,7 @@ public class CandlePuzzleController : MonoBehaviour
         torquoiseOnOrange.SetActive(false);
 
         orangeMissing.SetActive(false);
-        orangeCandleCorrectPlaced = false;
+        greenCandleCorrectPlaced = false;
         TestAllPlaced();
     }
     public void OrangeCandlePlaceOnOrange()
