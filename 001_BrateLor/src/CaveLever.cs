@@ -122,15 +122,9 @@ public class CaveLever : MonoBehaviour{
 
 	void OnMouseExit()
 	{
-		if(!EventSystem.current.IsPointerOverGameObject ())
-		{
-			if(Vector3.Distance (this.gameObject.transform.position , player.transform.position)<4)
-			{
-				pc.itemText.text = string.Empty;
-				pc.showItem = false;
-				canPressE = false;
-			}
-		}
+		pc.itemText.text = string.Empty;
+		pc.showItem = false;
+		canPressE = false;
 		
 	}
 }
