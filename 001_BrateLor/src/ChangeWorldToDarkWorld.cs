@@ -248,6 +248,7 @@ public class ChangeWorldToDarkWorld : MonoBehaviour
     void MoveFirstPointToCameraPoint()
     {
         CameraToMove.transform.position = playerCam.transform.position;
+        CameraToMove.transform.rotation = playerCam.transform.rotation;
         iTween.MoveTo(CameraToMove, iTween.Hash("position", rotatePoint5.transform.position, "time", moveTimer1, "easetype", iTween.EaseType.easeInOutSine));
         iTween.RotateTo(CameraToMove, iTween.Hash("rotation", rotatePoint5.transform.rotation.eulerAngles, "time", moveTimer1, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "LookAtPointOne", "onCompleteTarget", gameObject));
         playerCam.GetComponent<Camera>().enabled = false;
@@ -294,7 +295,7 @@ public class ChangeWorldToDarkWorld : MonoBehaviour
     {
         // The target is the UFPS camera's current pose, read when this call is made.
         iTween.MoveTo(CameraToMove, iTween.Hash("position", vpCamera.gameObject.transform.position, "time", moveTimer3, "easetype", iTween.EaseType.easeInOutSine));
-        iTween.RotateTo(CameraToMove, iTween.Hash("rotation", vpCamera.gameObject.transform.rotation.eulerAngles, "time", moveTimer2, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "DoPreEnd", "onCompleteTarget", gameObject));
+        iTween.RotateTo(CameraToMove, iTween.Hash("rotation", vpCamera.gameObject.transform.rotation.eulerAngles, "time", moveTimer3, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "DoPreEnd", "onCompleteTarget", gameObject));
     }
 
     /// <summary>
