@@ -200,7 +200,10 @@ public class CreditsController : MonoBehaviour{
 		{
 			fader.fadeOut = true;
 
-			music.volume -= 0.008f;
+			if(music != null)
+			{
+				music.volume -= 0.008f;
+			}
 		}
 
 	}
