@@ -66,7 +66,7 @@ public class DeskDrawer : MonoBehaviour {
 
     void OnMouseExit()
     {
-		if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 4f)
+		if (canPressE)
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;
