@@ -54,7 +54,7 @@ public class DoorOpenBlocked : MonoBehaviour {
         {
             if(canTryDoor == true)
             {
-                source.clip = openSound;
+                source.clip = lockedSound;
                 source.Play();
                 anim.SetBool("DoorTry", true);
             }
@@ -100,7 +100,7 @@ public class DoorOpenBlocked : MonoBehaviour {
 
     void OnMouseExit()
     {
-		if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1)
+		if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;
