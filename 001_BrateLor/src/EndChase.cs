@@ -26,11 +26,11 @@ public class EndChase : MonoBehaviour
 
       if (started)
       {
-         chase.volume -= (0.2f * Time.fixedDeltaTime);
+         chase.volume -= (0.2f * Time.deltaTime);
 
-         m1.volume -= 0.2f * Time.fixedDeltaTime;
+         m1.volume -= 0.2f * Time.deltaTime;
 
-         m2.volume -= 0.2f * Time.fixedDeltaTime;
+         m2.volume -= 0.2f * Time.deltaTime;
       }
    }
 
