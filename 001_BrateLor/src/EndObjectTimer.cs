@@ -226,6 +226,7 @@ public class EndObjectTimer : MonoBehaviour
                 crosshair.enabled = false;
                 frontdoorEnd = false;
                 finalStart = true;
+                doOnce = true;
                 GameObject.Find("Fade Panel").GetComponent<FadeInOut>().fadeAmount = 0.05f;
                 GameObject.Find("Fade Panel").GetComponent<FadeInOut>().fadeOut = true;
             }
