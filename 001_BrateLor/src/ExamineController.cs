@@ -152,7 +152,7 @@ public class ExamineController : MonoBehaviour
             float y = Input.GetAxis("Mouse Y") * rotateSpeed;
 
 
-            if(x > 0 ||  y > 0)
+            if(x != 0 ||  y != 0)
             {
                 if (examiningObjectName == "Examine Vase C")
                 {
