@@ -125,7 +125,7 @@ public class FrontDoorRight : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2)
             {
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;
