@@ -162,9 +162,9 @@ public class GameSettingsManager : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Reads every control, applies it and writes it to PlayerPrefs. Mouse sensitivity, inverted
-	/// look and flare are only stored here; this method does not touch vp_FPInput or any flare
-	/// component.
+	/// Reads every control, applies it and writes it to PlayerPrefs. Mouse sensitivity and inverted
+	/// look reach vp_FPInput only in Main; flare is only stored here and no flare component is
+	/// touched.
 	/// </summary>
 	public void SaveSettings() {
 
@@ -293,33 +293,46 @@ public class GameSettingsManager : MonoBehaviour {
             // the player.
             sensitivity = sliderToggle.value;            
             PlayerPrefs.SetFloat ("DESCENT_MOUSE_SENSITIVITY_DETAIL", sensitivity);
+            if (SceneManager.GetActiveScene ().name == "Main") {
+                player.GetComponent<vp_FPInput> ().MouseLookSensitivity.x = sensitivity * 10;
+                player.GetComponent<vp_FPInput> ().MouseLookSensitivity.y = sensitivity * 10;
+            }
 
             gamma = gammaToggle.value;
             PlayerPrefs.SetFloat("DESCENT_GAMMA_DETAIL", gamma);
             // Brightness follows the slider value directly, with no scaling.
             be.brightness = gamma;
 
-            // The subtitle canvas is switched here in any scene, whereas LoadSettings and
-            // DefaultSettings only touch it in Main.
+            // As in LoadSettings and DefaultSettings, the subtitle canvas is only touched in Main.
             if (subtitleToggle.isOn) {
 
                 PlayerPrefs.SetInt("DESCENT_SUBTITLE", 1);
-                subtitleCanvas.SetActive(true);
+                if (SceneManager.GetActiveScene().name == "Main") {
+                    subtitleCanvas.SetActive(true);
+                }
 
             } else {
 
                 PlayerPrefs.SetInt("DESCENT_SUBTITLE", 0);                
-                subtitleCanvas.SetActive(false);
+                if (SceneManager.GetActiveScene().name == "Main") {
+                    subtitleCanvas.SetActive(false);
+                }
 
             }
             
             if (invertToggle.isOn) {
 
                 PlayerPrefs.SetInt("DESCENT_INVERT", 1);
+                if (SceneManager.GetActiveScene().name == "Main") {
+                    player.GetComponent<vp_FPInput>().MouseLookInvert = true;
+                }
 
 			} else {
 
 				PlayerPrefs.SetInt ("DESCENT_INVERT", 0);
+				if (SceneManager.GetActiveScene().name == "Main") {
+					player.GetComponent<vp_FPInput>().MouseLookInvert = false;
+				}
 
 			}
 
