@@ -109,10 +109,12 @@ public class GateLever : MonoBehaviour
     }
 
     /// <summary>
-    /// canPressE is cleared only when within five units, so it can stay true after leaving from
-    /// farther away, but Update checks the distance again.
+    /// canPressE is cleared whenever the cursor leaves, at any distance; Update also checks the
+    /// distance again.
     /// </summary>
     void OnMouseExit() {
+
+        canPressE = false;
 
         if (EventSystem.current.IsPointerOverGameObject() == false) {
 
