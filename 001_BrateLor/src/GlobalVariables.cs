@@ -258,7 +258,7 @@ public class GlobalVariables : MonoBehaviour
             }
             else
             {
-                timer -= Time.fixedDeltaTime;
+                timer -= Time.deltaTime;
             }
         }
     }
