@@ -63,7 +63,7 @@ public class I2CaveDoor : MonoBehaviour
 
 	void OnMouseExit()
 	{
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2) 
+		if (!EventSystem.current.IsPointerOverGameObject ()) 
 		{
 			pc.itemText.text = string.Empty;
 			pc.showItem = false;
