@@ -124,7 +124,7 @@ public class I2CaveLever : MonoBehaviour
 
 	void OnMouseExit()
 	{
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 4) 
+		if (!EventSystem.current.IsPointerOverGameObject ()) 
 		{
 			pc.itemText.text = string.Empty;
 			pc.showItem = false;
