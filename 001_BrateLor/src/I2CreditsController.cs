@@ -157,7 +157,7 @@ public class I2CreditsController : MonoBehaviour
 		{
 			timer -= Time.fixedDeltaTime;
 		}
-		if(lowerMusic)
+		if(lowerMusic && music != null)
 		{
 			music.volume -= .008f;
 		}
