@@ -66,7 +66,7 @@ public class I2DeskDrawer : MonoBehaviour {
 	
 	void OnMouseExit()
 	{
-		if(!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 4f )
+		if(!EventSystem.current.IsPointerOverGameObject())
 		{
 			pc.itemText.text  = "";
 			pc.showItem = false;
