@@ -50,7 +50,7 @@ public class I2DoorOpenBlocked : MonoBehaviour {
 		{
 			if(canTryDoor)
 			{
-						source.clip = openSound;
+						source.clip = lockedSound;
 						source.Play();
 						anim.SetBool("DoorTry", true);
 			}
@@ -92,7 +92,7 @@ public class I2DoorOpenBlocked : MonoBehaviour {
 	
 	void OnMouseExit()
 	{
-			if(!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1)
+			if(!EventSystem.current.IsPointerOverGameObject())
 		{
 			pc.itemText.text = "";
 			pc.showItem = false;
