@@ -97,6 +97,7 @@ public class I2EndGun : MonoBehaviour {
 	}
 	void OnMouseExit(){
 		pc.itemText.text = "";
+		pc.showItem = false;
 		canPressE = false;
 	}
 
