@@ -142,7 +142,7 @@ public class I2ExamineController : MonoBehaviour {
             float rotX = Input.GetAxis("Mouse X") * rotateSpeed;
             float rotY = Input.GetAxis("Mouse Y") * rotateSpeed;
 
-            if (rotX > 0 || rotY > 0)
+            if (rotX != 0 || rotY != 0)
             {
                 if(examiningObjectName == "Examine Vase C")
                 {
@@ -240,7 +240,7 @@ public class I2ExamineController : MonoBehaviour {
         examineCam.depth = -1;
         // Angles are restored before the object is hidden, so the next examination starts from the
         // same pose.
-        activeGameObject.transform.localEulerAngles = new Vector3(oldX, oldY, oldZ);
+        activeGameObject.transform.eulerAngles = new Vector3(oldX, oldY, oldZ);
         activeGameObject.SetActive(false);
     }
 
