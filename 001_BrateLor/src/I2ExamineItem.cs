@@ -62,7 +62,7 @@ public class I2ExamineItem : MonoBehaviour {
             }
         }
 
-        if (itemName == null)
+        if (string.IsNullOrEmpty(itemName))
         {
             print("no name on examine item called "+this.gameObject.name);
         }
