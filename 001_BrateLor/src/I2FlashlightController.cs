@@ -64,9 +64,15 @@ public class I2FlashlightController : MonoBehaviour {
             print("no Special light set on flashlight controller");
         }
 
-        standardLight.enabled = false;
+        if (standardLight != null)
+        {
+            standardLight.enabled = false;
+        }
         standardOn = false;
-        UVLight.enabled = false;
+        if (UVLight != null)
+        {
+            UVLight.enabled = false;
+        }
         UVOn = false;
     }
 
