@@ -110,7 +110,7 @@ public class I2FrontDoorRight : MonoBehaviour
 
     private void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2f)
+        if (!EventSystem.current.IsPointerOverGameObject())
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;
