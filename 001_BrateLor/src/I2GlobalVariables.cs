@@ -32,7 +32,7 @@ public class I2GlobalVariables : MonoBehaviour
             }
             else
             {
-                timer -= Time.fixedDeltaTime;
+                timer -= Time.deltaTime;
             }
         }
     }
