@@ -1252,6 +1252,22 @@ public class I2InventoryController : MonoBehaviour {
 			hasSpecialLenseCap = false;
 		}
 
+		var loadBronzeKey = PlayerPrefs.GetInt("INITIATE_BRONZE_KEY");
+		if (loadBronzeKey == 1) {
+			hasBronzeKey = true;
+			Destroy(bronzeKey);
+		} else {
+			hasBronzeKey = false;
+		}
+
+		var loadSilverKey = PlayerPrefs.GetInt("INITIATE_SILVER_KEY");
+		if (loadSilverKey == 1) {
+			hasSilverKey = true;
+			Destroy(silverKey);
+		} else {
+			hasSilverKey = false;
+		}
+
 		var loadSecretButton = PlayerPrefs.GetInt ("INITIATE_SECRET_BUTTON");
 		if (loadSecretButton == 1) {
 			hasGoldenKey = true;
