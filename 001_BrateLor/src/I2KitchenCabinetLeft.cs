@@ -60,15 +60,9 @@ public class I2KitchenCabinetLeft : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
-        {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
-            {
-                pc.itemText.text = string.Empty;
-                pc.showItem = false;
-                canPressE = false;
-            }
-        }
+        pc.itemText.text = string.Empty;
+        pc.showItem = false;
+        canPressE = false;
 
     }
     public void SetClosed()
