@@ -62,7 +62,7 @@ public class I2KitchenCabinetRight : MonoBehaviour
     {
         if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
+            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
             {
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;
