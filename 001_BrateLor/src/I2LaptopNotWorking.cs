@@ -42,7 +42,7 @@ public class I2LaptopNotWorking : MonoBehaviour
             {
                 if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 3f)
                 {
-                    if (clips[0] != null)
+                    if (clips.Length > 0 && clips[0] != null)
                     {
                         int rand = Random.Range(0, clips.Length);
                         source.clip = clips[rand];
@@ -78,7 +78,7 @@ public class I2LaptopNotWorking : MonoBehaviour
     {
         if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
+            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
             {
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;
