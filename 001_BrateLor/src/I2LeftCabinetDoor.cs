@@ -65,10 +65,12 @@ public class I2LeftCabinetDoor : MonoBehaviour
         source.clip = UnlockSound;
         source.Play();
         isLocked = false;
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
     public void Open()
     {
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
     void Update()
