@@ -108,12 +108,9 @@ public class I2LightPictureLever : MonoBehaviour
      
         if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
-            {
-                pc.itemText.text = string.Empty;
-                pc.showItem = false;
-                canPressE = false;
-            }
+            pc.itemText.text = string.Empty;
+            pc.showItem = false;
+            canPressE = false;
         }
 	}
 }
