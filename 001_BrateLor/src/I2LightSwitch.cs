@@ -46,16 +46,16 @@ public class I2LightSwitch : MonoBehaviour
 
         }
 
-        anim.SetBool("LightOn", false);
+        anim.SetBool("LightOn", isOn);
         canPressE = false;
 
         foreach (GameObject i in OffLights)
         {
-            i.SetActive(false);
+            i.SetActive(!isOn);
         }
         foreach (GameObject i in OnLights)
         {
-            i.SetActive(true);
+            i.SetActive(isOn);
         }
     }
 
