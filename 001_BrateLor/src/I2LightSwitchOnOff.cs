@@ -67,12 +67,12 @@ public class I2LightSwitchOnOff : MonoBehaviour
 
         }
 
-        if(lightsOff[0] == null)
+        if(lightsOff.Length == 0 || lightsOff[0] == null)
         {
             print("no lights off set on light switch");
         }
 
-        if (lightsOn[0] == null)
+        if (lightsOn.Length == 0 || lightsOn[0] == null)
         {
             print("no lights off set on light switch");
         }
@@ -367,7 +367,7 @@ public class I2LightSwitchOnOff : MonoBehaviour
     private void OnMouseExit()
     {
 
-        if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+        if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
         {
             pc.itemText.text = string.Empty;
 
