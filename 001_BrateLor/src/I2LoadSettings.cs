@@ -165,7 +165,7 @@ public class I2LoadSettings : MonoBehaviour
         aa = PlayerPrefs.GetInt("INITIATE_AA");
         if (aa == 1)
         {
-            QualitySettings.antiAliasing = 1;
+            QualitySettings.antiAliasing = 2;
         }
         else
             QualitySettings.antiAliasing = 0;
@@ -307,7 +307,7 @@ public class I2LoadSettings : MonoBehaviour
         if (aa == 1)
         {
 
-            QualitySettings.antiAliasing = 1;
+            QualitySettings.antiAliasing = 2;
 
         }
         else
