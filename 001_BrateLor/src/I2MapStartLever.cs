@@ -49,7 +49,7 @@ public class I2MapStartLever : MonoBehaviour
                 source.Play();
                 anim.SetBool("IsOn", true);
                 isOn = true;
-                Destroy(gameObject.GetComponent<MapStartLever>());
+                Destroy(gameObject.GetComponent<I2MapStartLever>());
                 Destroy(gameObject.GetComponent<BoxCollider>());
                 //play cutscene
                 cutsceneController.timer = 3;
