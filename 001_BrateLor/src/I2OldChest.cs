@@ -112,6 +112,7 @@ public class I2OldChest : MonoBehaviour {
 		if (ic.whatWorldObjectClicked == "Cupboard Locked Chest")
 		{
 			Destroy (gameObject.GetComponent<BoxCollider>());
+			source.Stop ();
 			if (!source.isPlaying)
 			{
 				source.clip = openingSound;
