@@ -122,7 +122,7 @@ public class I2OldTV : MonoBehaviour {
 	{
 		if (!EventSystem.current.IsPointerOverGameObject())
 		{
-			if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 4)
+			if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 4)
 			{
 				pc.itemText.text = string.Empty;
 				pc.showItem = false;
