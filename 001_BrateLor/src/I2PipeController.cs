@@ -67,7 +67,6 @@ public class I2PipeController : MonoBehaviour
     {
         if(ic.whatWorldObjectClicked == "Pipe Missing")
         {
-            foreach (var sys in steam)
             {
                 placeSound.Play();
                 waterSound.Play();
