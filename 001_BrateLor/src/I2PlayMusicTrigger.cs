@@ -27,6 +27,7 @@ public class I2PlayMusicTrigger : MonoBehaviour
             {
                 turnOnTimer = 60;
                 bc.enabled = true;
+                startTimer = false;
             }
             else
             {
