@@ -127,7 +127,7 @@ public class I2Radio : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+        if (canPressE)
         {
             pc.itemText.text = "";
             pc.showItem = false;
