@@ -40,7 +40,7 @@ public class I2ReadNote : MonoBehaviour
                 print("cant access note controller on " + transform.name);
             }
         }
-        if (itemName == null)
+        if (string.IsNullOrEmpty(itemName))
         {
             print("no name on note called " + transform.name);
         }
