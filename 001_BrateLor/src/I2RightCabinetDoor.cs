@@ -58,6 +58,12 @@ public class I2RightCabinetDoor : MonoBehaviour
                 pc.showItem = true;
                 canPressE = true;
             }
+            else if (canPressE)
+            {
+                pc.itemText.text = "";
+                pc.showItem = false;
+                canPressE = false;
+            }
         }
     }
     void OnMouseExit()
@@ -94,6 +100,7 @@ public class I2RightCabinetDoor : MonoBehaviour
         source.clip = unlockSound;
         source.Play();
         isLocked = false;
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
     public void Open()
