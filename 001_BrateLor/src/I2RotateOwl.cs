@@ -121,7 +121,7 @@ public class I2RotateOwl : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
             {
                 pc.itemText.text = "";
                 pc.showItem = false;
