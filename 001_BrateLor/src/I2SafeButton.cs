@@ -29,8 +29,6 @@ public class I2SafeButton : MonoBehaviour {
 	}
 
 	void OnMouseExit(){
-		if ((!EventSystem.current.IsPointerOverGameObject()) && (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)){
-			canPressE = false;
-		}
+		canPressE = false;
 	}
 }
