@@ -97,7 +97,7 @@ public class I2SafeHandle : MonoBehaviour {
 	}
 
 	void OnMouseExit(){
-		if ((!EventSystem.current.IsPointerOverGameObject()) && (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)){
+		{
 			try{
 			pc.itemText.text = string.Empty;
 			pc.showItem = false;
