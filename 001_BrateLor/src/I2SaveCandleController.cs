@@ -1229,6 +1229,8 @@ public class I2SaveCandleController : MonoBehaviour {
 			if (x == 1)
 				{
 				cpc.redLitAndComplete = true;
+				Destroy(GameObject.Find("Candle World Item 1"));
+				cpc.redMissing.SetActive(false);
 				cpc.redOnRed.SetActive(false);
 				cpc.redOn.SetActive(true);
 				}
@@ -1237,6 +1239,8 @@ public class I2SaveCandleController : MonoBehaviour {
 			if (x == 1)
 				{
 				cpc.greenLitAndComplete = true;
+				Destroy(GameObject.Find("Candle World Item 2"));
+				cpc.greenMissing.SetActive(false);
 				cpc.greenOnGreen.SetActive(false);
 				cpc.greenOn.SetActive(true);
 				}
@@ -1245,6 +1249,8 @@ public class I2SaveCandleController : MonoBehaviour {
 			if (x == 1)
 				{
 				cpc.orangeLitAndComplete = true;
+				Destroy(GameObject.Find("Candle World Item 3"));
+				cpc.orangeMissing.SetActive(false);
 				cpc.orangeOnOrange.SetActive(false);
 				cpc.orangeOn.SetActive(true);
 				}
@@ -1253,6 +1259,8 @@ public class I2SaveCandleController : MonoBehaviour {
 			if (x == 1)
 				{
 				cpc.purpleLitAndComplete = true;
+				Destroy(GameObject.Find("Candle World Item 4"));
+				cpc.purpleMissing.SetActive(false);
 				cpc.purpleOnPurple.SetActive(false);
 				cpc.purpleOn.SetActive(true);
 				}
@@ -1260,6 +1268,8 @@ public class I2SaveCandleController : MonoBehaviour {
 			if (x == 1)
 				{
 				cpc.blueLitAndComplete = true;
+				Destroy(GameObject.Find("Candle World Item 5"));
+				cpc.blueMissing.SetActive(false);
 				cpc.blueOnBlue.SetActive(false);
 				cpc.blueOn.SetActive(true);
 				}
@@ -1267,6 +1277,8 @@ public class I2SaveCandleController : MonoBehaviour {
 			if (x == 1)
 				{
 				cpc.torquoiseLitAndComplete = true;
+				Destroy(GameObject.Find("Candle World Item 6"));
+				cpc.torquoiseMissing.SetActive(false);
 				cpc.torquoiseOnTorquoise.SetActive(false);
 				cpc.torquoiseOn.SetActive(true);
 				}				
