@@ -54,7 +54,10 @@ public class I2SaveMapPaintingController : MonoBehaviour
 
         foreach (GameObject osp_block in mpc.otherBlocks)
         {
-            PlayerPrefs.DeleteKey("INITIATE_MAP_PAINTING_CONTROLLER_OTHER_POINT_" + osp);
+            if (osp_block.GetComponent<MapButton>() != null)
+            {
+                PlayerPrefs.DeleteKey("INITIATE_MAP_PAINTING_CONTROLLER_OTHER_POINT_" + osp);
+            }
             osp++;
         }
 
@@ -351,6 +354,11 @@ public class I2SaveMapPaintingController : MonoBehaviour
                 osp = 0;
                 foreach (GameObject osp_block in mpc.otherBlocks)
                 {
+                    if (osp_block.GetComponent<MapButton>() == null)
+                    {
+                        osp++;
+                        continue;
+                    }
                     if (osp_block.GetComponent<MapButton>().isOn)
                     {
                         PlayerPrefs.SetInt("INITIATE_MAP_PAINTING_CONTROLLER_OTHER_POINT_" + osp, 1);
