@@ -22,6 +22,7 @@ public class I2SaveMemoryHiddenLeverController : MonoBehaviour
     {
         PlayerPrefs.DeleteKey("INITIATE_MEMORY_HIDDEN_LEVER_CONTROLLER_HAS_STARTED");
         PlayerPrefs.DeleteKey("INITIATE_MEMORY_HIDDEN_LEVER_CONTROLLER_LEVER_PLACED");
+        int previousLeverUsed = PlayerPrefs.GetInt("INITIATE_MEMORY_HIDDEN_LEVER_CONTROLLER_LEVER_USED");
         PlayerPrefs.DeleteKey("INITIATE_MEMORY_HIDDEN_LEVER_CONTROLLER_LEVER_USED");
 
         try
@@ -69,6 +70,7 @@ public class I2SaveMemoryHiddenLeverController : MonoBehaviour
         }
         catch
         {
+            PlayerPrefs.SetInt("INITIATE_MEMORY_HIDDEN_LEVER_CONTROLLER_LEVER_USED", previousLeverUsed);
             print("hmlc 3");
         }
     }
