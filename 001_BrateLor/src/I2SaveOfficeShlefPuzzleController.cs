@@ -35,6 +35,7 @@ public class I2SaveOfficeShlefPuzzleController : MonoBehaviour
 
         foreach (GameObject book in topShelf.books){
             PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_" + bookCount + "_IS_OUT");
+            bookCount ++;
         }
 
         PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_OUT_COUNT");
@@ -43,9 +44,11 @@ public class I2SaveOfficeShlefPuzzleController : MonoBehaviour
         PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_2_CORRECT");
         PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_3_CORRECT");
 
+        bookCount = 0;
         foreach (GameObject book in middleShelf.books){
 
             PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_" + bookCount + "_IS_OUT");
+            bookCount ++;
         }
 
         PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_OUT_COUNT");
@@ -54,9 +57,11 @@ public class I2SaveOfficeShlefPuzzleController : MonoBehaviour
         PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_2_CORRECT");
         PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_3_CORRECT");
 
-        foreach (GameObject book in middleShelf.books){
+        bookCount = 0;
+        foreach (GameObject book in bottomShelf.books){
 
             PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_" + bookCount + "_IS_OUT");
+            bookCount ++;
         }
 
         PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_OUT_COUNT");
@@ -75,6 +80,7 @@ public class I2SaveOfficeShlefPuzzleController : MonoBehaviour
 
 
         //Work shelf top//
+        bookCount = 0;
         try{
         foreach (GameObject book in topShelf.books){
             tf = book.GetComponent<BookSlideInOut>().isBookOut;
