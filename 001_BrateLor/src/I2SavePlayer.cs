@@ -107,6 +107,8 @@ public class I2SavePlayer : MonoBehaviour
                         player.transform.position = node6.transform.position;
                         break;
                 }
+
+                player.GetComponentInChildren<vp_FPCamera>().Yaw = _yr;
             }
         }
     }
