@@ -22,7 +22,8 @@ public class I2SecurityCamera : MonoBehaviour
 				this.gameObject.transform.LookAt(player.transform);
 				if(oldPos != player.transform.position)
 				{
-					moveSound.Play();
+					if(!moveSound.isPlaying)
+						moveSound.Play();
 				}
 				else
 				{
