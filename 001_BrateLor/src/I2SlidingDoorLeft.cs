@@ -94,10 +94,7 @@ public class I2SlidingDoorLeft : MonoBehaviour
         if (!EventSystem.current.IsPointerOverGameObject())
         {
 
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
-            {
-                canPressE = false;
-            }
+            canPressE = false;
         }
     }
 }
