@@ -83,7 +83,7 @@ public class I2SmashVaseController : MonoBehaviour
             complete = true;
             explosion.volume = volume;
             explosion.Play();
-            csc.StartShake(2, shakeAmount);
+            csc.StartShake(shakeTimer, shakeAmount);
 
             foreach (GameObject GO in newObjects)
             {
