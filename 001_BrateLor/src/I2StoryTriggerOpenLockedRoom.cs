@@ -40,6 +40,8 @@ public class I2StoryTriggerOpenLockedRoom : MonoBehaviour
 	{
 		if (col.tag == "Player") {
 			vm.PlayStoryClip (value);
+		} else {
+			return;
 		}
 		switch (gameObject.GetComponent<ObjectID> ().id) {
 		case 0:
