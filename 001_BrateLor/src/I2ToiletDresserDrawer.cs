@@ -147,7 +147,7 @@ public class I2ToiletDresserDrawer : MonoBehaviour
 	void OnMouseExit ()
 	{
 		//Check there is nothing beneath the mouse.
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2f) {
+		if (!EventSystem.current.IsPointerOverGameObject ()) {
 			//Hide the Item GUI Text
 			pc.itemText.text = string.Empty;
 			pc.showItem = false;
