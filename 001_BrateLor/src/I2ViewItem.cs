@@ -153,7 +153,7 @@ public class I2ViewItem : MonoBehaviour
                 // Rewrites the text on every frame while viewing, so that another item writing to
                 // the same shared Text does not replace this description while it is shown.
                 screenText.text = examineText;
-                showTimer -= Time.fixedDeltaTime;
+                showTimer -= Time.deltaTime;
             }
         }
 
