@@ -42,6 +42,7 @@ public class ImageFader : MonoBehaviour
             else
             {
                 timeShown -= Time.fixedDeltaTime;
+                fadeIn = true;
             }
 
             if (fadeIn == true)
@@ -52,8 +53,6 @@ public class ImageFader : MonoBehaviour
                 {
                     i.color = new Color(1, 1, 1, 1);
                 }
-
-                fadeIn = false;
             }
             else
             {
@@ -62,8 +61,6 @@ public class ImageFader : MonoBehaviour
                 {
                     i.color = new Color(1, 1, 1, 0);
                 }
-
-                fadeIn = true;
             }
 
         }
