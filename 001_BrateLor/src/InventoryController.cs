@@ -1152,6 +1152,20 @@ public class InventoryController : MonoBehaviour {
 		else
 			hasSpecialLenseCap = false;
 
+		if (PlayerPrefs.GetInt("INITIATE_BRONZE_KEY") == 1) {
+			hasBronzeKey = true;
+			Destroy(bronzeKey);
+		}
+		else
+			hasBronzeKey = false;
+
+		if (PlayerPrefs.GetInt("INITIATE_SILVER_KEY") == 1) {
+			hasSilverKey = true;
+			Destroy(silverKey);
+		}
+		else
+			hasSilverKey = false;
+
 		int getSecretButton = PlayerPrefs.GetInt ("INITIATE_SECRET_BUTTON");
 		if (getSecretButton == 1)
 			hasGoldenKey = true;
