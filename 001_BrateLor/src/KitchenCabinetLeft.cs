@@ -57,14 +57,12 @@ public class KitchenCabinetLeft : MonoBehaviour
     
     void OnMouseExit() {
         if (!EventSystem.current.IsPointerOverGameObject()) {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
-                try {
-                    pc.itemText.text = string.Empty;
-                    pc.showItem = false;
-                }
-                catch{}
-                canPressE = false;
+            try {
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
             }
+            catch{}
+            canPressE = false;
         }
     }
 
