@@ -38,7 +38,7 @@ public class LaptopNotWorking : MonoBehaviour
             if (Input.GetButtonDown("Fire1")) {
                 if (!EventSystem.current.IsPointerOverGameObject()) {
                     if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 3) {
-                        if (clips[0] != null) {
+                        if (clips.Length > 0 && clips[0] != null) {
                             int newClip = UnityEngine.Random.Range(0, clips.Length);
                             source.clip = clips[newClip];
                             if (!source.isPlaying) {
