@@ -96,11 +96,9 @@ public class LightPictureLever : MonoBehaviour
     }
     void OnMouseExit() {
         if (!EventSystem.current.IsPointerOverGameObject()) {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
-                pc.itemText.text = string.Empty;
-                pc.showItem = false;
-                canPressE = false;
-            }
+            pc.itemText.text = string.Empty;
+            pc.showItem = false;
+            canPressE = false;
         }
     }
 }
