@@ -57,11 +57,11 @@ public class LightSwitchOnOff : MonoBehaviour {
             }
         }
 
-        if (lightsOff[0] == null) //error checking
+        if (lightsOff.Length == 0 || lightsOff[0] == null) //error checking
         {
             print("no lights off set on light switch"); //Might be normal, depends on light switch
         }
-        if(lightsOn[0] == null) //error checking
+        if(lightsOn.Length == 0 || lightsOn[0] == null) //error checking
         {
             print("no lights off set on light switch"); //Might be normal, depends on light switch
         }
@@ -280,7 +280,7 @@ public class LightSwitchOnOff : MonoBehaviour {
     }
     void OnMouseExit() //Can't press 'e; 
     {
-        if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+        if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
         {
             //UI pop up 
             pc.itemText.text = string.Empty;
