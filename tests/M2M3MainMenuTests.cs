@@ -455,7 +455,7 @@ public class M2M3I2MainMenuTests : MenuWorld
         Engine.Run(0.3f);
 
         Assert.Equal((1920, 1080, true), Display());
-        Assert.Equal((0, 1, 0), (QualitySettings.masterTextureLimit, QualitySettings.antiAliasing, QualitySettings.vSyncCount));
+        Assert.Equal((0, 2, 0), (QualitySettings.masterTextureLimit, QualitySettings.antiAliasing, QualitySettings.vSyncCount));
         Assert.Equal(3f, player.GetComponent<vp_FPInput>().MouseLookSensitivity.x);
         Assert.False(gsm.subtitleCanvas.activeSelf);
         Assert.True(fps.GetComponent<Antialiasing>().enabled);

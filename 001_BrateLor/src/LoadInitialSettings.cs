@@ -111,7 +111,7 @@ public class LoadInitialSettings : MonoBehaviour
 		aa = PlayerPrefs.GetInt ("DESCENT_AA");
 		if(aa == 1)
 		{
-			QualitySettings.antiAliasing = 1;
+			QualitySettings.antiAliasing = 2;
 		}
 		else
 		{
@@ -194,7 +194,7 @@ public class LoadInitialSettings : MonoBehaviour
 		aa = 1;
 		if(aa == 1)
 		{
-			QualitySettings.antiAliasing = 1;
+			QualitySettings.antiAliasing = 2;
 		}
 		else
 		{
