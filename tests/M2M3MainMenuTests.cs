@@ -272,7 +272,7 @@ public class M2M3MainMenuTests : MenuWorld
         Add<LoadSettings>("Load Settings");
         Engine.Frame();
         Assert.Equal((1920, 1080, true), Display());
-        Assert.Equal((0, 1, 0), (QualitySettings.masterTextureLimit, QualitySettings.antiAliasing, QualitySettings.vSyncCount));
+        Assert.Equal((0, 2, 0), (QualitySettings.masterTextureLimit, QualitySettings.antiAliasing, QualitySettings.vSyncCount));
         Assert.False(PlayerPrefs.HasKey("INITIATE_HAS_SETTINGS") || Cursor.visible);
 
         foreach (var (key, value) in new[] { ("HAS_SETTINGS", 1), ("FULLSCREEN_DETAIL", 0), ("RESOLUTION", 4), ("TEXTURE_DETAIL", 0), ("AA", 0), ("VSYNC", 1) })

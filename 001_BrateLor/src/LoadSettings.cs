@@ -97,7 +97,7 @@ public class LoadSettings : MonoBehaviour
         aa = PlayerPrefs.GetInt("INITIATE_AA"); //get the aa prefs and toggles it on or off depending on the prefs.
         if (aa == 1)
         {
-            QualitySettings.antiAliasing = 1;
+            QualitySettings.antiAliasing = 2;
         }
         else
         {
@@ -183,7 +183,7 @@ public class LoadSettings : MonoBehaviour
         {
             try
             {
-                QualitySettings.antiAliasing = 1;
+                QualitySettings.antiAliasing = 2;
             }
             catch
             { }
