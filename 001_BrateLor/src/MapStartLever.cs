@@ -60,6 +60,8 @@ public class MapStartLever : MonoBehaviour
                             source.Play();
                             anim.SetBool("IsOn", true);
                             isOn = true;
+                            pc.itemText.text = string.Empty;
+                            pc.showItem = false;
                             Destroy(gameObject.GetComponent<MapStartLever>());
                             Destroy(gameObject.GetComponent<BoxCollider>());
                             cutsceneController.timer = 3f;
