@@ -94,146 +94,175 @@ public class NoteReader : MonoBehaviour
                 }
                 break;
             case 1:
+                if (note1Collected) break;
                 note1Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_1", 1);
                 notesCollected += 1;
                 break;
             case 2:
+                if (note2Collected) break;
                 note2Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_2", 1);
                 notesCollected += 1;
                 break;
             case 3:
+                if (note3Collected) break;
                 note3Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_3", 1);
                 notesCollected += 1;
                 break;
             case 4:
+                if (note4Collected) break;
                 note4Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_4", 1);
                 notesCollected += 1;
                 break;
             case 5:
+                if (note5Collected) break;
                 note5Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_5", 1);
                 notesCollected += 1;
                 break;
             case 6:
+                if (note6Collected) break;
                 note6Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_6", 1);
                 notesCollected += 1;
                 break;
             case 7:
+                if (note7Collected) break;
                 note7Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_7", 1);
                 notesCollected += 1;
                 break;
             case 8:
+                if (note8Collected) break;
                 note8Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_8", 1);
                 notesCollected += 1;
                 break;
             case 9:
+                if (note9Collected) break;
                 note9Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_9", 1);
                 notesCollected += 1;
                 break;
             case 10:
+                if (note10Collected) break;
                 note10Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_10", 1);
                 notesCollected += 1;
                 break;
             case 11:
+                if (note11Collected) break;
                 note11Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_11", 1);
                 notesCollected += 1;
                 break;
             case 12:
+                if (note12Collected) break;
                 note12Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_12", 1);
                 notesCollected += 1;
                 break;
             case 13:
+                if (note13Collected) break;
                 note13Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_13", 1);
                 notesCollected += 1;
                 break;
             case 14:
+                if (note14Collected) break;
                 note14Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_14", 1);
                 notesCollected += 1;
                 break;
             case 15:
+                if (note15Collected) break;
                 note15Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_15", 1);
                 notesCollected += 1;
                 break;
             case 16:
+                if (note16Collected) break;
                 note16Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_16", 1);
                 notesCollected += 1;
                 break;
             case 17:
+                if (note17Collected) break;
                 note17Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_17", 1);
                 notesCollected += 1;
                 break;
             case 18:
+                if (note18Collected) break;
                 note18Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_18", 1);
                 notesCollected += 1;
                 break;
             case 19:
+                if (note19Collected) break;
                 note19Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_19", 1);
                 notesCollected += 1;
                 break;
             case 20:
+                if (note20Collected) break;
                 note20Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_20", 1);
                 notesCollected += 1;
                 break;
             case 21:
+                if (note21Collected) break;
                 note21Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_21", 1);
                 notesCollected += 1;
                 break;
             case 22:
+                if (note22Collected) break;
                 note22Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_22", 1);
                 notesCollected += 1;
                 break;
             case 23:
+                if (note23Collected) break;
                 note23Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_23", 1);
                 notesCollected += 1;
                 break;
             case 24:
+                if (note24Collected) break;
                 note24Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_24", 1);
                 notesCollected += 1;
                 break;
             case 25:
+                if (note25Collected) break;
                 note25Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_25", 1);
                 notesCollected += 1;
                 break;
             case 26:
+                if (note26Collected) break;
                 note26Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_26", 1);
                 notesCollected += 1;
                 break;
             case 27:
+                if (note27Collected) break;
                 note27Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_27", 1);
                 notesCollected += 1;
                 break;
             case 28:
+                if (note28Collected) break;
                 note28Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_28", 1);
                 notesCollected += 1;
                 break;
             case 29:
+                if (note29Collected) break;
                 note29Collected = true;
                 PlayerPrefs.SetInt("DECENT_NOTE_29", 1);
                 notesCollected += 1;
