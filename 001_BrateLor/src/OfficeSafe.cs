@@ -38,7 +38,7 @@ public class OfficeSafe : MonoBehaviour
         {
             if (Input.GetButtonDown("Fire1") && !EventSystem.current.IsPointerOverGameObject())
             {
-                if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2f)
+                if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5f)
                 {
                     if (!isOpen)
                     {
