@@ -125,6 +125,12 @@ public class OldTV : MonoBehaviour
                 pc.showItem = true;
                 canPressE = true;
             }
+            else if (canPressE)
+            {
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
+                canPressE = false;
+            }
         }
 
     }
