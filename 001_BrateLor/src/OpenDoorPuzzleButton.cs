@@ -57,6 +57,7 @@ public class OpenDoorPuzzleButton : MonoBehaviour {
 
     void OnMouseOver()
     {        
+        canPressE = false;
         if (!EventSystem.current.IsPointerOverGameObject())
         {
             if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5)
@@ -68,6 +69,7 @@ public class OpenDoorPuzzleButton : MonoBehaviour {
 
     void OnMouseExit()
     {        
+        canPressE = false;
         if (!EventSystem.current.IsPointerOverGameObject())
         {
             if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5)
