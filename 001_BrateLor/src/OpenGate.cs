@@ -25,6 +25,7 @@ public class OpenGate : MonoBehaviour
     {
         if (!isOpen)
         {
+            isOpen = true;
             sound.Play();
             anim.SetBool("Open", true);
         }
