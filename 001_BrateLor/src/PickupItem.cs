@@ -572,6 +572,7 @@ public class PickupItem : MonoBehaviour {
 	}
 
 	void OnMouseExit(){
+		canPressE = false;
 		if (!EventSystem.current.IsPointerOverGameObject ()) {
 			if (!EventSystem.current.IsPointerOverGameObject ()) {
 				try {
