@@ -45,7 +45,7 @@ public class PipeController : MonoBehaviour {
 	public void LowerWater () {
 
 		if(ic.whatWorldObjectClicked == "Pipe Missing"){		
-			foreach (ParticleSystem p in steam) {
+			{
 				placeSound.Play ();
 				waterSound.Play ();
 				placedPipe.SetActive (true);
