@@ -50,7 +50,7 @@ public class PlayerHitController : MonoBehaviour {
 
             // Only Blood_1 is tested, so it stands for all twelve channels, which PlayerHit raises
             // equally.
-            if(blood.Blood_1 >= 0.95f)
+            if(blood.Blood_1 >= 0.95f && !isDead)
             {
                 print("HERE");
                 playerDead();
@@ -193,6 +193,7 @@ public class PlayerHitController : MonoBehaviour {
         input.enabled = true;
         cam.enabled = true;
         fader.fadeIn = true;
+        isDead = false;
 
     }
 
