@@ -89,6 +89,7 @@ public class PressurePadController : MonoBehaviour
         source.Play();
         anim.SetBool("GateOpen",true);
         isPuzzleComplete = true;
+        hasStarted = false;
         foreach (PressurePad p in pads)
         {
             p.GetComponent<BoxCollider>().enabled = false;
