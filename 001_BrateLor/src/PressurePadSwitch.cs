@@ -101,7 +101,7 @@ public class PressurePadSwitch : MonoBehaviour
     private void OnMouseExit()
     {
         //checks if pointer not ovwer gameobject
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 4f)
+        if (!EventSystem.current.IsPointerOverGameObject())
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;
