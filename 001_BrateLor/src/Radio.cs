@@ -114,7 +114,7 @@ public class Radio : MonoBehaviour
 
     private void OnMouseExit()
     {
-        if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+        if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;
