@@ -44,7 +44,7 @@ public class ReadNote : MonoBehaviour
                 print("cant access note controller on " + gameObject.name);
             }
         }
-        if (itemName == null)
+        if (string.IsNullOrEmpty(itemName))
         {
             print("no name on note called " + gameObject.name);
         }
