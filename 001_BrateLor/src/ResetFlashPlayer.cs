@@ -53,7 +53,7 @@ public class ResetFlashPlayer : MonoBehaviour
 
         } else
         {
-            s.Stop();
+            if (!began) s.Stop();
             waitTime -= Time.fixedDeltaTime;
         }
 
@@ -89,7 +89,7 @@ public class ResetFlashPlayer : MonoBehaviour
             else
             {
                 
-                s.Play();
+                if (!s.isPlaying) s.Play();
                 time -= Time.fixedDeltaTime;
             }
           
