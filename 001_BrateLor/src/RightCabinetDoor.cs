@@ -67,7 +67,7 @@ public class RightCabinetDoor : MonoBehaviour
 
     private void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5)
+        if (!EventSystem.current.IsPointerOverGameObject())
         {
             try
             {
@@ -103,6 +103,7 @@ public class RightCabinetDoor : MonoBehaviour
         source.clip = unlockSound;
         source.Play();
         isLocked = false;
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
 
