@@ -65,7 +65,7 @@ public class RotatePicture : MonoBehaviour
 						if (rotating == false) {
 							rotating = true;
 							iTween.RotateBy (this.gameObject, iTween.Hash ("z", 0.25f, "time", 3f, "looptype", iTween.LoopType.none, "easetype", iTween.EaseType.easeInOutSine));
-							if (source.isPlaying == false) {
+							if (source != null && source.isPlaying == false) {
 								source.Play ();//plays sound while picture is rotating
 
 							}
