@@ -72,7 +72,6 @@ public class RoundChest : MonoBehaviour
 	void OnMouseExit ()
 	{
 		if (!EventSystem.current.IsPointerOverGameObject ()) {
-			if (Vector3.Distance (this.gameObject.transform.position, player.transform.position) < 2.2) {
 				try {
 					pc.itemText.text = string.Empty;
 					pc.showItem = false;
@@ -80,7 +79,6 @@ public class RoundChest : MonoBehaviour
 
 			}
 				canPressE = false;
-		}
 	}
 
 	}
