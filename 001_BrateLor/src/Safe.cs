@@ -23,7 +23,7 @@ public class Safe : MonoBehaviour
 
 	/// <summary>
 	/// The parameter of NumberPressed has the same name and hides this field inside that method, so
-	/// the digit passed to PlayStoryClip there is the parameter, not this field.
+	/// PlayStoryClip there reads this field through this.value.
 	/// </summary>
 	public int value;
     /// <summary>
@@ -178,9 +178,9 @@ public class Safe : MonoBehaviour
         // digits.
         if (numberPressCount >= 6 && currentSequence == openSequence)
         {
-			// value is the parameter, the digit just pressed. On a match it is the last digit of
-			// openSequence, 9 in the example above.
-			vm.PlayStoryClip(value);
+			// this.value is the configured story clip index; the bare name would mean the parameter,
+			// the digit just pressed.
+			vm.PlayStoryClip(this.value);
             // Swapping the clip and calling Play again on the same source cuts off the beep
             // started at the top of this method.
             source.clip = unlockSound;
