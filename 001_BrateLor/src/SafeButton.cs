@@ -52,7 +52,7 @@ public class SafeButton : MonoBehaviour {
     }
 
     void OnMouseExit(){
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1){
+        if (!EventSystem.current.IsPointerOverGameObject()){
             try{
             pc.itemText.text = "";
             pc.showItem = false;
