@@ -92,7 +92,7 @@ public class SafeHandle : MonoBehaviour {
     }
 
     void OnMouseExit(){
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1){
+        if (canPressE){
             try{
             pc.itemText.text = "";
             pc.showItem = false;
