@@ -53,7 +53,8 @@ public class SaveMapPaintingController : MonoBehaviour
         foreach (var block in mpc.otherBlocks)
         {
 
-            PlayerPrefs.DeleteKey("INITIATE_MAP_PAINTING_CONTROLLER_OTHER_POINT_" + fill);
+            if (block.GetComponent<MapButton>() != null)
+                PlayerPrefs.DeleteKey("INITIATE_MAP_PAINTING_CONTROLLER_OTHER_POINT_" + fill);
             fill++;
         }
         PlayerPrefs.DeleteKey("INITIATE_MAP_PAINTING_CONTROLLER_IS_COMPLETE");
@@ -380,6 +381,11 @@ public class SaveMapPaintingController : MonoBehaviour
 
             foreach (GameObject block in mpc.otherBlocks)
             {
+                if (block.GetComponent<MapButton>() == null)
+                {
+                    k++;
+                    continue;
+                }
                 if (block.GetComponent<MapButton>().isOn)
                 {
                     PlayerPrefs.SetInt("INITIATE_MAP_PAINTING_CONTROLLER_OTHER_POINT_" + k, 1);
