@@ -58,7 +58,8 @@ public class SaveMemoryHiddenLeverController : MonoBehaviour
         // assigns value based on isComplete bool in FloorHandle class
         try
         {
-            if (lever.GetComponent<FloorHandle>().isComplete)
+            FloorHandle handle = lever.GetComponent<FloorHandle>();
+            if (handle == null || handle.isComplete)
             {
                 PlayerPrefs.SetInt("INITIATE_MEMORY_HIDDEN_LEVER_CONTROLLER_LEVER_USED", 1);
             }
