@@ -68,10 +68,12 @@ public class SaveOfficeShlefPuzzleController : MonoBehaviour
 		PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_2_CORRECT");
 		PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_3_CORRECT");
 
-		foreach (var _book in middleShelf.books)
+		foreach (var _book in bottomShelf.books)
 		{
 			PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_" + _i + "_IS_OUT");
+			_i += 1;
 		}
+		_i = 0;
 		PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_OUT_COUNT");
 		PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_1_CORRECT");
 		PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_2_CORRECT");
