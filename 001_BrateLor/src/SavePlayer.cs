@@ -62,6 +62,7 @@ public class SavePlayer : MonoBehaviour {
         float xrot = PlayerPrefs.GetFloat("INITIATE_PLAYER_X_ROTATION");
         float yrot = PlayerPrefs.GetFloat("INITIATE_PLAYER_Y_ROTATION");
         float zrot = PlayerPrefs.GetFloat("INITIATE_PLAYER_Z_ROTATION");
+        player.GetComponentInChildren<vp_FPCamera>().Yaw = yrot;
 
         if (location == "UpperHallA1")
         {
