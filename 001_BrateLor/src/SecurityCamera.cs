@@ -17,7 +17,7 @@ public class SecurityCamera : MonoBehaviour {
 			if(Vector3.Distance(gameObject.transform.position,player.transform.position) < 8){
 				gameObject.transform.LookAt(player.transform);
 				if(oldPos != player.transform.position){
-					moveSound.Play();
+					if(!moveSound.isPlaying) moveSound.Play();
 				} else {
 					moveSound.Stop();
 				}
