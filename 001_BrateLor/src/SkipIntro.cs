@@ -56,7 +56,7 @@ public class SkipIntro : MonoBehaviour {
 			{
 				SceneManager.LoadScene("Loading");
 			}else{
-				timer -= Time.fixedDeltaTime;
+				timer -= Time.deltaTime;
 			}
 		}
 	}
