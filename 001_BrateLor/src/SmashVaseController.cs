@@ -84,7 +84,7 @@ public class SmashVaseController : MonoBehaviour
                 complete = true;
                 explosion.volume = volume;
                 explosion.Play();
-                csc.StartShake(2, shakeAmount);
+                csc.StartShake(shakeTimer, shakeAmount);
                 foreach (GameObject obj in newObjects)
                 {
                     obj.SetActive(true);
