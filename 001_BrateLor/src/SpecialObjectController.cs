@@ -98,7 +98,7 @@ public class SpecialObjectController : MonoBehaviour {
 
 	public void TestAllCorrect()
 	{
-		if(specialObject1Correct == true && specialObject2Correct == true && specialObject3Correct == true)
+		if(!isComplete && specialObject1Correct == true && specialObject2Correct == true && specialObject3Correct == true)
 		{
 			try
 			{
