@@ -19,7 +19,12 @@ public class StartChaseAnimation : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        GameObject.Find("Player").GetComponent<vp_FPController>().MotorAcceleration = 0.1f;
+        GameObject player = GameObject.Find("Player");
+        if (!col.transform.IsChildOf(player.transform))
+        {
+            return;
+        }
+        player.GetComponent<vp_FPController>().MotorAcceleration = 0.1f;
         mc.StartMonster();
         gameObject.SetActive(false);
         

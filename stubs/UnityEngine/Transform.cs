@@ -42,6 +42,7 @@ namespace UnityEngine
 
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
         public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
+        public bool IsChildOf(Transform parent) { for (Transform t = this; t != null; t = t.parentTransform) if (t == parent) return true; return false; }
         public int childCount { get { return children.Count; } }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
