@@ -34,6 +34,8 @@ public class StoryTriggerOpenLockedRoom : MonoBehaviour {
 	void OnTriggerEnter(Collider col) {
 		if (col.tag == "Player") {
 			vm.PlayStoryClip(value);
+		} else {
+			return;
 		}
 
 		switch (gameObject.GetComponent<ObjectID>().id) {
