@@ -26,7 +26,7 @@ public class TouchDoor : MonoBehaviour
 	{
 		if(doorUsable == true && doc != null)				//check door usable and door is not null
 		{
-			if(col.name == "Player")						//make sure it's the player
+			if(col.name == "Player" || col.tag == "Player")	//make sure it's the player
 			{
 				doc.touched = false;						//set touched to false
 			}
