@@ -115,7 +115,7 @@ public class ViewItem : MonoBehaviour
             else
             {
                 screenText.text = examineText;
-                showTimer -= Time.fixedDeltaTime;
+                showTimer -= Time.deltaTime;
             }
         }
 
