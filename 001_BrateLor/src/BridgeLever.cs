@@ -94,9 +94,8 @@ public class BridgeLever : MonoBehaviour {
 	
 	void OnMouseExit(){
 		
-		// Exit uses 4 units, not 3. If the pointer leaves at 5 units, canPressE stays true, but
-		// Update's own 3-unit check still blocks the pull.
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 4.0f) {
+		// Exit uses 4 units, not 3; a canPressE this lever set is cleared at any distance.
+		if (!EventSystem.current.IsPointerOverGameObject () && (canPressE || Vector3.Distance (gameObject.transform.position, player.transform.position) < 4.0f)) {
 			
 			canPressE = false;
 			

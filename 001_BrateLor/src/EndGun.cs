@@ -118,6 +118,7 @@ public class EndGun : MonoBehaviour
     private void OnMouseExit()
     {
         pc.itemText.text = string.Empty;
+        pc.showItem = false;
         canPressE = false;
     }
 }

@@ -159,7 +159,7 @@ public class FlipSwitchLever : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
             {
                 pc.itemText.text = string.Empty;
 

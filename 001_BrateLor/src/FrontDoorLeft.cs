@@ -124,7 +124,7 @@ public class FrontDoorLeft : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2)
             {
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;

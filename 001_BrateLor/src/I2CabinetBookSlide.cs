@@ -104,7 +104,7 @@ public class I2CabinetBookSlide : MonoBehaviour
 	{
 		if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject ()) {
 		} else {
-			if (Vector3.Distance (this.gameObject.transform.position, player.transform.position) < 2f) {
+			if (canPressE || Vector3.Distance (this.gameObject.transform.position, player.transform.position) < 2f) {
 
 				try {
 					pc.itemText.text = string.Empty;

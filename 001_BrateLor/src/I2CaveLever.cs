@@ -124,11 +124,8 @@ public class I2CaveLever : MonoBehaviour
 
 	void OnMouseExit()
 	{
-		if (!EventSystem.current.IsPointerOverGameObject ()) 
-		{
-			pc.itemText.text = string.Empty;
-			pc.showItem = false;
-			canPressE = false;
-		}
+		pc.itemText.text = string.Empty;
+		pc.showItem = false;
+		canPressE = false;
 	}
 }

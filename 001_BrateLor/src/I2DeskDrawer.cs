@@ -66,7 +66,7 @@ public class I2DeskDrawer : MonoBehaviour {
 	
 	void OnMouseExit()
 	{
-		if(!EventSystem.current.IsPointerOverGameObject())
+		if(canPressE)
 		{
 			pc.itemText.text  = "";
 			pc.showItem = false;

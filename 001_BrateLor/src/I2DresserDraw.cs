@@ -80,7 +80,7 @@ public class I2DresserDraw : MonoBehaviour {
 	
 	void OnMouseExit()
 	{
-		if(!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 4f )
+		if(!EventSystem.current.IsPointerOverGameObject() && (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 4f) )
 		{
 			try{
 				pc.itemText.text = "";

@@ -97,7 +97,7 @@ public class I2FlipSwitchLever : MonoBehaviour
 
     private void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1f)
+        if (!EventSystem.current.IsPointerOverGameObject() && (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1f))
         {
             canPressE = false;
         }

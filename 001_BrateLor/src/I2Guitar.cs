@@ -81,7 +81,7 @@ public class I2Guitar : MonoBehaviour
 
     private void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2f)
+        if (!EventSystem.current.IsPointerOverGameObject() && (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2f))
         {
             try
             {

@@ -60,7 +60,7 @@ public class I2KitchenCabinetRight : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
+        if (canPressE || !UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
         {
             if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
             {

@@ -165,7 +165,7 @@ public class I2LightSwitch : MonoBehaviour
     void OnMouseExit()
     {
 
-        if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+        if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
         {
 
             try

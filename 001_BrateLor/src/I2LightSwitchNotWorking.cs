@@ -102,7 +102,7 @@ public class I2LightSwitchNotWorking : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1)
+        if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1)
         {
             try
             {

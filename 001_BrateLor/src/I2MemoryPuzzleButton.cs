@@ -75,11 +75,8 @@ public class I2MemoryPuzzleButton : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject())
-        {
-            pc.itemText.text = "";
-            pc.showItem = false;
-            canPressE = false;
-        }
+        pc.itemText.text = "";
+        pc.showItem = false;
+        canPressE = false;
     }
 }

@@ -844,6 +844,7 @@ public class I2PickupItem : MonoBehaviour {
     }
     void OnMouseExit()
     {
+        canPressE = false;
         if (!EventSystem.current.IsPointerOverGameObject() && !EventSystem.current.IsPointerOverGameObject())
         {
             try

@@ -108,7 +108,7 @@ public class I2PressurePadSwitch : MonoBehaviour
 
     private void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 4f)
+        if (!EventSystem.current.IsPointerOverGameObject())
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;

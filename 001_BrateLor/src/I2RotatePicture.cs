@@ -156,7 +156,7 @@ public class I2RotatePicture : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 4.0f)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 4.0f)
             {
                 canPressE = false;
             }

@@ -76,7 +76,7 @@ public class I2RoundChest : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.2)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.2)
             {
                 pc.itemText.text = "";
                 pc.showItem = false;

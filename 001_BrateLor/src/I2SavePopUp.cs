@@ -55,7 +55,7 @@ public class I2SavePopUp : MonoBehaviour
 
     void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.6)
+        if (!EventSystem.current.IsPointerOverGameObject() && (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.6))
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;

@@ -212,7 +212,7 @@ public class I2SpecialObject : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5)
             {
                 pc.itemText.text = "";
                 pc.showItem = false;

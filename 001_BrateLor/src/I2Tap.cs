@@ -95,7 +95,7 @@ public class I2Tap: MonoBehaviour
 	void OnMouseExit ()
 	{
 		//Check there is nothing beneath the mouse.
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.1) {
+		if (!EventSystem.current.IsPointerOverGameObject () && (canPressE || Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.1)) {
 			//Hide the Item GUI Text
 			pc.itemText.text = string.Empty;
 			pc.showItem = false;

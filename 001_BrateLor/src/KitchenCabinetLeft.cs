@@ -56,7 +56,7 @@ public class KitchenCabinetLeft : MonoBehaviour
     }
     
     void OnMouseExit() {
-        if (!EventSystem.current.IsPointerOverGameObject()) {
+        if (canPressE || !EventSystem.current.IsPointerOverGameObject()) {
             try {
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;

@@ -57,7 +57,7 @@ public class KitchenCabinetRight : MonoBehaviour
     
     void OnMouseExit() {
         if (!EventSystem.current.IsPointerOverGameObject()) {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
+            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
                 try {
                     pc.itemText.text = string.Empty;
                     pc.showItem = false;

@@ -66,7 +66,7 @@ public class LaptopNotWorking : MonoBehaviour
     }
     void OnMouseExit() {
         if (!EventSystem.current.IsPointerOverGameObject()) {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
+            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2) {
                 try {
                     pc.itemText.text = string.Empty;
                     pc.showItem = false;

@@ -68,7 +68,7 @@ public class LetterLightOnOff : MonoBehaviour
 	{
 		//if you are not over a button and the distance is good
 		if(UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() == false && 
-		Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5f)
+		(canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5f))
 		{
 			canPressE = false;														//you can't click
 		}

@@ -109,7 +109,7 @@ public class LetterPuzzleLever : MonoBehaviour
 	{
 		if(!EventSystem.current.IsPointerOverGameObject())
 		{
-			if(Vector3.Distance(gameObject.transform.position,player.transform.position)< 2.5)
+			if(canPressE || Vector3.Distance(gameObject.transform.position,player.transform.position)< 2.5)
 			{
 				canPressE = false;
 			}

@@ -87,7 +87,7 @@ public class LeverUnlockDoor : MonoBehaviour
 	{
 		if(!EventSystem.current.IsPointerOverGameObject())
 		{
-			if(Vector3.Distance(gameObject.transform.position,player.transform.position)< 2.5)
+			if(canPressE || Vector3.Distance(gameObject.transform.position,player.transform.position)< 2.5)
 			{
 				canPressE = false;
 			}

@@ -89,7 +89,7 @@ public class LightSwitchNotWorking : MonoBehaviour
         }catch{}
     }
     void OnMouseExit() {
-        if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1) {
+        if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1) {
             try{
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;

@@ -88,12 +88,9 @@ public class MemoryPuzzleButton : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (!EventSystem.current.IsPointerOverGameObject())
-        {
-            pc.itemText.text = string.Empty;
-            pc.showItem = false;
-            canPressE = false;
-        }
+        pc.itemText.text = string.Empty;
+        pc.showItem = false;
+        canPressE = false;
            
     }
 }

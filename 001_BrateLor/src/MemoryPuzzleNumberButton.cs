@@ -51,11 +51,9 @@ public class MemoryPuzzleNumberButton : MonoBehaviour {
 		}
 	}
 	void OnMouseExit(){
-		if (!EventSystem.current.IsPointerOverGameObject ()) {
-			pc.itemText.text = string.Empty;
-			pc.showItem = false;
-			canPressE = false;
-		}
+		pc.itemText.text = string.Empty;
+		pc.showItem = false;
+		canPressE = false;
 	}
 
 	public void SetIdle() {

@@ -73,15 +73,9 @@ public class OfficeSafe : MonoBehaviour
 
     void OnMouseExit()
     {
-        if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.6)
-        {
-            if (!isOpen)
-            {
-                pc.itemText.text = string.Empty;
-                pc.showItem = false;
-                canPressE = false;
-            }
-        }
+        pc.itemText.text = string.Empty;
+        pc.showItem = false;
+        canPressE = false;
 
     }
 

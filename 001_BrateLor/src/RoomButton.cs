@@ -75,7 +75,7 @@ public class RoomButton : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 3f)
+            if (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 3f)
             {
                 canPressE = false;//makes to images invisable
             }

@@ -118,7 +118,7 @@ public class RotateOwl : MonoBehaviour
     private void OnMouseExit()
     {
         //checks if pointer not over gameobject
-        if (!EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1)
+        if (!EventSystem.current.IsPointerOverGameObject() && (canPressE || Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.1))
         {
             pc.itemText.text = string.Empty;
             pc.showItem = false;

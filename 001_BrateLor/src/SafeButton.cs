@@ -52,6 +52,7 @@ public class SafeButton : MonoBehaviour {
     }
 
     void OnMouseExit(){
+        canPressE = false;
         if (!EventSystem.current.IsPointerOverGameObject()){
             try{
             pc.itemText.text = "";

@@ -67,7 +67,7 @@ public class SavePopUp : MonoBehaviour
     {
         if (!EventSystem.current.IsPointerOverGameObject())
         {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.6)
+            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.6)
             {
                 pc.itemText.text = string.Empty;
                 pc.showItem = false;

@@ -101,10 +101,7 @@ public class SlidingDoorLeft : MonoBehaviour
     {
         if (EventSystem.current.IsPointerOverGameObject() == false)
         {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.1)
-            {
-                canPressE = false;
-            }
+            canPressE = false;
         }
     }
 

@@ -214,7 +214,7 @@ public class SpecialObject : MonoBehaviour
     {
         if (EventSystem.current.IsPointerOverGameObject() == false)
         {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5)
+            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5)
             {
                 pc.itemText.text = "";
                 pc.showItem = false;

@@ -129,7 +129,7 @@ public class StainedGlassLever : MonoBehaviour {
 	{
 		if(!EventSystem.current.IsPointerOverGameObject())
 		{
-			if(Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.2)
+			if(canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.2)
 			{
 				pc.itemText.text = string.Empty;
 				pc.showItem = false;

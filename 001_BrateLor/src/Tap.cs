@@ -77,7 +77,7 @@ public class Tap : MonoBehaviour {
 	}
 
 	void OnMouseExit () {
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.1) {
+		if (!EventSystem.current.IsPointerOverGameObject () && (canPressE || Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.1)) {
 			pc.itemText.text = string.Empty;
 			pc.showItem = false;
 

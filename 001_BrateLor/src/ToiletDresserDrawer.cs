@@ -114,7 +114,7 @@ public class ToiletDresserDrawer : MonoBehaviour {
 	}
 
 	void OnMouseExit () {
-		if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2f) {
+		if (!EventSystem.current.IsPointerOverGameObject ()) {
 			try {
 				pc.itemText.text = string.Empty;
 				pc.showItem = false;
