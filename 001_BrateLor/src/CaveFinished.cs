@@ -30,8 +30,10 @@ public class CaveFinished : MonoBehaviour{
 
 	void OnTriggerEnter (Collider col) {
 		if (col.name == "Player") {
+			cd.isOpen = true;
 			cd.anim.SetBool("DoorOpen", true);
 			cd.source.Play();
+            cd2.isOpen = true;
             cd2.anim.SetBool("DoorOpen", true);
             cd2.source.Play();
 			GameObject.Find("GlobalVariables").GetComponent<GlobalVariables>().t68 = true;

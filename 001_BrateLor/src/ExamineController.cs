@@ -224,7 +224,7 @@ public class ExamineController : MonoBehaviour
         backIamge.SetActive(false);
         examineCam.depth = -1;
 
-        activeGameObject.transform.localEulerAngles = new Vector3(oldX, oldY, oldZ);
+        activeGameObject.transform.eulerAngles = new Vector3(oldX, oldY, oldZ);
         activeGameObject.SetActive(false);
     }
 }

@@ -69,7 +69,7 @@ public class ExamineItem : MonoBehaviour {
             }
         }
 
-        if (itemName == null)
+        if (string.IsNullOrEmpty(itemName))
         {
             print("no name on examine item called " + gameObject.name);
         }

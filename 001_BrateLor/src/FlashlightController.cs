@@ -66,10 +66,16 @@ public class FlashlightController : MonoBehaviour
             print("no Special light set on flashlight controller");
         }
 
-        standardLight.enabled = false;
+        if (standardLight != null)
+        {
+            standardLight.enabled = false;
+        }
         standardOn = false;
 
-        UVLight.enabled = false;
+        if (UVLight != null)
+        {
+            UVLight.enabled = false;
+        }
         UVOn = false;
     }
 

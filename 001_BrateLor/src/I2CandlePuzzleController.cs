@@ -696,7 +696,7 @@ public class I2CandlePuzzleController : MonoBehaviour
         blueOnOrange.SetActive(false);
         torquoiseOnOrange.SetActive(false);
         orangeMissing.SetActive(false);
-        orangeCandleCorrectPlaced = false;
+        greenCandleCorrectPlaced = false;
         TestAllPlaced();
     }
     public void OrangeCandlePlaceOnOrange()

@@ -183,6 +183,7 @@ public class I2EndObjectTimer : MonoBehaviour {
 
 				frontdoorEnd = false;
 				finalStart = true;
+				doOnce = true;
 				GameObject.Find ("Fade Panel").GetComponent<FadeInOut> ().fadeAmount = .05f;
 
 				GameObject.Find ("Fade Panel").GetComponent<FadeInOut> ().fadeOut = true;

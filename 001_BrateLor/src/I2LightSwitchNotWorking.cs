@@ -47,7 +47,7 @@ public class I2LightSwitchNotWorking : MonoBehaviour
             }
         }
 
-        anim.SetBool("LightOn", false);
+        anim.SetBool("LightOn", isOn);
 
         canPressE = false;
 	}

@@ -49,6 +49,8 @@ public class I2MapStartLever : MonoBehaviour
                 source.Play();
                 anim.SetBool("IsOn", true);
                 isOn = true;
+                pc.itemText.text = string.Empty;
+                pc.showItem = false;
                 Destroy(gameObject.GetComponent<I2MapStartLever>());
                 Destroy(gameObject.GetComponent<BoxCollider>());
                 //play cutscene

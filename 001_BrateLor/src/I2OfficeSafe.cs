@@ -36,7 +36,7 @@ public class I2OfficeSafe : MonoBehaviour {
 		{
 			if (Input.GetButtonDown("Fire1") && !EventSystem.current.IsPointerOverGameObject())
 			{
-				if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2)
+				if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 2.5)
 				{
 					if (!isOpen)
 					{

@@ -94,6 +94,7 @@ public class I2PressurePadController : MonoBehaviour
         source.Play();
         anim.SetBool("GateOpen", true);
         isPuzzleComplete = true;
+        hasStarted = false;
         foreach (I2PressurePad pad in pads)
         {
             pad.GetComponent<BoxCollider>().enabled = false;

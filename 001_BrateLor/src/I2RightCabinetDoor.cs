@@ -105,6 +105,7 @@ public class I2RightCabinetDoor : MonoBehaviour
     }
     public void Open()
     {
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
 

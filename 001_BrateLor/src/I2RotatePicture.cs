@@ -48,7 +48,7 @@ public class I2RotatePicture : MonoBehaviour
                             {
                                 rotating = true;
                                 iTween.RotateBy(gameObject, iTween.Hash("z", 0.25f, "time", 3f, "looptype", iTween.LoopType.none, "easetype", iTween.EaseType.easeInOutSine));
-                                if (!source.isPlaying)
+                                if (source != null && !source.isPlaying)
                                 {
                                     source.Play();
                                 }

@@ -35,6 +35,11 @@ public class I2SaveRoomA : MonoBehaviour
         PlayerPrefs.DeleteKey("INITIATE_ROOM_A_DRESSER_DRAWER");
         PlayerPrefs.DeleteKey("INITIATE_ROOM_A_DOOR");
         PlayerPrefs.DeleteKey("INITIATE_ROOM_A_RADIO_ON");
+        PlayerPrefs.DeleteKey("INITIATE_ROTATE_PICTURE_PUZZLE_CONTROLLER_PICTURE_A");
+        PlayerPrefs.DeleteKey("INITIATE_ROTATE_PICTURE_PUZZLE_CONTROLLER_PICTURE_B");
+        PlayerPrefs.DeleteKey("INITIATE_ROTATE_PICTURE_PUZZLE_CONTROLLER_PICTURE_C");
+        PlayerPrefs.DeleteKey("INITIATE_ROTATE_PICTURE_PUZZLE_CONTROLLER_PICTURE_D");
+        PlayerPrefs.DeleteKey("INITIATE_ROTATE_PICTURE_PUZZLE_CONTROLLER_PUZZLE_SOLVED");
 
         if (!roomA.activeInHierarchy)
         {

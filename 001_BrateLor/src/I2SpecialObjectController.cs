@@ -86,7 +86,7 @@ public class I2SpecialObjectController : MonoBehaviour
 
     public void TestAllCorrect()
     {
-        if (specialObject1Correct && specialObject2Correct && specialObject3Correct)
+        if (!isComplete && specialObject1Correct && specialObject2Correct && specialObject3Correct)
         {
             try
             {

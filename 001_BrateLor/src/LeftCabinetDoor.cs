@@ -71,10 +71,12 @@ public class LeftCabinetDoor : MonoBehaviour
         source.clip = UnlockSound;
         source.Play();
         isLocked = false;
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
 
     public void Open() {
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
     // Update is called once per frame

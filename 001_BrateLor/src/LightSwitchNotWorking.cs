@@ -43,7 +43,7 @@ public class LightSwitchNotWorking : MonoBehaviour
             }
         }
 
-        anim.SetBool("LightOn", false);
+        anim.SetBool("LightOn", isOn);
 
         canPressE = false;
 

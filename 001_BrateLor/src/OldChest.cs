@@ -121,6 +121,7 @@ public class OldChest : MonoBehaviour
         if(ic.whatWorldObjectClicked == "Cupboard Locked Chest")
         {
             Destroy(gameObject.GetComponent<BoxCollider>());
+            source.Stop();
             if (!source.isPlaying)
             {
                 source.clip = openingSound;

@@ -22,6 +22,7 @@ public class PlayMusicTrigger : MonoBehaviour {
 			if (turnOnTimer <= 0) {
 				turnOnTimer = 60;
 				bc.enabled = true;
+				startTimer = false;
 			} else {
 				turnOnTimer-=Time.fixedDeltaTime;
 			}

@@ -109,6 +109,7 @@ public class RightCabinetDoor : MonoBehaviour
 
     public void Open()
     {
+        isOpen = true;
         anim.SetBool("DoorOpen", true);
     }
 

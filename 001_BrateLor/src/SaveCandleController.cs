@@ -1337,6 +1337,8 @@ public class SaveCandleController : MonoBehaviour {
             if (load == 1)
             {
                 cpc.redLitAndComplete = true;
+                Destroy(GameObject.Find("Candle World Item 1"));
+                cpc.redMissing.SetActive(false);
                 cpc.redOnRed.SetActive(false);
                 cpc.redOn.SetActive(true);
             }
@@ -1345,6 +1347,8 @@ public class SaveCandleController : MonoBehaviour {
             if (load == 1)
             {
                 cpc.greenLitAndComplete = true;
+                Destroy(GameObject.Find("Candle World Item 2"));
+                cpc.greenMissing.SetActive(false);
                 cpc.greenOnGreen.SetActive(false);
                 cpc.greenOn.SetActive(true);
             }
@@ -1353,6 +1357,8 @@ public class SaveCandleController : MonoBehaviour {
             if (load == 1)
             {
                 cpc.orangeLitAndComplete = true;
+                Destroy(GameObject.Find("Candle World Item 3"));
+                cpc.orangeMissing.SetActive(false);
                 cpc.orangeOnOrange.SetActive(false);
                 cpc.orangeOn.SetActive(true);
             }
@@ -1361,6 +1367,8 @@ public class SaveCandleController : MonoBehaviour {
             if (load == 1)
             {
                 cpc.purpleLitAndComplete = true;
+                Destroy(GameObject.Find("Candle World Item 4"));
+                cpc.purpleMissing.SetActive(false);
                 cpc.purpleOnPurple.SetActive(false);
                 cpc.purpleOn.SetActive(true);
             }
@@ -1369,6 +1377,8 @@ public class SaveCandleController : MonoBehaviour {
             if (load == 1)
             {
                 cpc.blueLitAndComplete = true;
+                Destroy(GameObject.Find("Candle World Item 5"));
+                cpc.blueMissing.SetActive(false);
                 cpc.blueOnBlue.SetActive(false);
                 cpc.blueOn.SetActive(true);
             }
@@ -1377,6 +1387,8 @@ public class SaveCandleController : MonoBehaviour {
             if (load == 1)
             {
                 cpc.torquoiseLitAndComplete = true;
+                Destroy(GameObject.Find("Candle World Item 6"));
+                cpc.torquoiseMissing.SetActive(false);
                 cpc.torquoiseOnTorquoise.SetActive(false);
                 cpc.torquoiseOn.SetActive(true);
             }

@@ -53,21 +53,25 @@ public class SaveOfficeShlefPuzzleController : MonoBehaviour
 		foreach (var _book in topShelf.books)
 		{
 			PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_" + _i + "_IS_OUT");
+			_i += 1;
 		}
 		PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_OUT_COUNT");
 		PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_1_CORRECT");
 		PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_2_CORRECT");
 		PlayerPrefs.DeleteKey("INITIATE_TOP_SHELF_BOOK_3_CORRECT");
 
+		_i = 0;
 		foreach (var _book in middleShelf.books)
 		{
 			PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_" + _i + "_IS_OUT");
+			_i += 1;
 		}
 		PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_OUT_COUNT");
 		PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_1_CORRECT");
 		PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_2_CORRECT");
 		PlayerPrefs.DeleteKey("INITIATE_MIDDLE_SHELF_BOOK_3_CORRECT");
 
+		_i = 0;
 		foreach (var _book in bottomShelf.books)
 		{
 			PlayerPrefs.DeleteKey("INITIATE_BOTTOM_SHELF_BOOK_" + _i + "_IS_OUT");
