@@ -299,7 +299,7 @@ public class G6DoorTests : G5G6World
         Assert.True(Flag(old, "ChestLocked"));
         Assert.Same(old.lockedSound, Playing(old));
         Assert.Equal("Cupboard Locked Chest", ic.whatWorldObjectClicked);
-        Engine.Run(0.6f); // the player picks the key
+        Engine.Run(0.1f); // the player picks the key while the locked clip still plays
         old.Open(); // the chest key's button
         Engine.Frame();
         Assert.True(Flag(old, "ChestOpen"));

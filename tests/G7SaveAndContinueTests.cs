@@ -145,7 +145,7 @@ public class G7SaveAndContinueTests : World
         nc = Twins("NoteController", typeof(NoteController),
             new { noteButtons = new GameObject[29], backImage = Obj("Note Back"), noteList = new[] { noteImage }, noteTextList = new[] { noteText }, noteCanvas = noteButtons });
         GameObject inventory = Obj("Inventory Canvas");
-        ic = Twins("InventoryController", typeof(InventoryController), new { inventroyCanvas = inventory, roomAKey = key, source = Source(inventory) });
+        ic = Twins("InventoryController", typeof(InventoryController), new { inventroyCanvas = inventory, roomAKey = key, bronzeKey = Obj("Bronze Key"), source = Source(inventory) });
         GameObject menuPanel = Obj("Save Menu Panel"), confirmation = Obj("Save Confirmation Panel"), icon = Obj("Saving Icon");
         saveMenu = Twins("SaveMenuManager", typeof(SaveMenuManager), new { saveMenuPanel = menuPanel, saveConfirmationPanel = confirmation,
             savingIconPanel = icon, flashlightSway, uvLightSway, glitch = Add<CameraFilterPack_FX_Glitch1>("Glitch"), vhs = Add<CameraFilterPack_Real_VHS>("VHS"),
@@ -200,6 +200,7 @@ public class G7SaveAndContinueTests : World
         Engine.Frame();
         if (i2) Wire(ic, new { hasRoomAKey = true });   // I2PickupItem and I2ReadNote write the base controllers
         if (i2) Wire(nc, new { hasNote1 = true });
+        Wire(ic, new { hasBronzeKey = true });          // as the bronze key's pickup sets it
         Walk(popupTrigger);
         Walk(kitchen);
         hallDoor.UnlockDoor();
@@ -219,6 +220,7 @@ public class G7SaveAndContinueTests : World
         Assert.False(hallDoor.isLocked);
         Assert.True((bool)Get(ic, "hasRoomAKey"));
         Assert.True(key == null);
+        Assert.True((bool)Get(ic, "hasBronzeKey") && GameObject.Find("Bronze Key") == null);
         Assert.True((bool)Get(nc, "hasNote1"));
         Assert.True(note == null);
         Assert.Equal(1, noteCounter.noteCount);
