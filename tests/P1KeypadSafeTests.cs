@@ -43,6 +43,14 @@ public class P1KeypadSafeTests : World
     [Fact]
     public void P1_TheRightCodeLightsTheDisplaysAndUnlocks()
     {
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        Look(buttons[7].gameObject);                         // the player points at a button, steps back and looks away
+        Engine.Frame();
+        player.transform.position = new Vector3(0, 0, -1.5f);
+        Engine.Frame();
+        Look(safe.gameObject);
+        Engine.Frame();
+        player.transform.position = Vector3.zero;
         Type("314159");
 
         Assert.True(safe.isComplete);
