@@ -55,7 +55,7 @@ public class G4NoteTests : G1G4ItemsScene
         Assert.True(nc.hasNote3);
     }
 
-    // Issue 6: note 29 is collected and shown but was neither saved nor restored.
+    // Note 29, the last one, goes through the save like the others.
     [Fact]
     public void G4_Note29IsSavedAndRestoredLikeTheOthers()
     {

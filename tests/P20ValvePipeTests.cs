@@ -83,7 +83,7 @@ public class P20ValvePipeTests : G1G4ItemsScene
 
         Engine.Run(5.8f);
         Assert.False(complete() || basementWater == null);
-        Engine.Run(0.3f);                                  // issue 9: the steam dies down in 6 s and the water goes
+        Engine.Run(0.3f);                                  // the steam dies down in 6 s and the water goes
         Assert.True(complete() && basementWater == null);
     }
 

@@ -39,7 +39,7 @@ public class P23PropTests : CutsceneWorld
         Click(tap.gameObject);
         Assert.True(tap.isOn);
         Assert.Equal("Tap", pc.itemText.text);
-        Engine.Run(2.5f);                                  // issue 9: easeInOutSine over the tap's 5 s, not 1 s
+        Engine.Run(2.5f);                                  // easeInOutSine over the tap's 5 s, not 1 s
         Assert.InRange(water.transform.position.y, 0.3f, 0.5f);
         Engine.Run(2.6f);
         Assert.Equal(0.2f, water.transform.position.y, 3);

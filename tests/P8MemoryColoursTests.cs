@@ -195,7 +195,7 @@ public class P8MemoryColoursTests : G1G4ItemsScene
         Engine.Run(3.1f);
 
         Assert.Equal(1.5f, panel.transform.position.x, 2);
-        Assert.True(panel.isKinematic);     // issue 8: the tween's oncomplete reaches FloorHandle.SetKinematic
+        Assert.True(panel.isKinematic);     // the tween's oncomplete reaches FloorHandle.SetKinematic
         NoErrors();
     }
 
