@@ -20,7 +20,7 @@ public class G7SaveAndContinueTests : World
 
     Component saveManager, saveMenu, ic, nc, ptc, saveCave;
     GlobalVariables gv;
-    GameObject player, iconPanel, savePoint, key, note, popupTrigger, kitchen, rcdObject;
+    GameObject player, iconPanel, savePoint, key, note, popupTrigger, kitchen, rcdObject, lever;
     DoorOpenClose hallDoor;
     dynamic cards, memory, statues, soc;   // the base puzzle controllers, in the I2 scene their I2 twins
     DialCodeController dial;
@@ -67,7 +67,7 @@ public class G7SaveAndContinueTests : World
         Component saveHallA = Saver("SaveHallA"), cave = Saver("SaveCave"), saveCards = Saver("SaveCardsController"),
             saveMemory = Saver("SaveMemoryPuzzleController"), saveStatues = Saver("SaveStatueReturnController"),
             saveSpecial = Saver("SaveSpecialObjectController"), saveDial = Saver("SaveFireDialCodeController"),
-            saveNoteCounter = Saver("SaveNoteCounter"), savePlayer = Saver("SavePlayer");
+            saveNoteCounter = Saver("SaveNoteCounter"), savePlayer = Saver("SavePlayer"), saveLever = Saver("SaveMemoryHiddenLeverController");
         saveCave = cave;
 
         // a room, the cave, the puzzles
@@ -93,6 +93,11 @@ public class G7SaveAndContinueTests : World
         cards.rightDoor = Add<PokerCabinetDoor>("Poker Cabinet Right", far);
         foreach (PokerCabinetDoor door in new[] { cards.leftDoor, cards.rightDoor }) { Source(door.gameObject); door.gameObject.AddComponent<Animator>(); }
         memory = Puzzle("MemoryPuzzleController", "MemoryPuzzleController");
+        Puzzle("Memory Hidden Lever Controller", "HiddenMemoryLeverController");
+        lever = Obj("Memory Hidden Lever", far);
+        lever.AddComponent<BoxCollider>();
+        Wire(lever.AddComponent<FloorHandle>(), new { floorPanel = Obj("Floor Panel", far), anim = lever.AddComponent<Animator>() });
+        Wire(saveLever, new { lever });
         statues = Puzzle("StatueReturnController", "StatueReturnController");
         LeftCabinetDoor lcd = Add<LeftCabinetDoor>("Owl Cabinet Left", far);
         RightCabinetDoor rcd = Add<RightCabinetDoor>("Owl Cabinet Right", far);
@@ -153,7 +158,7 @@ public class G7SaveAndContinueTests : World
         saveManager = Obj("SaveManager").AddComponent(i2 ? typeof(I2SaveManager) : typeof(SaveManager));
         Wire(saveManager, new { smm = saveMenu, saveHallA, saveCave = cave, saveCardsController = saveCards, saveMemoryPuzzleController = saveMemory,
             saveStatueReturnController = saveStatues, saveSpecialObjectController = saveSpecial, saveFireDialController = saveDial,
-            saveNoteCounter, savePlayer });
+            saveNoteCounter, savePlayer, saveMemoryHiddenLeverController = saveLever });
         if (i2) Wire(saveManager, new { ptc });
         savePoint = Solid("Save Point", new Vector3(0, 0.8f, 1.5f));
         savePoint.AddComponent(GameType((i2 ? "I2" : "") + "SavePopUp"));
@@ -243,8 +248,9 @@ public class G7SaveAndContinueTests : World
     [Fact]
     public void G7_I2_TheSavePointSavesAndTheNextStartPutsItAllBack() { RoundTrip(true); }
 
-    /// <summary>The solved cards, the memory puzzle's "other" lamps, the statues and the special objects
-    /// through a save over an earlier one (the menu asks first) and the next start.</summary>
+    /// <summary>The solved cards, the memory puzzle's "other" lamps, the statues, the special objects and the
+    /// used hidden lever through a save over an earlier one (the menu asks first) and the next start, and the
+    /// lever once more through another save.</summary>
     void PuzzlesComeBack(bool variant)
     {
         Start(variant);
@@ -257,6 +263,7 @@ public class G7SaveAndContinueTests : World
         memory.other2_3Off = false;
         statues.isComplete = true;
         soc.doneSquare.SetActive(true);
+        lever.GetComponent<FloorHandle>().isComplete = true;
 
         SaveAtThePoint();
         Engine.Run(0.3f);
@@ -278,7 +285,14 @@ public class G7SaveAndContinueTests : World
         Assert.True(rcdObject.GetComponent<RightCabinetDoor>() == null);
         Assert.True(soc.doneSquare.activeSelf);
         Assert.False(soc.doneTriangle.activeSelf);
+        Assert.True(lever.GetComponent<FloorHandle>() == null);
         NoErrors();
+
+        SaveAtThePoint();                                  // saved over once more: the used lever stays used
+        saveMenu.GetType().GetMethod("SaveGame").Invoke(saveMenu, null);
+        Engine.Run(0.3f);
+        Restart();
+        Assert.True(lever.GetComponent<FloorHandle>() == null);
     }
 
     [Fact]
