@@ -190,6 +190,10 @@ public class G4NoteTests : G1G4ItemsScene
         Assert.False(nr.isReading);
         Assert.True(nr.playerController.enabled && nr.playerInput.enabled && nr.playerCamera.enabled && pickup.enabled);
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+
+        Click(model);                                      // read again: counted once
+        Assert.True(nr.isReading);
+        Assert.Equal(1, PlayerPrefs.GetInt("DECENT_NOTE_COUNT"));
         NoErrors();
     }
 
