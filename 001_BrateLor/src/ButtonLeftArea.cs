@@ -79,13 +79,5 @@ public class ButtonLeftArea : MonoBehaviour
 	void OnMouseExit(){
 		canPressE = false;
 		
-		if(fbc.isComplete == true){
-			if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.5f) {
-				
-				canPressE = false;
-				
-			}
-		}
-		
 	}
 }

@@ -81,13 +81,6 @@ public class ButtonRightArea : MonoBehaviour
 		
 		// Clears canPressE whenever the pointer leaves the button.
 		canPressE = false;
-		if(llc.isComplete == true){
-			if (!EventSystem.current.IsPointerOverGameObject () && Vector3.Distance (gameObject.transform.position, player.transform.position) < 2.5f) {
-				
-				canPressE = false;
-				
-			}
-		}
 		
 	}
 }

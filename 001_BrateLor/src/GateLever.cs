@@ -116,16 +116,6 @@ public class GateLever : MonoBehaviour
 
         canPressE = false;
 
-        if (EventSystem.current.IsPointerOverGameObject() == false) {
-
-            if (Vector3.Distance(gameObject.transform.position, player.transform.position) < 5) {
-
-                canPressE = false;
-
-            }
-
-        }
-
     }
 
 }

@@ -60,14 +60,11 @@ public class I2KitchenCabinetRight : MonoBehaviour
     }
     void OnMouseExit()
     {
-        if (canPressE || !UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
+        if (canPressE || (!UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() && Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f))
         {
-            if (canPressE || Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2f)
-            {
-                pc.itemText.text = string.Empty;
-                pc.showItem = false;
-                canPressE = false;
-            }
+            pc.itemText.text = string.Empty;
+            pc.showItem = false;
+            canPressE = false;
         }
 
     }

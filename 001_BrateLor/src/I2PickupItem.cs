@@ -853,8 +853,6 @@ public class I2PickupItem : MonoBehaviour {
                 pc.showItem = false;
             }
             catch { }
-
-            canPressE = false;
         }
     }
 }

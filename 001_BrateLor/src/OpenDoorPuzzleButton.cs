@@ -70,12 +70,5 @@ public class OpenDoorPuzzleButton : MonoBehaviour {
     void OnMouseExit()
     {        
         canPressE = false;
-        if (!EventSystem.current.IsPointerOverGameObject())
-        {
-            if (Vector3.Distance(this.gameObject.transform.position, player.transform.position) < 2.5)
-            {
-                canPressE = false;
-            }
-        }
     }
 }

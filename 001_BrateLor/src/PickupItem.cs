@@ -580,7 +580,6 @@ public class PickupItem : MonoBehaviour {
 					pc.showItem = false;
 				} catch {
 				}
-				canPressE = false;
 			}
 		}
 	}

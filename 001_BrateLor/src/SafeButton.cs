@@ -61,7 +61,6 @@ public class SafeButton : MonoBehaviour {
             catch{
                 
             }
-            canPressE = false;
         }
     }
     ////////////////////////////////////////////////
