@@ -503,6 +503,10 @@ public class G6DoorTests : G5G6World
         locker.sound = Source(shut, Clip("slam"));
         Engine.Frame();
         Assert.True(Flag(roomDoor, "DoorOpen"));
+        GameObject box = Solid("Box", new Vector3(0, 0, 4));    // something else in the trigger first
+        Engine.Frame(2);
+        Assert.True(unlock.activeSelf && !puzzleDoor.isOpen);
+        Object.Destroy(box);
 
         Walk(player, new Vector3(0, 0, 4));
         Assert.True(puzzleDoor.isOpen && Flag(puzzleDoor, "DoorOpen"));

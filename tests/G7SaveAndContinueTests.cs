@@ -240,6 +240,14 @@ public class G7SaveAndContinueTests : World
         Assert.True(gv.popup1);
         Assert.Single(Engine.log, line => line.Contains("Loading GV"));
         NoErrors();
+
+        player.transform.position = Vector3.zero;
+        Click(((Component)Get(saveCave, "cl2")).gameObject);   // the lever back off, saved over
+        SaveAtThePoint();
+        saveMenu.GetType().GetMethod("SaveGame").Invoke(saveMenu, null);
+        Engine.Run(0.3f);
+        Restart();
+        Assert.False(((CaveLever)Get(saveCave, "cl2")).isOn || ((CaveDoor)Get(saveCave, "cd2")).anim.GetBool("DoorOpen"));
     }
 
     [Fact]

@@ -207,6 +207,8 @@ public class M6CreditsAndEndScreenTests : World
         Assert.True(Engine.RunUntil(() => show.shouldShow, 3.1f));
         Engine.Frame();
         Assert.True(boom.isPlaying);
+        Engine.Run(1f);
+        Assert.Single(boom.played);     // started once, not again each step
         AssertShownAndCancelQuits(show.gameObject, show.canvas);
         NoErrors();
     }

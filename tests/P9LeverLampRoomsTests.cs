@@ -177,6 +177,8 @@ public class P9LeverLampRoomsTests : G1G4ItemsScene
         Assert.Equal(1, gate.count);        // its collider is off until the levers are right
         Engine.Run(0.6f);
         Click(levers[0].gameObject);
+        Assert.False(llc.isComplete);       // lever 3 is still wrong
+        Click(levers[2].gameObject);
 
         Assert.True(llc.isComplete && llc.readyBulbOn.activeSelf && llc.buttonOff.enabled);
         Assert.True(llc.completeSound.isPlaying);

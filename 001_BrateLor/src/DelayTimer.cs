@@ -15,6 +15,7 @@ public class DelayTimer : MonoBehaviour {
             {
                 GameObject.Find("Fade Panel").GetComponent<FadeInOut>().demoFade = true;
                 GameObject.Find("Fade Panel").GetComponent<FadeInOut>().fadeAmount = 0.1f;
+                timerStarted = false;
             }
             else
             {

@@ -71,6 +71,7 @@ public class FadeInOut : MonoBehaviour
             {
                 GameObject.Find("Explosion Sound").GetComponent<AudioSource>().Play();
                 GameObject.Find("Camera Greenlight").GetComponent<ShowGreenlight>().shouldShow = true;
+                demoFade = false;
             }
             else
             {

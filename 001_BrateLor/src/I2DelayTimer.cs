@@ -16,6 +16,7 @@ public class I2DelayTimer : MonoBehaviour {
 			{
 				GameObject.Find("Fade Panel").GetComponent<FadeInOut>().demoFade = true;
 				GameObject.Find("Fade Panel").GetComponent<FadeInOut>().fadeAmount = 0.1f;
+				timerStarted = false;
 			}
 			else
 				timer -= Time.fixedDeltaTime;

@@ -40,8 +40,8 @@ public class LetterLeverController : MonoBehaviour
 	public GameObject readyBulbOff;
 
 	/// <summary>
-	/// Flags A, F and G start true and the rest false, so the check passes only after levers 2, 4,
-	/// 5 and 8 have each been flipped an odd number of times and levers 1, 6 and 7 an even number.
+	/// Flags A, F and G start true and the rest false, so the check passes only after levers 2, 3,
+	/// 4, 5 and 8 have each been flipped an odd number of times and levers 1, 6 and 7 an even number.
 	/// </summary>
 	void Start () 
 	{
@@ -61,7 +61,7 @@ public class LetterLeverController : MonoBehaviour
 	}
 	void TestComplete ()
 	{
-		if(correctA && correctB && correctD && correctE && correctF && correctG && correctH)
+		if(correctA && correctB && correctC && correctD && correctE && correctF && correctG && correctH)
 		{
 			buttonOff.enabled = true;
 			isComplete = true;

@@ -41,144 +41,52 @@ public class SaveCave : MonoBehaviour
     }
     public void Save()
     {
-        if (cd0.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd0.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd0.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd0.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd1.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd1.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd1.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd1.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd2.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd2.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd2.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd2.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd3.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd3.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd3.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd3.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd5.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd5.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd5.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd5.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd6.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd6.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd6.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd6.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd7.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd7.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd7.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd7.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd8.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd8.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd8.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd8.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd9.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd9.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd9.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd9.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd10.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd10.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd10.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd10.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd11.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd11.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd11.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd11.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cd12.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cd12.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cd12.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cd12.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cdX.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + cdX.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (cdX.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + cdX.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (B1.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + B1.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (B1.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + B1.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (B2.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + B2.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (B2.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + B2.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (B3.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + B3.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (B3.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + B3.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (B4.isLocked) {
-            PlayerPrefs.SetInt("INITIATE_" + B4.gameObject.name + "_IS_LOCKED", 1);
-        }
-        if (B4.anim.GetBool("DoorOpen")) {
-            PlayerPrefs.SetInt("INITIATE_" + B4.gameObject.name + "_IS_OPEN", 1);
-        }
-        if (cl2.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl2.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl3.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl3.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl4.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl4.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl5.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl5.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl6.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl6.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl7.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl7.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl8.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl8.gameObject.name + "_IS_ON", 1);
-        }
-        if (cl9.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + cl9.gameObject.name + "_IS_ON", 1);
-        }
-        if (clB1.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + clB1.gameObject.name + "_IS_ON", 1);
-        }
-        if (clB2.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + clB2.gameObject.name + "_IS_ON", 1);
-        }
-        if (clB3.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + clB3.gameObject.name + "_IS_ON", 1);
-        }
-        if (clB4.isOn) {
-            PlayerPrefs.SetInt("INITIATE_" + clB4.gameObject.name + "_IS_ON", 1);
-        }
+        PlayerPrefs.SetInt("INITIATE_" + cd0.gameObject.name + "_IS_LOCKED", cd0.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd0.gameObject.name + "_IS_OPEN", cd0.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd1.gameObject.name + "_IS_LOCKED", cd1.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd1.gameObject.name + "_IS_OPEN", cd1.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd2.gameObject.name + "_IS_LOCKED", cd2.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd2.gameObject.name + "_IS_OPEN", cd2.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd3.gameObject.name + "_IS_LOCKED", cd3.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd3.gameObject.name + "_IS_OPEN", cd3.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd5.gameObject.name + "_IS_LOCKED", cd5.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd5.gameObject.name + "_IS_OPEN", cd5.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd6.gameObject.name + "_IS_LOCKED", cd6.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd6.gameObject.name + "_IS_OPEN", cd6.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd7.gameObject.name + "_IS_LOCKED", cd7.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd7.gameObject.name + "_IS_OPEN", cd7.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd8.gameObject.name + "_IS_LOCKED", cd8.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd8.gameObject.name + "_IS_OPEN", cd8.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd9.gameObject.name + "_IS_LOCKED", cd9.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd9.gameObject.name + "_IS_OPEN", cd9.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd10.gameObject.name + "_IS_LOCKED", cd10.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd10.gameObject.name + "_IS_OPEN", cd10.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd11.gameObject.name + "_IS_LOCKED", cd11.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd11.gameObject.name + "_IS_OPEN", cd11.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd12.gameObject.name + "_IS_LOCKED", cd12.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cd12.gameObject.name + "_IS_OPEN", cd12.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cdX.gameObject.name + "_IS_LOCKED", cdX.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cdX.gameObject.name + "_IS_OPEN", cdX.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B1.gameObject.name + "_IS_LOCKED", B1.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B1.gameObject.name + "_IS_OPEN", B1.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B2.gameObject.name + "_IS_LOCKED", B2.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B2.gameObject.name + "_IS_OPEN", B2.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B3.gameObject.name + "_IS_LOCKED", B3.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B3.gameObject.name + "_IS_OPEN", B3.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B4.gameObject.name + "_IS_LOCKED", B4.isLocked ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + B4.gameObject.name + "_IS_OPEN", B4.anim.GetBool("DoorOpen") ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl2.gameObject.name + "_IS_ON", cl2.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl3.gameObject.name + "_IS_ON", cl3.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl4.gameObject.name + "_IS_ON", cl4.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl5.gameObject.name + "_IS_ON", cl5.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl6.gameObject.name + "_IS_ON", cl6.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl7.gameObject.name + "_IS_ON", cl7.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl8.gameObject.name + "_IS_ON", cl8.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + cl9.gameObject.name + "_IS_ON", cl9.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + clB1.gameObject.name + "_IS_ON", clB1.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + clB2.gameObject.name + "_IS_ON", clB2.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + clB3.gameObject.name + "_IS_ON", clB3.isOn ? 1 : 0);
+        PlayerPrefs.SetInt("INITIATE_" + clB4.gameObject.name + "_IS_ON", clB4.isOn ? 1 : 0);
     }
     public void Load()
     {

@@ -16,8 +16,7 @@ public class UnlockPuzzleDoor : MonoBehaviour
 		{
 			doc.isOpen = true;
 			doc.anim.SetBool("DoorOpen",true);
+			gameObject.SetActive(false);
 		}
-		// Deactivates on any entry, even non-player.
-		gameObject.SetActive(false);
 	}
 }
